@@ -1,0 +1,8 @@
+// Java の Runnable
+namespace java.lang {
+
+public interface JRunnable {
+	void Run();
+}
+
+}

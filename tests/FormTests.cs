@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using UnityEngine;
+using Xunit;
+using bririlin.unity.form;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+using Graphics = bririlin.unity.ui.Graphics;
+
+public class FormTests {
+
+	// a form that writes what the form manager asks of it
+	class LogForm : FormBase {
+		private string name_;
+		private List<string> log_;
+
+		public LogForm(string name, List<string> log) : base(1) {
+			name_ = name;
+			log_ = log;
+		}
+
+		public override bool Init() { log_.Add(name_ + ".Init"); return true; }
+		public override bool Update() { log_.Add(name_ + ".Update"); return true; }
+		public override void Draw(Graphics g) { log_.Add(name_ + ".Draw"); }
+		public override bool Finish() { log_.Add(name_ + ".Finish"); return true; }
+	}
+
+	// the surface the forms are drawn on
+	class GameSurface : SurfaceBase {
+		public override bool IsGameSurface() { return true; }
+	}
+
+	[Fact]
+	public void FormStackRunsInitUpdateDrawAndFinishFrameByFrame() {
+		TestApp.Start();
+		SurfaceManagerBase surfaces = new SurfaceManagerBase();
+		surfaces.AddSurface(new GameSurface());
+		bririlin.unity.ui.Canvas.GetInstance().SetSurfaceManager(surfaces);
+		FormManager manager = FormManager.GetInstance();
+		List<string> log = new List<string>();
+		LogForm a = new LogForm("A", log);
+		LogForm b = new LogForm("B", log);
+		LogForm c = new LogForm("C", log);
+
+		manager.Push(a);
+		Host.Frame();
+		Assert.Equal(new[] {"A.Init", "A.Update", "A.Draw"}, log);
+
+		log.Clear();
+		manager.Push(b);
+		Host.Frame();
+		Assert.Equal(new[] {"B.Init", "B.Update", "A.Draw", "B.Draw"}, log);
+
+		log.Clear();
+		b.Pop();
+		Host.Frame();
+		Assert.Equal(new[] {"B.Finish", "A.Update", "A.Draw"}, log);
+		Assert.Equal(1, manager.GetFormsNum());
+
+		log.Clear();
+		manager.ChangeCurrentForm(c);
+		Host.Frame();
+		Assert.Equal(new[] {"A.Finish", "C.Init", "C.Update", "C.Draw"}, log);
+		Assert.Same(c, manager.GetTopForm());
+		Assert.Equal(1, manager.GetFormsNum());
+	}
+
+	[Fact]
+	public void ImagePackPlacesLinkedEntryAtItsIndex() {
+		TestApp.Start();
+		byte[] pack = Zip(
+			"img.inf", Encoding.ASCII.GetBytes("a.png\r\n2\tb.png\r\n"),
+			"a.png", Png(5, 4),
+			"b.png", Png(3, 2));
+
+		ResourceManager res = new ResourceManager();
+		res.Load(pack);
+
+		Assert.Equal(3, res.img.Length);
+		Assert.Equal(5, res.img[0].GetWidth());
+		Assert.Equal(4, res.img[0].GetHeight());
+		Assert.Null(res.img[1]);
+		Assert.Equal(3, res.img[2].GetWidth());
+		Assert.Equal(2, res.img[2].GetHeight());
+	}
+
+	[Fact]
+	public void SoundPackFromResourcesFolderPlaysThroughSoundPlayer() {
+		TestApp.Start();
+		ResourceManager res = new ResourceManager();
+		res.Load("testsnd");
+
+		SoundBase bgm = res.sound[0];
+		bgm.SetLoop(-1);
+		bgm.SetSoundType(0);
+		SoundPlayer.GetInstance().SetVolume(0, 102);
+		bgm.Play();
+		Assert.True(bgm.IsPlaying());
+
+		SoundPlayer.GetInstance().Suspend();
+		SoundPlayer.GetInstance().Resume();
+		Assert.True(bgm.IsPlaying());
+		bgm.Stop();
+		Assert.False(bgm.IsPlaying());
+	}
+
+	// ZIP of (name, bytes) pairs
+	static byte[] Zip(params object[] entries) {
+		MemoryStream ms = new MemoryStream();
+		using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true)) {
+			for (int i = 0; i < entries.Length; i += 2) {
+				using (Stream s = zip.CreateEntry((string) entries[i]).Open()) {
+					byte[] data = (byte[]) entries[i + 1];
+					s.Write(data, 0, data.Length);
+				}
+			}
+		}
+		return ms.ToArray();
+	}
+
+	// a real PNG of w x h transparent pixels
+	static byte[] Png(int w, int h) {
+		MemoryStream raw = new MemoryStream();
+		using (ZLibStream z = new ZLibStream(raw, CompressionLevel.Optimal, true)) {
+			for (int y = 0; y < h; y++) z.Write(new byte[1 + w * 4], 0, 1 + w * 4);
+		}
+		MemoryStream png = new MemoryStream();
+		png.Write(new byte[] {0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A}, 0, 8);
+		Chunk(png, "IHDR", new byte[] {0, 0, 0, (byte) w, 0, 0, 0, (byte) h, 8, 6, 0, 0, 0});
+		Chunk(png, "IDAT", raw.ToArray());
+		Chunk(png, "IEND", new byte[0]);
+		return png.ToArray();
+	}
+
+	static void Chunk(MemoryStream png, string type, byte[] data) {
+		byte[] body = new byte[4 + data.Length];
+		Encoding.ASCII.GetBytes(type, 0, 4, body, 0);
+		Array.Copy(data, 0, body, 4, data.Length);
+		WriteInt(png, (uint) data.Length);
+		png.Write(body, 0, body.Length);
+		uint crc = 0xFFFFFFFF;
+		foreach (byte b in body) {
+			crc ^= b;
+			for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+		}
+		WriteInt(png, ~crc);
+	}
+
+	static void WriteInt(MemoryStream s, uint v) {
+		s.Write(new byte[] {(byte) (v >> 24), (byte) (v >> 16), (byte) (v >> 8), (byte) v}, 0, 4);
+	}
+}
