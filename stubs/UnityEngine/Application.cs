@@ -53,7 +53,7 @@ namespace UnityEngine {
 
 	public static class Screen {
 		internal const int WIDTH = 240;
-		internal const int HEIGHT = 260;	// 240 x 240 game area and a 20 px soft-key bar
+		internal const int HEIGHT = 400;	// a portrait phone: 240 x 380 game area and a 20 px soft-key bar
 
 		public static int width { get { return WIDTH; } }
 		public static int height { get { return HEIGHT; } }

@@ -1,32 +1,20 @@
-using jp.ne.nifty.ixnonor.simulcity2;
 
 using java.lang;
 using java.io;
 using java.util;
-using java.awt;
-using java.util.zip;
-using javax.imageio;
-using javax.swing;
-using javax.sound;
 
-using fq;
 
-using bririlin.core;
-using bririlin.unity.app;
 using bririlin.unity.form;
-using bririlin.unity.http;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using bririlin.unity.surface;
 using bririlin.unity.system;
 
-using bririlin.unity.ui.form;
-using kfw.panel;
 
 
 namespace form
 {
-	public class GameForm : MyFormBase
+	public partial class GameForm : MyFormBase
 	{
 
 		public override bool Resume()

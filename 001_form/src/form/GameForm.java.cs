@@ -1,13 +1,12 @@
 namespace form {
 using System;
-using java.awt;
 using java.lang;
 using java.io;
 using System.Collections.Generic;
 using bririlin.unity.util;
 using bririlin.unity;
 
-public class GameForm : MyFormBase {
+public partial class GameForm : MyFormBase {
 public	void	DoEvent()
 	{
 		int	i, j, k, swap;

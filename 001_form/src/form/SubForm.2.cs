@@ -1,8 +1,7 @@
-using common;
 
 namespace form {
 
-public class SubForm : MyFormBase {
+public partial class SubForm : MyFormBase {
 	/* ---------- Key Event ---------- */
 	public void SubKeyEvent() {
 		if (GameForm.KeyFlag == 6) {

@@ -2,9 +2,10 @@ using java.lang;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using bririlin.unity.surface;
+using surface;
 
 namespace form {
-	public class SubForm : MyFormBase {
+	public partial class SubForm : MyFormBase {
 		public void _draw3(Graphics g) {
 			int gx, gy;
 			string s = "";

@@ -1,4 +1,3 @@
-using game;
 using java.lang;
 using bririlin.unity.surface;
 using bririlin.unity.ui;

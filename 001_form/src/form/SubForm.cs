@@ -50,6 +50,11 @@ namespace form {
         const int TYPE_MENU_PIXELIZE = 0x170000;
         const int TYPE_MEDIA_VOL = 0x190000;
 
+        // DrawWindow の枠 (左, 上, 右, 下)
+        const int WNDRET_BOX_TOP = 1;
+        const int WNDRET_BOX_RIGHT = 2;
+        const int WNDRET_BOX_BOTTOM = 3;
+
         public int dialogId_ = -1;
 
         /// <summary>
