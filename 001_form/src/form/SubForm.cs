@@ -942,5 +942,36 @@ namespace form {
             apdat_.frmGame_.DrawString(g, T_S, (int)(i / 2 - GameForm.font.StringWidth(T_S) / 2), (int)(i1 / 2 - GHeight / 2 + GTop + 15 - 1));
             g.SetColor(0, 0, 0);
         }
+
+        /**
+         * キー入力 (TYPE_FORMS): GameForm.ProcessEvent で KeyFlag にして SubKeyEvent へ
+         */
+        void UpdateKey() {
+            if (skipUpdateKey_) {
+                skipUpdateKey_ = false;
+                oldKey_ = 0;
+                return;
+            }
+            oldKey_ = apdat_.frmGame_.PollKey(oldKey_, this);
+        }
+
+        /**
+         * 1フレーム分のゲームの進行
+         */
+        void MainProcess() {
+            apdat_.frmGame_.MainProcess();
+        }
+
+        /**
+         * イベントの絵 (EventGChange(4, graphic) で読んだ imgEvent の 198x86) と、右下で動く人物 (35x47 の2コマ、
+         * imgEvent の x=198 の列。EventHyouzyou が 1 なら下の2コマの表情、喜び (graphic 0) は跳ねる)
+         */
+        void DrawEvent(Graphics g, int x, int y, int graphic) {
+            apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, x, y, 0, 0, 198, 86);
+            GameForm.EventGraphAnime[0]++;
+            int frame = GameForm.EventGraphAnime[0] / 8 % 2;
+            int jump = (graphic == 0 && frame == 1) ? -3 : 0;
+            apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, x + 198 - 35 - 4, y + 86 - 47 + jump, 198, 47 * (frame + 2 * GameForm.EventHyouzyou), 35, 47);
+        }
     }
 }
