@@ -70,7 +70,7 @@ static class Program {
 			}
 			if (shows.Contains(f)) Show(f);
 			if (Host.QuitRequested) {
-				Console.WriteLine("frame " + f + ": the app quit");
+				Console.WriteLine("frame " + f + ": the app quit, " + FormManager.GetInstance().GetFormsNum() + " forms left");
 				break;
 			}
 		}

@@ -1545,17 +1545,16 @@ namespace form {
 		public GameForm() : base(1) {
 			ResetGamePara();
 			scale_ = 100;
+			// SubForm のダイアログは GameForm より先に出ることがあるので、ここで作る
+			font = new Font();
+			if (!Language.Japanese()) {
+				font.SetFace(2);
+			}
 		}
 
 		public override bool Init() {
 			base.Init();
 			GameStart = 1;
-			if (font == null) {
-				font = new Font();
-				if (!Language.Japanese()) {
-					font.SetFace(2);
-				}
-			}
 			touchPanel_ = GameView.GetInstance();
 			DisplayX = view_.GetGameWidth();
 			DisplayY = view_.GetGameHeight();
@@ -1675,7 +1674,31 @@ namespace form {
 					}
 				}
 			}
+			SetInfoList();
 			DoEvent();
+		}
+
+		/**
+		 * 下の情報欄の並び: 資金、開発中の企画 (InfoIndex 1)、発売中のゲーム、自社ハード
+		 */
+		void SetInfoList() {
+			InfoMax = 0;
+			InfoMode[InfoMax] = 2;
+			InfoList[InfoMax++] = 0;
+			if (KikakuMode != 0) {
+				InfoMode[InfoMax] = 0;
+				InfoList[InfoMax++] = 0;
+			}
+			for (int i = 0; i < HanbaiGame.Length && InfoMax < InfoMode.Length; i++) {
+				if (HanbaiGame[i] == -1) {
+					continue;
+				}
+				InfoMode[InfoMax] = (HanbaiGame[i] == 999) ? 3 : 1;
+				InfoList[InfoMax++] = i;
+			}
+			if (InfoIndex >= InfoMax) {
+				InfoIndex = InfoMax - 1;
+			}
 		}
 
 		/**
@@ -2196,10 +2219,10 @@ namespace form {
 					}
 					continue;
 				}
-				if (buf.Length > 0 && KaiwaStringWidth(buf + c) > maxW) {
+				if (buf.Length > 0 && font.StringWidth(buf + c) > maxW) {
 					// 改行 (日本語以外は単語の切れ目で)
 					int sp = jp ? -1 : buf.LastIndexOf(' ');
-					if (sp > 0 && KaiwaStringWidth(buf.Substring(sp + 1) + c) <= maxW) {
+					if (sp > 0 && font.StringWidth(buf.Substring(sp + 1) + c) <= maxW) {
 						KaiwaLine[line++] = buf.Substring(0, sp);
 						buf = buf.Substring(sp + 1) + c;
 					}
@@ -2229,21 +2252,6 @@ namespace form {
 				KaiwaBodyG = bodyG;
 				ModeForm = 14;
 			}
-		}
-
-		/*
-		 * 会話の行幅 (px)。font がなければ全角 12 / 半角 6
-		 */
-		private int KaiwaStringWidth(string s) {
-			if (font != null) {
-				return font.StringWidth(s);
-			}
-			int w = 0;
-			for (int i = 0; i < s.Length; i++) {
-				char c = s[i];
-				w += (c >= 0x1100 && !(c >= 0xFF61 && c <= 0xFF9F)) ? 12 : 6;
-			}
-			return w;
 		}
 
 		//################################################################################
@@ -3289,11 +3297,6 @@ namespace form {
 			ModeNoAlpha = noAlpha;
 
 			int i;
-
-			// 情報バー: 0 = 資金
-			InfoMax = 1;
-			InfoMode[0] = 2;
-			InfoList[0] = 0;
 
 			// 空き
 			for (i = 0; i < HanbaiGame.Length; i++) HanbaiGame[i] = -1;

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using UnityEngine;
+using bririlin.unity.panel;
+using bririlin.unity.ui;
+
+// The whole game as the host runs it: the app component on a scene object, the player loop frame by
+// frame, the game-server stand-in on a free port of this machine (MyConfig.SERVER_URL points at it).
+// Boot() starts the program afresh on a save folder, as a new process would.
+internal static class GameRun {
+	private static GameServerStub.GameServer server_;
+	private static List<KeyValuePair<FieldInfo, object>> initial_;
+
+	private static object Copy(object v) {
+		Array a = v as Array;
+		if (a == null) return v;
+		Array c = (Array)a.Clone();
+		if (a.GetType().GetElementType().IsArray) {
+			for (int i = 0; i < a.Length; i++) c.SetValue(Copy(a.GetValue(i)), i);
+		}
+		return c;
+	}
+
+	internal static string NewDataFolder() {
+		string dir = Path.Combine(Path.GetTempPath(), "gamedev-game-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return dir;
+	}
+
+	internal static void Boot(string data) {
+		if (server_ == null) {
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			server_ = new GameServerStub.GameServer("http://127.0.0.1:" + port + "/");
+			server_.Start();
+		}
+		// a new process starts with the game's statics as they were before the first boot
+		if (initial_ == null) {
+			initial_ = new List<KeyValuePair<FieldInfo, object>>();
+			foreach (Type t in typeof(main.Main).Assembly.GetTypes()) {
+				if (t.Namespace != "form" && t.Namespace != "main" && t.Namespace != "surface" || t.IsGenericTypeDefinition) continue;
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
+					if (!f.IsLiteral && !f.IsInitOnly) initial_.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> kv in initial_) kv.Key.SetValue(null, Copy(kv.Value));
+		main.MyConfig.SERVER_URL = server_.Url;
+		FepPanel.Current = null;
+		BririlinNative.NativePlugin.Requests.Clear();
+		Host.Reset();
+		Host.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+		Host.DataPath = data;
+		new GameObject("Main").AddComponent<main.Main>();
+	}
+
+	// runs frames until the condition holds (false if it never does)
+	internal static bool RunUntil(Func<bool> done, int frames = 400) {
+		for (int i = 0; i < frames; i++) {
+			Host.Frame();
+			if (done()) return true;
+		}
+		return false;
+	}
+
+	internal static void Run(int frames) {
+		RunUntil(() => false, frames);
+	}
+
+	// a key pressed for a few frames, then released, and a few frames for the form to act
+	internal static void Press(KeyCode key) {
+		Host.SetKey(key, true);
+		Run(3);
+		Host.SetKey(key, false);
+		Run(5);
+	}
+
+	internal static bool Shows(string text) {
+		foreach (Host.Label l in Host.Labels) {
+			if (l.text == text) return true;
+		}
+		return false;
+	}
+
+	internal static bririlin.unity.form.FormBase Top() {
+		return FormManager.GetInstance().GetTopForm();
+	}
+}
