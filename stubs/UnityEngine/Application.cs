@@ -57,6 +57,17 @@ namespace UnityEngine {
 
 		public static int width { get { return WIDTH; } }
 		public static int height { get { return HEIGHT; } }
+
+		// kept; the stand-in's screen does not turn
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
+	}
+
+	public enum ScreenOrientation {
+		Portrait = 1,
+		PortraitUpsideDown = 2,
+		LandscapeLeft = 3,
+		LandscapeRight = 4,
+		AutoRotation = 5,
 	}
 
 	public static class SystemInfo {

@@ -188,10 +188,10 @@ public class IApplication : MonoBehaviour {
 	}
 
 	/*
-	 * 画面の向きを既定に戻す
-	 * このアプリは向きを変えないので戻すものはない
+	 * 画面の向きを既定 (縦) に戻す
 	 */
 	public void ResetOrientation() {
+		Screen.orientation = ScreenOrientation.Portrait;
 	}
 
 	public bool IsRendering() {
