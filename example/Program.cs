@@ -49,6 +49,7 @@ static class Program {
 		Host.DataPath = data;
 		new GameObject("Main").AddComponent<main.Main>();
 		int asked = 0;
+		int opened = 0;
 
 		for (int f = 1; f <= frames; f++) {
 			foreach (KeyValuePair<int, KeyCode> k in keys) {
@@ -67,6 +68,10 @@ static class Program {
 			// native dialogs and toasts show over the screen: print them when they come
 			while (asked < BririlinNative.NativePlugin.Requests.Count) {
 				Console.WriteLine("frame " + f + ": native " + BririlinNative.NativePlugin.Requests[asked++]);
+			}
+			// a browser or store page opened over the game
+			while (opened < Host.OpenedUrls.Count) {
+				Console.WriteLine("frame " + f + ": opened " + Host.OpenedUrls[opened++]);
 			}
 			if (shows.Contains(f)) Show(f);
 			if (Host.QuitRequested) {

@@ -36,13 +36,12 @@ public class BootTests {
 	}
 
 	[Fact]
-	public void BootWithoutTheServerFails() {
+	public void UnreachableServerFailsTheFirstBootWithAConnectionMessage() {
 		GameRun.Boot(GameRun.NewDataFolder());
 		MyConfig.SERVER_URL = "http://127.0.0.1:1/";
 
 		Assert.True(GameRun.RunUntil(() => GameRun.Top() is SubForm));
-		GameRun.Run(2);
-		Assert.True(GameRun.Shows("読み込みに失敗しました。"));
+		Assert.Equal("サーバーに接続できませんでした。", AppData.GetInstance().GetHttpErrorText());
 	}
 
 	[Fact]

@@ -121,35 +121,8 @@ public class FormTests {
 		return ms.ToArray();
 	}
 
-	// a real PNG of w x h transparent pixels
+	// a PNG of w x h pixels
 	static byte[] Png(int w, int h) {
-		MemoryStream raw = new MemoryStream();
-		using (ZLibStream z = new ZLibStream(raw, CompressionLevel.Optimal, true)) {
-			for (int y = 0; y < h; y++) z.Write(new byte[1 + w * 4], 0, 1 + w * 4);
-		}
-		MemoryStream png = new MemoryStream();
-		png.Write(new byte[] {0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A}, 0, 8);
-		Chunk(png, "IHDR", new byte[] {0, 0, 0, (byte) w, 0, 0, 0, (byte) h, 8, 6, 0, 0, 0});
-		Chunk(png, "IDAT", raw.ToArray());
-		Chunk(png, "IEND", new byte[0]);
-		return png.ToArray();
-	}
-
-	static void Chunk(MemoryStream png, string type, byte[] data) {
-		byte[] body = new byte[4 + data.Length];
-		Encoding.ASCII.GetBytes(type, 0, 4, body, 0);
-		Array.Copy(data, 0, body, 4, data.Length);
-		WriteInt(png, (uint) data.Length);
-		png.Write(body, 0, body.Length);
-		uint crc = 0xFFFFFFFF;
-		foreach (byte b in body) {
-			crc ^= b;
-			for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-		}
-		WriteInt(png, ~crc);
-	}
-
-	static void WriteInt(MemoryStream s, uint v) {
-		s.Write(new byte[] {(byte) (v >> 24), (byte) (v >> 16), (byte) (v >> 8), (byte) v}, 0, 4);
+		return new Texture2D(w, h).EncodeToPNG();
 	}
 }

@@ -13,6 +13,7 @@ using bririlin.unity.ui;
 // Boot() starts the program afresh on a save folder, as a new process would.
 internal static class GameRun {
 	private static GameServerStub.GameServer server_;
+	private static string url_;
 	private static List<KeyValuePair<FieldInfo, object>> initial_;
 
 	private static object Copy(object v) {
@@ -37,7 +38,8 @@ internal static class GameRun {
 			l.Start();
 			int port = ((IPEndPoint)l.LocalEndpoint).Port;
 			l.Stop();
-			server_ = new GameServerStub.GameServer("http://127.0.0.1:" + port + "/");
+			url_ = "http://127.0.0.1:" + port + "/";
+			server_ = new GameServerStub.GameServer(url_);
 			server_.Start();
 		}
 		// a new process starts with the game's statics as they were before the first boot
@@ -51,7 +53,7 @@ internal static class GameRun {
 			}
 		}
 		foreach (KeyValuePair<FieldInfo, object> kv in initial_) kv.Key.SetValue(null, Copy(kv.Value));
-		main.MyConfig.SERVER_URL = server_.Url;
+		main.MyConfig.SERVER_URL = url_;
 		FepPanel.Current = null;
 		BririlinNative.NativePlugin.Requests.Clear();
 		Host.Reset();

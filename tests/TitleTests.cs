@@ -12,13 +12,18 @@ public class TitleTests {
 		Assert.True(GameRun.RunUntil(() => GameRun.Top() is TitleForm));
 	}
 
-	// from the title: "new game", the company name typed into the panel, the welcome read to the end
+	// from the title: "new game" and the company name typed into the panel, up to the welcome
 	static void NewCompany(string name) {
 		GameForm.StatusY = 0;
 		GameRun.Press(KeyCode.Return);
 		Assert.NotNull(FepPanel.Current);
 		Host.TypeText(name + "\n");
-		Assert.True(GameRun.RunUntil(() => GameRun.Top() is SubForm));
+		string welcome = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1329], name);
+		Assert.True(GameRun.RunUntil(() => GameRun.Shows(welcome)));
+	}
+
+	// the welcome read to the end: the office
+	static void ToOffice() {
 		for (int i = 0; i < 10 && !(GameRun.Top() is GameForm); i++) GameRun.Press(KeyCode.Return);
 		Assert.IsType<GameForm>(GameRun.Top());
 	}
@@ -26,10 +31,7 @@ public class TitleTests {
 	[Fact]
 	public void NewCompanyShowsItsNameDateAndMoneyInTheOffice() {
 		BootToTitle(GameRun.NewDataFolder());
-		GameRun.Press(KeyCode.Return);
-		Host.TypeText("Acme\n");
-		string welcome = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1329], "Acme");
-		Assert.True(GameRun.RunUntil(() => GameRun.Shows(welcome)));
+		NewCompany("Acme");
 
 		Assert.Equal("Acme", GameForm.KaishaName);
 		Assert.Same(AppData.GetInstance().frmGame_, bririlin.unity.ui.FormManager.GetInstance().GetForm(0));
@@ -41,6 +43,7 @@ public class TitleTests {
 	public void UpAndDownMoveTheInfoBarSelection() {
 		BootToTitle(GameRun.NewDataFolder());
 		NewCompany("Acme");
+		ToOffice();
 		GameForm.KikakuMode = 1;	// a game under way: its entry joins the bar
 		GameRun.Run(2);
 		Assert.Equal(2, GameForm.InfoMax);
@@ -58,6 +61,7 @@ public class TitleTests {
 		string data = GameRun.NewDataFolder();
 		BootToTitle(data);
 		NewCompany("Acme");
+		ToOffice();
 		GameRun.Run(60);
 		int day = GameForm.TimeDay;
 		int hour = GameForm.TimeHour;

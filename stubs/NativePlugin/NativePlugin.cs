@@ -7,18 +7,12 @@ namespace BririlinNative {
 	public static class NativePlugin {
 		private static readonly List<string> requests_ = new List<string>();
 
-		// the button a test wants pressed; -1 = the default answer
-		public static int Answer = -1;
-
 		// what was asked, one line each (a test may clear it)
 		public static IList<string> Requests { get { return requests_; } }
 
 		// type 0..2: a message (1 = OK); 3 and 4: a question (4 = YES)
 		public static int ShowDialog(int type, string title, string message) {
 			Record("ShowDialog " + type + " " + title + " " + message);
-			if (Answer != -1) {
-				return Answer;
-			}
 			return type >= 3 ? 4 : 1;
 		}
 

@@ -32,7 +32,7 @@ namespace UnityEngine {
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
 		// Japanese unless the host sets another language
-		public static SystemLanguage systemLanguage { get { return systemLanguage_; } set { systemLanguage_ = value; } }
+		public static SystemLanguage systemLanguage { get { return systemLanguage_; } }
 
 		// a PNG of the screen size (blank: nothing is rasterized), written whole under its name at once
 		public static void CaptureScreenshot(string filename) {

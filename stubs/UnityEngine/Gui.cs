@@ -16,7 +16,6 @@ namespace UnityEngine {
 
 		public GUIContent() {}
 
-		public GUIContent(string text) { text_ = text; }
 
 		public string text { get { return text_; } set { text_ = value; } }
 	}

@@ -76,10 +76,8 @@ namespace UnityEngine {
 				Time.frameCount_ = 0;
 				Input.held_ = new HashSet<KeyCode>();
 				Input.down_ = new HashSet<KeyCode>();
-				Input.up_ = new HashSet<KeyCode>();
 				Input.mouseHeld_ = new bool[3];
 				Input.mouseDown_ = new bool[3];
-				Input.mouseUp_ = new bool[3];
 				Input.mousePosition_ = new Vector3();
 				Input.inputString_ = "";
 			}
@@ -127,15 +125,11 @@ namespace UnityEngine {
 				HashSet<KeyCode> held = new HashSet<KeyCode>(keys_);
 				HashSet<KeyCode> down = new HashSet<KeyCode>(held);
 				down.ExceptWith(Input.held_);
-				HashSet<KeyCode> up = new HashSet<KeyCode>(Input.held_);
-				up.ExceptWith(held);
 				Input.held_ = held;
 				Input.down_ = down;
-				Input.up_ = up;
 				bool wasMouse = Input.mouseHeld_[0];
 				Input.mouseHeld_ = new bool[] { mouse_, false, false };
 				Input.mouseDown_ = new bool[] { mouse_ && !wasMouse, false, false };
-				Input.mouseUp_ = new bool[] { !mouse_ && wasMouse, false, false };
 				Input.mousePosition_ = mousePosition_;
 				Input.inputString_ = typed_;
 				typed_ = "";

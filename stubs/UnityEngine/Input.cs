@@ -28,36 +28,28 @@ namespace UnityEngine {
 		// state of this frame, and the edges against the previous frame (set by Host.Frame)
 		internal static HashSet<KeyCode> held_ = new HashSet<KeyCode>();
 		internal static HashSet<KeyCode> down_ = new HashSet<KeyCode>();
-		internal static HashSet<KeyCode> up_ = new HashSet<KeyCode>();
 		internal static bool[] mouseHeld_ = new bool[3];
 		internal static bool[] mouseDown_ = new bool[3];
-		internal static bool[] mouseUp_ = new bool[3];
 		internal static Vector3 mousePosition_;
 		internal static string inputString_ = "";
 
 		public static bool GetKey(KeyCode key) { return held_.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down_.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up_.Contains(key); }
 
 		// characters typed this frame
 		public static string inputString { get { return inputString_; } }
 
 		public static bool GetMouseButton(int button) { return button >= 0 && button < 3 && mouseHeld_[button]; }
 		public static bool GetMouseButtonDown(int button) { return button >= 0 && button < 3 && mouseDown_[button]; }
-		public static bool GetMouseButtonUp(int button) { return button >= 0 && button < 3 && mouseUp_[button]; }
 
 		// pixels, origin bottom-left
 		public static Vector3 mousePosition { get { return mousePosition_; } }
 	}
 
 	public static class Time {
-		internal const float DELTA = 1f / 30f;
 		internal static int frameCount_;
 
 		public static int frameCount { get { return frameCount_; } }
-
-		// fixed step: one frame is 1/30 s of game time
-		public static float deltaTime { get { return DELTA; } }
 
 		public static float time { get { return (float)Seconds(); } }
 

@@ -127,7 +127,6 @@ namespace UnityEngine {
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
-		public Color(float r, float g, float b) : this(r, g, b, 1f) {}
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 

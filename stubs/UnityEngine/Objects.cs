@@ -39,7 +39,6 @@ namespace UnityEngine {
 		internal readonly List<Component> components_ = new List<Component>();
 		internal bool live_;	// false: a prefab asset, outside the player loop
 
-		public GameObject() : this("New Game Object") {}
 
 		public GameObject(string name) : this(name, true) {}
 

@@ -11,7 +11,6 @@ using System.Threading;
 
 namespace GameServerStub {
 	public class GameServer {
-		private readonly string url_;
 		private readonly HttpListener listener_;
 		private readonly RankCgi rank_ = new RankCgi();
 		private readonly SaveCgi save_ = new SaveCgi();
@@ -19,13 +18,8 @@ namespace GameServerStub {
 
 		// url: the listener prefix, e.g. "http://127.0.0.1:8642/" (must end with "/")
 		public GameServer(string url) {
-			url_ = url;
 			listener_ = new HttpListener();
 			listener_.Prefixes.Add(url);
-		}
-
-		public string Url {
-			get { return url_; }
 		}
 
 		public void Start() {

@@ -1578,7 +1578,7 @@ namespace form {
 		public override bool Update() {
 			base.Update();
 			if (PanelMode == 0) {
-				oldKey_ = PollKey(oldKey_, null);
+				oldKey_ = PollKey(oldKey_, SubKeyEvent);
 			}
 			KeyAnimeT++;
 			KeyAnimeT %= 100000;
@@ -1595,11 +1595,10 @@ namespace form {
 		}
 
 		/**
-		 * キーを ProcessEvent に渡し、押されたキー毎に SubKeyEvent を呼ぶ。今押されているキーを返す
+		 * キーを ProcessEvent に渡し、押されたキー毎に keyEvent (その画面の SubKeyEvent) を呼ぶ。今押されているキーを返す
 		 * @param oldKey 前のフレームの戻り値
-		 * @param sub null なら GameForm の、そうでなければその SubForm の SubKeyEvent
 		 */
-		public int PollKey(int oldKey, SubForm sub) {
+		public int PollKey(int oldKey, Action keyEvent) {
 			int state = 0;
 			for (int i = 0; i < KEY_LIST.Length; i++) {
 				int key = KEY_LIST[i];
@@ -1614,17 +1613,13 @@ namespace form {
 				}
 				if (press) {
 					ProcessEvent(3, key);
-					if (sub == null) {
-						SubKeyEvent();
-					} else {
-						sub.SubKeyEvent();
-					}
+					keyEvent();
 					KeyFlag = 0;
 				} else if (!on && (oldKey & key) != 0) {
 					// 離した (決定キーなら KeyFlag 107、GameForm の SubKeyEvent は ProcessEvent が呼ぶ)
 					ProcessEvent(2, key);
-					if (KeyFlag == 107 && sub != null) {
-						sub.SubKeyEvent();
+					if (KeyFlag == 107 && keyEvent.Target != this) {
+						keyEvent();
 					}
 					KeyFlag = 0;
 				}
@@ -1650,6 +1645,10 @@ namespace form {
 				if (TimeHour >= TimeDayWidth) {
 					TimeHour -= TimeDayWidth;
 					TimeDay++;
+					// 月が替わったらオートセーブ
+					if (TimeDay % 4 == 0) {
+						GameSave(2);
+					}
 				}
 				HumanProcess();
 				// メッセージ: 時間切れを消して前に詰める
@@ -1764,7 +1763,7 @@ namespace form {
 		/**
 		 * 地点 p の足元の位置 (事務所の座標)。h は集合場所で並ぶ順
 		 */
-		public int OfficePointX(int h, int p) {
+		int OfficePointX(int h, int p) {
 			if (p >= 0 && p <= 8) {
 				return DESK_X[KaishaOffice][p] + 3 + 32;
 			}
@@ -1774,7 +1773,7 @@ namespace form {
 			return 40 + h % 9 * 20;
 		}
 
-		public int OfficePointY(int h, int p) {
+		int OfficePointY(int h, int p) {
 			if (p >= 0 && p <= 8) {
 				return DESK_Y[KaishaOffice][p] + 8 + 32;
 			}
@@ -1891,22 +1890,16 @@ namespace form {
 		void DrawDesk(Graphics g, int d) {
 			int x = DESK_X[KaishaOffice][d] + 3;
 			int y = DESK_Y[KaishaOffice][d] + 8;
-			int[] desk = (DeskImgData != null) ? DeskImgData[KaishaDesk] : null;
-			int[] chair = (ChairImgData != null) ? ChairImgData[KaishaChair] : null;
-			if (desk != null) {
-				DrawImage(g, imgBihin_[2], x, y - DESK_HFM[KaishaOffice], desk[1], desk[0], desk[3], desk[2]);
-			}
-			if (chair != null) {
-				DrawImage(g, imgBihin_[1], x + chair[12], y + chair[13], 0, chair[0], chair[1], chair[2]);
-			}
+			int[] desk = DeskImgData[KaishaDesk];
+			int[] chair = ChairImgData[KaishaChair];
+			DrawImage(g, imgBihin_[2], x, y - DESK_HFM[KaishaOffice], desk[1], desk[0], desk[3], desk[2]);
+			DrawImage(g, imgBihin_[1], x + chair[12], y + chair[13], 0, chair[0], chair[1], chair[2]);
 			for (int h = 0; h < HumanMax; h++) {
 				if (HumanEnabled[h] > 0 && HumanAtDesk(h) && HumanNowPoint[h] == d) {
 					DrawHuman(g, HumanX[h] / 10 - 8, HumanY[h] / 10 - 30, HumanFaceG[h], HumanBodyG[h], HumanAnime[h]);
 				}
 			}
-			if (chair != null) {
-				DrawImage(g, imgBihin_[1], x + chair[12] + chair[6], y + chair[13] + chair[7], chair[1] + chair[3] * 2, chair[0], chair[4], chair[5]);
-			}
+			DrawImage(g, imgBihin_[1], x + chair[12] + chair[6], y + chair[13] + chair[7], chair[1] + chair[3] * 2, chair[0], chair[4], chair[5]);
 		}
 
 		/**
@@ -2012,9 +2005,6 @@ namespace form {
 		 * 縦のスクロールバーのつまみ (高さ height の内 visible/max、位置 pos/max)。active なら強調
 		 */
 		public void DrawScrollBarY(Graphics g, int x, int y, int height, int visible, int pos, int max, bool active) {
-			if (max <= 0) {
-				return;
-			}
 			int len = System.Math.Max(2, height * visible / max);
 			int top = System.Math.Min(height * pos / max, height - len);
 			if (active) {
@@ -2032,7 +2022,7 @@ namespace form {
 		/**
 		 * 描画の始め: 画面全体を消し、クリップと原点を戻す
 		 */
-		public void SmartBeginPaint(Graphics g) {
+		public new void SmartBeginPaint(Graphics g) {
 			g.SetOrigin(0, 0);
 			g.ClearClip();
 			g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
@@ -2089,7 +2079,7 @@ namespace form {
 		 * hard_<graph>.png をまだ読んでいなければ imgHard[graph] に読む
 		 */
 		public void SetImage_Hardware(Image current, int graph) {
-			if (current == null && graph >= 0 && graph < imgHard.Length) {
+			if (current == null) {
 				imgHard[graph] = apdat_.GetImage("hard_" + graph + ".png");
 			}
 		}
@@ -2138,9 +2128,6 @@ namespace form {
 		 * channel 0: BGM id (-1 で止める)、1: 効果音 id。音量 (SoundVolume) が 0 なら鳴らさない
 		 */
 		public void SoundPlay(int channel, int id) {
-			if (apdat_.resSound_ == null) {
-				return;
-			}
 			SoundBase[] sound = apdat_.resSound_.sound;
 			int[] list = (channel == 0) ? AppData.BGM : AppData.SE;
 			if (channel == 0) {
@@ -2193,9 +2180,6 @@ namespace form {
 			for (i = 0; i < KaiwaLine.Length; i++) {
 				KaiwaLine[i] = "";
 			}
-			if (text == null) {
-				text = "";
-			}
 
 			// 最後のページも lines 行そろうところまで使う
 			int lineMax = KaiwaLine.Length / lines * lines;
@@ -2225,8 +2209,7 @@ namespace form {
 					if (sp > 0 && font.StringWidth(buf.Substring(sp + 1) + c) <= maxW) {
 						KaiwaLine[line++] = buf.Substring(0, sp);
 						buf = buf.Substring(sp + 1) + c;
-					}
-					else {
+					} else {
 						KaiwaLine[line++] = buf;
 						buf = (!jp && c == ' ') ? "" : c.ToString();
 					}
@@ -2324,8 +2307,7 @@ namespace form {
 			Shikin += kingaku;
 			if (kingaku >= 0) {
 				SyusiList[category][0][0] += kingaku;
-			}
-			else {
+			} else {
 				SyusiList[category][1][0] -= kingaku;
 			}
 		}
@@ -2398,8 +2380,7 @@ namespace form {
 				HumanStop[h] = 0;
 				HumanX[h] = OfficePointX(h, 10) * 10;
 				HumanY[h] = OfficePointY(h, 10) * 10;
-			}
-			else if (mode == 1) {
+			} else if (mode == 1) {
 				for (j = 0; j < KaishaZisyaMax; j++) {
 					if (ZisyaSyain[j] == syain) {
 						ZisyaSyain[j] = -1;
@@ -2506,8 +2487,7 @@ namespace form {
 			for (i = 0; i < staffMax; i++) {
 				if (i + 1 < KaishaZisyaMax) {
 					ZisyaSyain[i + 1] = staff[i];
-				}
-				else {
+				} else {
 					if (SyainHuman[staff[i]] >= 0 && HumanSyain[SyainHuman[staff[i]]] == staff[i]) {
 						HumanEnabled[SyainHuman[staff[i]]] = 0;
 					}
@@ -2590,13 +2570,13 @@ namespace form {
 		}
 
 		/*
-		 * 「N本」(日本語は UNI、他は 3桁区切り + 単位 TextFile[1032] (copies))
+		 * 「N本」(日本語は 本、他は単位 TextFile[1032] (copies))
 		 */
 		public static string JG_hon(long n) {
 			if (Language.Japanese()) {
 				return UNI("本", n);
 			}
-			return n.ToString("#,0", CultureInfo.InvariantCulture) + " " + TextFile[1032];
+			return UNI(" " + TextFile[1032], n, false);
 		}
 
 		//################################################################################
@@ -2625,12 +2605,10 @@ namespace form {
 				KaikoMode = 0;
 				// TextFile[1031] = 入社のあいさつ
 				AddKaiwa(TextFile[1031], 0, 1, 14, 4, SyainName[a], SyainFaceG[a], SyainBodyG[a]);
-			}
-			else if (code == 2) {
+			} else if (code == 2) {
 				// 発売したゲーム (新しい順) を List に
 				ListMax = MakeGameList(List);
-			}
-			else if (code == 3) {
+			} else if (code == 3) {
 				// アイテム屋が帰る
 				ItemKounyuMax = 0;
 				for (i = 0; i < VisitorMode.Length; i++) {
@@ -2639,8 +2617,7 @@ namespace form {
 						VisitorTime[i] = 0;
 					}
 				}
-			}
-			else if (code == 4) {
+			} else if (code == 4) {
 				// 会社データ (画面 32)
 				BestListMax = 0;
 				for (i = 0; i < KaishaBestProject.Length; i++) {
@@ -2662,8 +2639,7 @@ namespace form {
 							k = HardList[j - 1];
 							HardList[j - 1] = HardList[j];
 							HardList[j] = k;
-						}
-						else {
+						} else {
 							break;
 						}
 					}
@@ -2673,8 +2649,7 @@ namespace form {
 				StatusX = 0;
 				StatusY = 0;
 				ModeForm = 32;
-			}
-			else if (code == 6 || code == 7 || code == 8) {
+			} else if (code == 6 || code == 7 || code == 8) {
 				// 担当選び (6 企画 / 7 グラフィック / 8 サウンド)。自社員 + 外注
 				KoyoListMax = 0;
 				for (j = 1; j < KaishaZisyaMax; j++) {
@@ -2695,11 +2670,9 @@ namespace form {
 				FormY = 0;
 				FormPageNow = code - 1;
 				ModeForm = 19;
-			}
-			else if (code == 9) {
+			} else if (code == 9) {
 				ReleaseGame();
-			}
-			else if (code == 11) {
+			} else if (code == 11) {
 				// 会議の成功率 (投入データと担当の能力)
 				ChosenSuccessPer = 10 + ChosenData * 2 + ParaData(SyainIndex, ChosenMode) / 10;
 				if (ChosenSuccessPer < 0) {
@@ -2708,13 +2681,11 @@ namespace form {
 				if (ChosenSuccessPer > 100) {
 					ChosenSuccessPer = 100;
 				}
-			}
-			else if (code == 12) {
+			} else if (code == 12) {
 				// 企画会議が終わり開発に入る
 				KikakuDevelop = 1;
 				ModeForm = 0;
-			}
-			else if (code == 13) {
+			} else if (code == 13) {
 				// ハード開発 (第1段階: 本体)
 				KikakuMode = 7;
 				KikakuSigotoNow = 1;
@@ -2736,8 +2707,7 @@ namespace form {
 				InfoIndex = 1;
 				// TextFile[1029] = ハード開発開始
 				AddKaiwa(TextFile[1029], 0);
-			}
-			else if (code == 14) {
+			} else if (code == 14) {
 				// ハード開発 第1段階の完成 → 第2段階 (形態・仕上げ)
 				KikakuMode = 8;
 				for (j = 0; j < KikakuPara.Length; j++) {
@@ -2773,8 +2743,7 @@ namespace form {
 						k = list[j - 1];
 						list[j - 1] = list[j];
 						list[j] = k;
-					}
-					else {
+					} else {
 						break;
 					}
 				}
@@ -2798,14 +2767,11 @@ namespace form {
 				int ten = 1 + (avg + KikakuPara[j]) / 2 / 20;
 				if (golds == 2) {
 					ten += 1;
-				}
-				else if (golds == 5) {
+				} else if (golds == 5) {
 					ten += 2;
-				}
-				else if (golds == 3) {
+				} else if (golds == 3) {
 					ten -= 1;
-				}
-				else if (golds == 4) {
+				} else if (golds == 4) {
 					ten -= 2;
 				}
 				if (KikakuPara[4] > 0) {
@@ -2850,8 +2816,7 @@ namespace form {
 				GameSeriesMoto[i] = GameSeriesMoto[KikakuSeries];
 				GameSeriesTime[i] = GameSeriesTime[KikakuSeries] + 1;
 				GameSeriesEnd[KikakuSeries] = 1;
-			}
-			else {
+			} else {
 				GameSeriesGame[i] = -1;
 				GameSeriesMoto[i] = GameTitle[i];
 				GameSeriesTime[i] = 0;
@@ -2912,8 +2877,7 @@ namespace form {
 		//
 		// 初回起動時のシステムデータ
 		//
-		public void SystemDataInit()
-		{
+		public void SystemDataInit() {
 			ResourceVersion = 0;
 			SaveVersion = 0;
 			KidouKaisuu = 0;
@@ -2940,8 +2904,7 @@ namespace form {
 		// mode LOAD_MODE_SYSTEM: レコード0 (なければ初期値)
 		// mode LOAD_MODE_GAME  : slot 1 = 手動, 2 = オート
 		//
-		public void GameLoad(int mode, int slot)
-		{
+		public void GameLoad(int mode, int slot) {
 			if (mode == LOAD_MODE_SYSTEM) {
 				slot = 0;
 			}
@@ -2965,16 +2928,7 @@ namespace form {
 				return;
 			}
 
-			// 起動時に決まる値は残す
-			sbyte[][] kumi = KumiZyanruNaiyo;
-			int[] debugMode = DebugMode;
-			int noAlpha = ModeNoAlpha;
-			ResetGamePara();
-			MasterData();
-			if (kumi != null) KumiZyanruNaiyo = kumi;
-			DebugMode = debugMode;
-			ModeNoAlpha = noAlpha;
-
+			ResetGameState();
 			GameData(new SaveIO(data));
 
 			// 画面を事務所に戻す
@@ -2991,8 +2945,7 @@ namespace form {
 		//
 		// slot 0 = システム・記録, 1 = 手動セーブ, 2 = オートセーブ (ロード画面の記録もここで更新する)
 		//
-		public void GameSave(int slot)
-		{
+		public void GameSave(int slot) {
 			SaveIO io = new SaveIO();
 			if (slot == 0) {
 				SystemData(io);
@@ -3022,8 +2975,7 @@ namespace form {
 		// 記録の更新 (保存は次の GameSave(0))
 		//   0: 一番売れたタイトルの本数, 1: 資金
 		//
-		public void HiScoreSave()
-		{
+		public void HiScoreSave() {
 			for (int i = 0; i < KaishaBestProject.Length; i++) {
 				if (KaishaBestProject[i] == -1) break;
 				if (KaishaBestHonsu[i] > KirokuSuzi[0]) {
@@ -3040,8 +2992,7 @@ namespace form {
 		//
 		// ゲームパッドのモードをシステムセーブへ
 		//
-		public void SaveSystemData()
-		{
+		public void SaveSystemData() {
 			apdat_.sysSave_.ints[13] = surface.GamePad.GetInstance().GetMode();
 			apdat_.SaveSystem();
 		}
@@ -3049,8 +3000,7 @@ namespace form {
 		//
 		// レコード0 の中身 (NewGameSet は保存しない: NewGamePara は毎回の起動でマスタデータを作る)
 		//
-		private void SystemData(SaveIO io)
-		{
+		private void SystemData(SaveIO io) {
 			io.Do(ref ResourceVersion); io.Do(ref SaveVersion); io.Do(ref KidouKaisuu); io.Do(ref GameDownload);
 			io.Do(ref SoundVolume); io.Do(ref GameSpeed); io.Do(ref DebugTitleSkip);
 			io.Do(ref KirokuLoadGame); io.Do(ref KirokuLoadGameName); io.Do(ref KirokuLoadGameMoney); io.Do(ref KirokuLoadGameDay);
@@ -3063,8 +3013,7 @@ namespace form {
 		// レコード1/2 の中身: ResetGamePara が作るゲームの状態
 		// (画面・会話・キーなどの一時的な値と、テキストから読む KumiZyanruNaiyo は除く)
 		//
-		private void GameData(SaveIO io)
-		{
+		private void GameData(SaveIO io) {
 			io.Do(ref KaishaName); io.Do(ref Shikin); io.Do(ref SyusiList); io.Do(ref SyukkaList);
 			io.Do(ref TimeDay); io.Do(ref TimeHour); io.Do(ref TimeDayWidth); io.Do(ref TimeWeekHanbai); io.Do(ref GameEndYear);
 			io.Do(ref BodyFaceMax); io.Do(ref BodyFace);
@@ -3206,51 +3155,42 @@ namespace form {
 		//
 		// BinaryWriter / BinaryReader の読み書き (同じ並びで保存とロードをする)
 		//
-		private sealed class SaveIO
-		{
+		private sealed class SaveIO {
 			private MemoryStream stream_;
 			private BinaryWriter w_;
 			private BinaryReader r_;
 
-			public SaveIO()
-			{
+			public SaveIO() {
 				stream_ = new MemoryStream();
 				w_ = new BinaryWriter(stream_);
 			}
 
-			public SaveIO(byte[] data)
-			{
+			public SaveIO(byte[] data) {
 				r_ = new BinaryReader(new MemoryStream(data));
 			}
 
-			public byte[] ToArray()
-			{
+			public byte[] ToArray() {
 				w_.Flush();
 				return stream_.ToArray();
 			}
 
-			public void Do(ref int v)
-			{
+			public void Do(ref int v) {
 				if (w_ != null) w_.Write(v); else v = r_.ReadInt32();
 			}
 
-			public void Do(ref long v)
-			{
+			public void Do(ref long v) {
 				if (w_ != null) w_.Write(v); else v = r_.ReadInt64();
 			}
 
-			public void Do(ref short v)
-			{
+			public void Do(ref short v) {
 				if (w_ != null) w_.Write(v); else v = r_.ReadInt16();
 			}
 
-			public void Do(ref sbyte v)
-			{
+			public void Do(ref sbyte v) {
 				if (w_ != null) w_.Write(v); else v = r_.ReadSByte();
 			}
 
-			public void Do(ref string v)
-			{
+			public void Do(ref string v) {
 				if (w_ != null) {
 					w_.Write(v != null);
 					if (v != null) w_.Write(v);
@@ -3260,8 +3200,7 @@ namespace form {
 			}
 
 			// 配列: 長さ (null は -1)、ロード時は作り直す
-			private bool Size<T>(ref T[] v)
-			{
+			private bool Size<T>(ref T[] v) {
 				if (w_ != null) {
 					w_.Write(v == null ? -1 : v.Length);
 				} else {
@@ -3284,17 +3223,8 @@ namespace form {
 		//################################################################################
 		// 新しいゲーム: 状態を初期化してマスタデータと初期値を入れる
 		//################################################################################
-		public void NewGamePara()
-		{
-			// 起動時に決まる値は残す (KumiZyanruNaiyo はテキストの 3240 行目から BootForm が読む)
-			sbyte[][] kumi = KumiZyanruNaiyo;
-			int[] debugMode = DebugMode;
-			int noAlpha = ModeNoAlpha;
-			ResetGamePara();
-			MasterData();
-			if (kumi != null) KumiZyanruNaiyo = kumi;
-			if (debugMode != null) DebugMode = debugMode;
-			ModeNoAlpha = noAlpha;
+		public void NewGamePara() {
+			ResetGameState();
 
 			int i;
 
@@ -3321,6 +3251,21 @@ namespace form {
 		}
 
 		//
+		// ゲームの状態を初期化してマスタデータを入れる。起動時に決まる値
+		// (KumiZyanruNaiyo はテキストの 3240 行目から BootForm が読む、DebugMode、ModeNoAlpha) は残す
+		//
+		private void ResetGameState() {
+			sbyte[][] kumi = KumiZyanruNaiyo;
+			int[] debugMode = DebugMode;
+			int noAlpha = ModeNoAlpha;
+			ResetGamePara();
+			MasterData();
+			KumiZyanruNaiyo = kumi;
+			DebugMode = debugMode;
+			ModeNoAlpha = noAlpha;
+		}
+
+		//
 		// マスタデータ
 		//
 		// 名前は TextFile から (92-750 のうち):
@@ -3339,8 +3284,7 @@ namespace form {
 		//   399- 494 SyainName[96]         495- 590 SyainMiniName[96]
 		//   591- 686 SyainMemo[96]
 		//
-		private void MasterData()
-		{
+		private void MasterData() {
 			int i, j, k;
 
 			ParaName = new string[4];
@@ -3709,14 +3653,14 @@ namespace form {
 			}
 		}
 
-		/// <summary>
-		/// ネットランキング (rank.cgi、apdat_.Post は失敗で例外)
-		/// mode 1: 登録 (uid と起動回数)。mode 2: 記録の送信。どちらも失敗は例外 (初回起動の GraphicLoad が投げ直す)
-		/// mode 0: NetMode のランキングの NetPageNow ページ (NetPageOnZibun == 1 なら自分のいるページ) を取得して
-		///         NetListName/NetListKazu/NetPageNext/NetPageZibun/NetRank に入れる。成功 NetPage = 2、失敗 NetPage = 3
-		/// 送る記録: 売上本数 KirokuSuzi[0] (KirokuName[0] のタイトル)、資金 KirokuSuzi[1] (KirokuName[1] の会社)、
-		///         KirokuHoukouPoint、起動回数 KidouKaisuu (NetMode 0..3 の順)
-		/// </summary>
+		/**
+		 * ネットランキング (rank.cgi、apdat_.Post は失敗で例外)
+		 * mode 1: 登録 (uid と起動回数)。mode 2: 記録の送信。どちらも失敗は例外 (初回起動の GraphicLoad が投げ直す)
+		 * mode 0: NetMode のランキングの NetPageNow ページ (NetPageOnZibun == 1 なら自分のいるページ) を取得して
+		 *         NetListName/NetListKazu/NetPageNext/NetPageZibun/NetRank に入れる。成功 NetPage = 2、失敗 NetPage = 3
+		 * 送る記録: 売上本数 KirokuSuzi[0] (KirokuName[0] のタイトル)、資金 KirokuSuzi[1] (KirokuName[1] の会社)、
+		 *         KirokuHoukouPoint、起動回数 KidouKaisuu (NetMode 0..3 の順)
+		 */
 		public void Rank(int mode) {
 			string uid = "uid=" + Uri.EscapeDataString(MyConfig.UID);
 			string company = KirokuName[1];
@@ -3790,10 +3734,10 @@ namespace form {
 			NetTime = 0;
 		}
 
-		/// <summary>
-		/// セーブデータ (RecordStore 2 のレコード 1、手動セーブ) を save.cgi に送る。答えは "OK\n<受け取ったサイズ>"
-		/// 失敗はログのみ (呼び出し元はキー処理)
-		/// </summary>
+		/**
+		 * セーブデータ (RecordStore 2 のレコード 1、手動セーブ) を save.cgi に送る。答えは "OK\n<受け取ったサイズ>"
+		 * 失敗はログのみ (呼び出し元はキー処理)
+		 */
 		public void SendSaveData(string reason) {
 			try {
 				RecordStore rs = RecordStore.OpenRecordStore(2);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using bririlin.unity.form;
 using bririlin.unity.ui;
@@ -67,7 +68,7 @@ namespace form
 		{
 			if (!Jp())
 			{
-				return v.ToString("#,0") + (conv ? LT(unit) : unit);
+				return v.ToString("#,0", CultureInfo.InvariantCulture) + (conv ? LT(unit) : unit);
 			}
 			if (conv && unit.StartsWith("万") && (v >= 10000 || v <= -10000))
 			{

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 using bririlin.unity.ui;
 
@@ -59,7 +58,7 @@ namespace form
 			Font font = g.GetFont(null);
 			if (lines_ == null)
 			{
-				lines_ = Wrap(font, text_, w - 4);
+				lines_ = TextLayout.Wrap(font, text_, w - 4).ToArray();
 			}
 
 			g.SetOrigin(0, 0);
@@ -71,29 +70,6 @@ namespace form
 			{
 				g.DrawString(lines_[i], 2, y);
 			}
-		}
-
-		// 改行と幅で行に分ける
-		private static String[] Wrap(Font font, String text, int width)
-		{
-			List<String> lines = new List<String>();
-			String[] src = text.Replace("\r", "").Split('\n');
-			for (int i = 0; i < src.Length; i++)
-			{
-				String s = src[i];
-				while (s.Length > 1 && font.StringWidth(s) > width)
-				{
-					int n = s.Length - 1;
-					while (n > 1 && font.StringWidth(s.Substring(0, n)) > width)
-					{
-						n--;
-					}
-					lines.Add(s.Substring(0, n));
-					s = s.Substring(n);
-				}
-				lines.Add(s);
-			}
-			return lines.ToArray();
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace form {
         const int TYPE_MENU_PIXELIZE = 0x170000;
         const int TYPE_MEDIA_VOL = 0x190000;
 
-        // DrawWindow の枠 (左, 上, 右, 下)
+        // DrawWindow の枠の添字 (上, 右, 下)
         const int WNDRET_BOX_TOP = 1;
         const int WNDRET_BOX_RIGHT = 2;
         const int WNDRET_BOX_BOTTOM = 3;
@@ -952,7 +952,7 @@ namespace form {
                 oldKey_ = 0;
                 return;
             }
-            oldKey_ = apdat_.frmGame_.PollKey(oldKey_, this);
+            oldKey_ = apdat_.frmGame_.PollKey(oldKey_, SubKeyEvent);
         }
 
         /**

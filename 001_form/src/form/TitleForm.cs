@@ -14,13 +14,6 @@ namespace form
 	{
 		const int TYPE_STATUS_Y = 0xE0000;
 
-		// 見るキー (上下左右, 決定, ソフトキー, 0～9, *, #)
-		static readonly int[] KEYS = {
-			0x10000, 0x20000, 0x40000, 0x80000, 0x100000, 0x200000, 0x400000,
-			0x1, 0x2, 0x4, 0x8, 0x10, 0x20, 0x40, 0x80, 0x100, 0x200, 0x400, 0x800,
-		};
-		const int KEY_ARROWS = 0xF0000;
-
 		private int keyState_;	// 前のフレームで押されていたキー
 		private int frame_;
 
@@ -49,32 +42,7 @@ namespace form
 			base.Update();
 			frame_ = (frame_ + 1) % 10000;
 
-			int state = 0;
-			for (int i = 0; i < KEYS.Length; i++)
-			{
-				int key = KEYS[i];
-				bool pressed = ((key & KEY_ARROWS) != 0) ? canvas_.CheckKeyRepeat(key) : canvas_.CheckKeyPulse(key);
-				if (pressed)
-				{
-					apdat_.frmGame_.ProcessEvent(3, key);
-					int flag = GameForm.KeyFlag;
-					GameForm.KeyFlag = 0;
-					if (Menu(flag))
-					{
-						return true;
-					}
-				}
-				if (canvas_.CheckKeyState(key))
-				{
-					state |= key;
-				}
-				else if ((keyState_ & key) != 0)
-				{
-					apdat_.frmGame_.ProcessEvent(2, key);
-				}
-			}
-			keyState_ = state;
-			GameForm.KeyFlag = 0;
+			keyState_ = apdat_.frmGame_.PollKey(keyState_, Menu);
 			return true;
 		}
 
@@ -84,9 +52,10 @@ namespace form
 			return GameForm.KirokuLoadGame == 1 || GameForm.KirokuLoadAuto == 1;
 		}
 
-		// メニューの操作。別の画面に移ったら true
-		private bool Menu(int flag)
+		// メニューの操作 (KeyFlag)
+		private void Menu()
 		{
+			int flag = GameForm.KeyFlag;
 			int max = HasSave() ? 2 : 1;
 			if (flag == 1)
 			{
@@ -98,26 +67,24 @@ namespace form
 			}
 			else if (flag == 7)
 			{
-				return Select();
+				Select();
 			}
-			return false;
 		}
 
-		private bool Select()
+		private void Select()
 		{
 			if (GameForm.StatusY == 0)
 			{
 				// はじめから: 会社名の入力 (決定で GameForm へ)
 				GameForm.PanelMode = 1;
 				apdat_.frmGame_.SetPanel();
-				return true;
+				return;
 			}
 			// つづきから
 			apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, GameForm.KirokuLoadGame == 1 ? 1 : 2);
 			GameForm.MainMode = 0;
 			GameForm.ModeForm = 0;
 			formMan_.ChangeCurrentForm(apdat_.frmGame_);
-			return true;
 		}
 
 		// メニューをタッチ

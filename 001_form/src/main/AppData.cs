@@ -19,7 +19,7 @@ namespace main
 	{
 		// ソフトキーのラベル (0 は空)
 		public static readonly String[] softLabels_ = {
-			"", "メニュー", "戻る", "閉じる", "決定", "はい", "いいえ", "次へ", "中止", "製品版", "保存", "終了",
+			"", "メニュー", "戻る", "閉じる", "決定", "はい", "いいえ", "次へ", "中止", "製品版",
 		};
 
 		// リソースのファイル名 [レコードストア][レコード]。[1][3] はサウンドのフォルダ
@@ -121,25 +121,13 @@ namespace main
 
 		private static Image FindImage(ResourceManager res, String file)
 		{
-			if (res == null || res.img == null)
+			if (res == null)
 			{
 				return null;
 			}
-			String[] list = res.list_[ResourceManager.RES_IMAGE];
-			for (int i = 0; i < list.Length && i < res.img.Length; i++)
+			for (int i = 0; i < res.img.Length; i++)
 			{
-				String name = list[i];
-				int p = name.LastIndexOf('/');
-				if (p != -1)
-				{
-					name = name.Substring(p + 1);
-				}
-				p = name.IndexOf(',');
-				if (p != -1)
-				{
-					name = name.Substring(0, p);
-				}
-				if (name.Trim().Equals(file))
+				if (res.img[i] != null && file.Equals(res.img[i].GetName()))
 				{
 					return res.img[i];
 				}

@@ -23,10 +23,6 @@ namespace bririlin.unity.panel {
 			if (Current == this) Current = null;
 		}
 
-		public string GetText() {
-			return text_;
-		}
-
 		// 毎フレームの入力。決定かキャンセルで閉じたら true (フォームが変わったかもしれない)
 		public virtual bool Update() {
 			// 1フレームに何度呼ばれても入力は1回だけ読む

@@ -48,18 +48,7 @@ public class Image {
 	 */
 	public class TouchTask {
 		public TouchComponent Component;
-		public int X, Y, Width, Height;
 
-		public TouchTask() {
-		}
-
-		public TouchTask(TouchComponent component, int x, int y, int width, int height) {
-			Component = component;
-			X = x;
-			Y = y;
-			Width = width;
-			Height = height;
-		}
 	}
 
 	// テクスチャを持っていて、解放しても読み直せる画像
@@ -236,6 +225,10 @@ public class Image {
 		alphaType_ = type;
 	}
 
+	public string GetName() {
+		return name_;
+	}
+
 	public void SetName(string name) {
 		name_ = name;
 		if (texture_ != null) texture_.name = name;
@@ -330,10 +323,10 @@ public class Image {
 	private byte[] ReadSource() {
 		if (src_ != null) return src_;
 		if (resPath_ != null) {
-			byte[] data = LoadResource(resPath_);
+			byte[] data = Storage.ReadResource("Data/" + resPath_);
 			if (paletteFile_ != null && data != null) {
 				int slash = resPath_.LastIndexOf('/');
-				data = OverwritePaletteData(data, LoadResource(resPath_.Substring(0, slash + 1) + paletteFile_));
+				data = OverwritePaletteData(data, Storage.ReadResource("Data/" + resPath_.Substring(0, slash + 1) + paletteFile_));
 			}
 			return data;
 		}
@@ -342,14 +335,6 @@ public class Image {
 			return OverwritePaletteData(jar.GetData(file_), (paletteFile_ != null) ? jar.GetData(paletteFile_) : null);
 		}
 		return null;
-	}
-
-	/*
-	 * Resources/Data/<path> のバイト列 (拡張子付きのファイルは TextAsset として置く)
-	 */
-	private static byte[] LoadResource(string path) {
-		TextAsset asset = Resources.Load<TextAsset>("Data/" + path);
-		return (asset != null) ? asset.bytes : null;
 	}
 
 	private void SetTexture(Texture2D tex) {

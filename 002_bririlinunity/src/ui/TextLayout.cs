@@ -36,7 +36,7 @@ public class TextLayout {
 	/*
 	 * 幅 width に収まるよう行に分ける (単語の途中では空白で切る、空白が無ければ文字で切る)
 	 */
-	private static List<string> Wrap(Font f, string text, int width) {
+	internal static List<string> Wrap(Font f, string text, int width) {
 		List<string> lines = new List<string>();
 		foreach (string paragraph in text.Replace("\r", "").Split('\n')) {
 			string rest = paragraph;
