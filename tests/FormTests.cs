@@ -69,6 +69,24 @@ public class FormTests {
 	}
 
 	[Fact]
+	public void TwoCapturesInARowLeaveTwoFilesNamedByTheirTime() {
+		IApplication app = TestApp.Start();
+		List<string> files = new List<string>();
+		for (int n = 0; n < 2; n++) {
+			string[] saved = null;
+			app.GetFormManager().Capture(null, new[] { "120:180,_s" }, f => saved = f);
+			for (int i = 0; i < 2000 && saved == null; i++) {
+				Host.Frame();
+				System.Threading.Thread.Sleep(1);
+			}
+			files.AddRange(saved);
+		}
+		Assert.Equal(2, Directory.GetFiles(Path.Combine(Application.persistentDataPath, "sd")).Length);
+		Assert.NotEqual(files[0], files[1]);
+		foreach (string f in files) Assert.Matches(@"^\d{17}_s\.png$", Path.GetFileName(f));
+	}
+
+	[Fact]
 	public void ImagePackPlacesLinkedEntryAtItsIndex() {
 		TestApp.Start();
 		byte[] pack = Zip(

@@ -104,6 +104,30 @@ public class RenderTests {
 	}
 
 	[Fact]
+	public void OffscreenDynamicAndStaticStringsShowWhereItIsDrawnScaledOrNot() {
+		TestApp.Start();
+		Offscreen ofs = Offscreen.CreateOffscreen(
+			(g, o) => { g.DrawString("D", 10, 20, 0); return true; },
+			(g, o) => { g.DrawString("S", 30, 40, 0); return true; },
+			(out int w, out int h, out Image.Format format, out Image.Filter filter) => { w = 64; h = 64; format = Image.Format.ARGB32; filter = Image.Filter.Point; });
+		ofs.SetStaticsTransform(5, 6);
+		// the static layer is drawn on the first frame only; its string stays on the next
+		Host.Frame();
+		Host.Frame();
+
+		Canvas canvas = Canvas.GetInstance();
+		Graphics screen = canvas.BeginPaint();
+		screen.DrawImage(ofs.Image, 100, 0, 0, 0, 64, 64);
+		screen.DrawScaledImage(ofs.Image, 0, 100, 128, 128, 0, 0, 64, 64);
+		canvas.EndPaint();
+		Host.Frame();
+
+		List<string> shown = new List<string>();
+		foreach (Host.Label l in Host.Labels) shown.Add(l.text + "@" + l.rect.x + "," + l.rect.y);
+		Assert.Equal(new[] { "D@110,20", "S@135,46", "D@20,140", "S@70,192" }, shown);
+	}
+
+	[Fact]
 	public void FontStringWidthIsWiderForFullWidthTextAndScalesWithSize() {
 		TestApp.Start();
 		Font font = new Font();

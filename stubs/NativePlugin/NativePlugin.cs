@@ -1,5 +1,6 @@
 // Stand-in for the native (Android/iOS) plug-in, not its code: written from how the project calls it.
 // It records each request (one line in Requests) and answers like a user: OK, or YES to a yes/no question.
+using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -20,8 +21,9 @@ namespace BririlinNative {
 			Record("ShowToast " + duration + " " + msg);
 		}
 
-		// writes <persistentDataPath>/sd/<name> and returns the path
+		// writes <persistentDataPath>/sd/<name> ("{date}" in it becomes the date and time) and returns the path
 		public static string SaveToSd(string name, byte[] data) {
+			name = name.Replace("{date}", DateTime.Now.ToString("yyyyMMddHHmmssfff"));
 			string dir = Path.Combine(UnityEngine.Application.persistentDataPath, "sd");
 			Directory.CreateDirectory(dir);
 			string path = Path.Combine(dir, name);

@@ -69,6 +69,7 @@ public class Canvas {
 	public Canvas() {
 		instance_ = this;
 		screen_ = new Graphics();
+		Offscreen.DepthBits = screen_.GetDepthBits();
 	}
 
 	public static Canvas GetInstance() {

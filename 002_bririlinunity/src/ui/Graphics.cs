@@ -40,6 +40,8 @@ public class Graphics {
 	private static List<Font> fontSnapshots_ = new List<Font>();
 
 	internal MeshManager[] meshManList_ = new MeshManager[0];
+	// 静的描画の文字列 (meshManList_ と同じ id の層ごと)。層を描き直すまで残る
+	internal List<Image.TextRenderTask>[] textList_ = new List<Image.TextRenderTask>[0];
 	internal int cameraDepth_;
 	internal bool setFigureClip_;
 	internal int blendMode_ = (int)BlendMode.Normal;
@@ -49,6 +51,7 @@ public class Graphics {
 	private bool dynamic_;
 	private bool disposed_;
 	private MeshManager meshMan_;
+	private List<Image.TextRenderTask> texts_;
 	private Image target_;
 	internal int color_ = unchecked((int)0xFF000000);
 	private Font font_;
@@ -99,9 +102,17 @@ public class Graphics {
 	internal bool Begin(int id) {
 		if (disposed_) return false;
 		if (offscreen_ != null && !dynamic_) {
-			if (id >= meshManList_.Length) Array.Resize(ref meshManList_, id + 1);
-			if (meshManList_[id] == null) meshManList_[id] = new MeshManager(this, offscreen_, false);
+			if (id >= meshManList_.Length) {
+				Array.Resize(ref meshManList_, id + 1);
+				Array.Resize(ref textList_, id + 1);
+			}
+			if (meshManList_[id] == null) {
+				meshManList_[id] = new MeshManager(this, offscreen_, false);
+				textList_[id] = new List<Image.TextRenderTask>();
+			}
 			meshMan_ = meshManList_[id];
+			texts_ = textList_[id];
+			texts_.Clear();
 		}
 		if (meshMan_ == null) return false;
 		originX_ = originY_ = 0;
@@ -354,10 +365,11 @@ public class Graphics {
 	//################################################################################
 
 	/*
-	 * 画像の (sx, sy, sw, sh) を (x, y) に等倍で描く
+	 * 画像の (sx, sy, sw, sh) を (x, y) に等倍で描く。画像に溜まった文字列も同じ配置で描く
 	 */
 	public void DrawImage(Image img, float x, float y, int sx, int sy, int sw, int sh) {
 		DrawImage(img, x, y, sw, sh, sx, sy, sw, sh, false, false);
+		DrawImageTexts(img, x, y, sw, sh, sx, sy, sw, sh);
 	}
 
 	/*
@@ -365,6 +377,13 @@ public class Graphics {
 	 */
 	public void DrawScaledImage(Image img, int dx, int dy, int dw, int dh, int sx, int sy, int sw, int sh) {
 		DrawImage(img, dx, dy, dw, dh, sx, sy, sw, sh, false, false);
+		DrawImageTexts(img, dx, dy, dw, dh, sx, sy, sw, sh);
+	}
+
+	/*
+	 * 画像に溜まった文字列のうち転送元 (sx, sy, sw, sh) にあるものを、転送先 (dx, dy, dw, dh) の同じ配置で描く
+	 */
+	private void DrawImageTexts(Image img, float dx, float dy, float dw, float dh, float sx, float sy, float sw, float sh) {
 		if (img == null || sw <= 0 || sh <= 0) return;
 		List<Image.TextRenderTask> tasks = img.textRenderTasks_;
 		for (int i = 0; i < tasks.Count; i++) {
@@ -450,8 +469,22 @@ public class Graphics {
 		task.Y = top;
 		task.Font = Snapshot(f);
 		task.Color = color;
-		target.textRenderTasks_.Add(task);
+		(texts_ != null ? texts_ : target.textRenderTasks_).Add(task);
 		if (Config.COUNT_ENABLE) Config.drawStringCount_++;
+	}
+
+	/*
+	 * 静的描画の id 番の層の文字列を、その層を描く行列 m で置き直して tasks に加える (Offscreen の描画から)
+	 */
+	internal void AddLayerTexts(int id, Matrix4x4 m, List<Image.TextRenderTask> tasks) {
+		if (textList_[id] == null) return;
+		foreach (Image.TextRenderTask t in textList_[id]) {
+			Image.TextRenderTask task = t;
+			Vector3 pos = m.MultiplyPoint(new Vector3(t.X, -t.Y, 0));
+			task.X = pos.x;
+			task.Y = offscreen_.GetHeight() - pos.y;
+			tasks.Add(task);
+		}
 	}
 
 	/*
