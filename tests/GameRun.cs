@@ -93,4 +93,46 @@ internal static class GameRun {
 	internal static bririlin.unity.form.FormBase Top() {
 		return FormManager.GetInstance().GetTopForm();
 	}
+
+	internal static void BootToTitle(string data) {
+		Boot(data);
+		Xunit.Assert.True(RunUntil(() => Top() is form.TitleForm));
+	}
+
+	// from the title: "new game" and the company name typed into the panel, up to the welcome
+	internal static void NewCompany(string name) {
+		form.GameForm.StatusY = 0;
+		Press(KeyCode.Return);
+		Xunit.Assert.NotNull(FepPanel.Current);
+		Host.TypeText(name + "\n");
+		string welcome = bririlin.unity.util.StringUtil.Replace(form.GameForm.TextFile[1329], name);
+		Xunit.Assert.True(RunUntil(() => Shows(welcome)));
+	}
+
+	// the welcome read to the end: the office
+	internal static void ToOffice() {
+		for (int i = 0; i < 10 && !(Top() is form.GameForm); i++) Press(KeyCode.Return);
+		Xunit.Assert.IsType<form.GameForm>(Top());
+	}
+
+	// a new company "Acme" in its office, at the start of a week (no weekly event for TimeDayWidth frames)
+	internal static void Office() {
+		BootToTitle(NewDataFolder());
+		NewCompany("Acme");
+		ToOffice();
+		form.GameForm.TimeHour = 0;
+	}
+
+	// Return pressed until the condition holds (a conversation read to its end, say)
+	internal static bool PressUntil(Func<bool> done, KeyCode key = KeyCode.Return) {
+		for (int i = 0; i < 20 && !done(); i++) Press(key);
+		return done();
+	}
+}
+
+// the dice of a test: Rndm(n) always gives n - 1, so no chance event (the ones that wait for a 0) comes
+internal sealed class NoLuck : Random {
+	public override int Next(int maxValue) {
+		return maxValue - 1;
+	}
 }

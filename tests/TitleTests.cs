@@ -7,31 +7,10 @@ using surface;
 
 // The title: new company, continue, the game-pad mode, and the office the player reaches.
 public class TitleTests {
-	static void BootToTitle(string data) {
-		GameRun.Boot(data);
-		Assert.True(GameRun.RunUntil(() => GameRun.Top() is TitleForm));
-	}
-
-	// from the title: "new game" and the company name typed into the panel, up to the welcome
-	static void NewCompany(string name) {
-		GameForm.StatusY = 0;
-		GameRun.Press(KeyCode.Return);
-		Assert.NotNull(FepPanel.Current);
-		Host.TypeText(name + "\n");
-		string welcome = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1329], name);
-		Assert.True(GameRun.RunUntil(() => GameRun.Shows(welcome)));
-	}
-
-	// the welcome read to the end: the office
-	static void ToOffice() {
-		for (int i = 0; i < 10 && !(GameRun.Top() is GameForm); i++) GameRun.Press(KeyCode.Return);
-		Assert.IsType<GameForm>(GameRun.Top());
-	}
-
 	[Fact]
 	public void NewCompanyShowsItsNameDateAndMoneyInTheOffice() {
-		BootToTitle(GameRun.NewDataFolder());
-		NewCompany("Acme");
+		GameRun.BootToTitle(GameRun.NewDataFolder());
+		GameRun.NewCompany("Acme");
 
 		Assert.Equal("Acme", GameForm.KaishaName);
 		Assert.Same(AppData.GetInstance().frmGame_, bririlin.unity.ui.FormManager.GetInstance().GetForm(0));
@@ -41,10 +20,9 @@ public class TitleTests {
 
 	[Fact]
 	public void UpAndDownMoveTheInfoBarSelection() {
-		BootToTitle(GameRun.NewDataFolder());
-		NewCompany("Acme");
-		ToOffice();
-		GameForm.KikakuMode = 1;	// a game under way: its entry joins the bar
+		GameRun.Office();
+		GameForm.KikakuSigotoMax = 2500;
+		GameForm.KikakuSigotoNow = 1;	// a game under way: its entry joins the bar
 		GameRun.Run(2);
 		Assert.Equal(2, GameForm.InfoMax);
 
@@ -59,16 +37,16 @@ public class TitleTests {
 	[Fact]
 	public void SavedCompanyContinuesAfterARestart() {
 		string data = GameRun.NewDataFolder();
-		BootToTitle(data);
-		NewCompany("Acme");
-		ToOffice();
+		GameRun.BootToTitle(data);
+		GameRun.NewCompany("Acme");
+		GameRun.ToOffice();
 		GameRun.Run(60);
 		int day = GameForm.TimeDay;
 		int hour = GameForm.TimeHour;
 		GameRun.Press(KeyCode.F1);
 		GameForm.TimeDay += 7;
 
-		BootToTitle(data);
+		GameRun.BootToTitle(data);
 		Assert.Null(GameForm.KaishaName);
 		Assert.Equal(1, GameForm.StatusY);
 		GameRun.Press(KeyCode.Return);
@@ -82,18 +60,18 @@ public class TitleTests {
 	[Fact]
 	public void PadModeToggledOnTheTitleSurvivesARestart() {
 		string data = GameRun.NewDataFolder();
-		BootToTitle(data);
+		GameRun.BootToTitle(data);
 		GameRun.Press(KeyCode.F2);
 		Assert.Equal(1, GamePad.GetInstance().GetMode());
 		Assert.Equal(300, GameView.GetInstance().GetGameHeight());
 
-		BootToTitle(data);
+		GameRun.BootToTitle(data);
 		Assert.Equal(1, GamePad.GetInstance().GetMode());
 	}
 
 	[Fact]
 	public void CancelledNameEntryLeavesTheTitleUsable() {
-		BootToTitle(GameRun.NewDataFolder());
+		GameRun.BootToTitle(GameRun.NewDataFolder());
 		GameRun.Press(KeyCode.Return);
 		Assert.NotNull(FepPanel.Current);
 		Assert.Equal(1, GameForm.PanelMode);

@@ -1520,6 +1520,9 @@ namespace form {
 			0x20000, 0x80000, 0x10000, 0x40000, 0x100000, 0x200000, 0x400000,
 			0x1, 0x2, 0x4, 0x8, 0x10, 0x20, 0x40, 0x80, 0x100, 0x200
 		};
+		// 仕事の玉を出す間隔 (SyainSpeed 100 の時) と、届くまでのフレーム
+		const int BALL_WAIT = 40;
+		const int BALL_FLIGHT = 20;
 		// 歩きのコマ (向き*4 + これ)
 		static readonly int[] WALK_ANIME = { 0, 2, 0, 3 };
 
@@ -1537,7 +1540,8 @@ namespace form {
 		// 机の位置調整 (SubForm.6.cs の hfm)
 		static readonly int[] DESK_HFM = { 7, 9, 9 };
 
-		static readonly System.Random rnd_ = new System.Random();
+		// 乱数 (テストは決まった値を返すものに替える)
+		internal static System.Random rnd_ = new System.Random();
 
 		// 前のフレームに押されていたキー
 		int oldKey_;
@@ -1645,12 +1649,18 @@ namespace form {
 				if (TimeHour >= TimeDayWidth) {
 					TimeHour -= TimeDayWidth;
 					TimeDay++;
+					WeekProcess();
 					// 月が替わったらオートセーブ
 					if (TimeDay % 4 == 0) {
 						GameSave(2);
 					}
 				}
 				HumanProcess();
+				DevelopProcess();
+				// 停電: 暗くなってしばらくしてからイベント 16 (終わると EventCall[3] = 0)
+				if (EventCall[3] > 0 && EventCall[3]++ == 30) {
+					AddEvent(16, 0, 0);
+				}
 				// メッセージ: 時間切れを消して前に詰める
 				for (int i = 0; i < MessageTime.Length; i++) {
 					if (MessageTime[i] <= 0) {
@@ -1684,7 +1694,7 @@ namespace form {
 			InfoMax = 0;
 			InfoMode[InfoMax] = 2;
 			InfoList[InfoMax++] = 0;
-			if (KikakuMode != 0) {
+			if (KikakuSigotoNow > 0) {
 				InfoMode[InfoMax] = 0;
 				InfoList[InfoMax++] = 0;
 			}
@@ -1781,6 +1791,203 @@ namespace form {
 				return 222;
 			}
 			return 216;
+		}
+
+		/**
+		 * 1週ごとの進行 (MainProcess で TimeDay が進んだ時)
+		 */
+		void WeekProcess() {
+			int i, j;
+			// 体力の回復と、炎の表示の終わり
+			for (j = 1; j < KaishaZisyaMax; j++) {
+				if (ZisyaSyain[j] >= 0) {
+					int h = SyainHuman[ZisyaSyain[j]];
+					HumanTairyoku[h] = System.Math.Min(SyainTaikyu[ZisyaSyain[j]], HumanTairyoku[h] + SyainTaikyu[ZisyaSyain[j]] / 10);
+				}
+			}
+			for (i = 0; i < ParaHonou.Length; i++) {
+				ParaHonou[i] = 0;
+			}
+			// 社員募集の結果
+			if (BosyuKetteiDay > 0) {
+				BosyuKetteiDay--;
+				if (BosyuKetteiDay == 0) {
+					AddEvent(3, 0, 0);
+				}
+			}
+			// 受注: 請けた案件の締切、出ている依頼の残り週
+			for (j = 0; j < ZyuchuEnabled.Length; j++) {
+				if (ZyuchuEnabled[j] == 2 && KikakuMode == 5 && KikakuZyuchu == j) {
+					if (ZyuchuSimekiri[j] > 0) {
+						ZyuchuSimekiri[j]--;
+					}
+					if (ZyuchuSimekiri[j] == 0 && !IsEvent(4)) {
+						AddEvent(4, j, 0);
+					}
+				} else if (ZyuchuEnabled[j] == 1 && --ZyuchuNokoriDay[j] <= 0) {
+					ZyuchuEnabled[j] = 0;
+				}
+			}
+			// 新しい依頼 (今の社屋で受けられる案件から、同じ案件は1つまで)
+			int[] anken = new int[AnkenMax];
+			int n = 0;
+			for (i = 0; i < AnkenMax; i++) {
+				if (AnkenOffice[i] <= KaishaOffice) {
+					anken[n++] = i;
+				}
+			}
+			int a = anken[Rndm(n)];
+			int free = -1;
+			for (j = ZyuchuEnabled.Length - 1; j >= 0; j--) {
+				if (ZyuchuEnabled[j] == 0) {
+					free = j;
+				} else if (ZyuchuAnken[j] == a) {
+					a = -1;
+					break;
+				}
+			}
+			if (Rndm(3) == 0 && a >= 0 && free >= 0) {
+				ZyuchuEnabled[free] = 1;
+				ZyuchuAnken[free] = a;
+				ZyuchuHousyu[free] = AnkenHousyu[a];
+				ZyuchuSimekiri[free] = AnkenSimekiri[a];
+				ZyuchuNokoriDay[free] = AnkenNokoriDay[a];
+				for (i = 0; i < 4; i++) {
+					ZyuchuPara[free][i] = AnkenPara[a][i];
+				}
+			}
+			// 開発中の出来事: 能力アップの挑戦 (机で働いている社員)、停電
+			if (KikakuSigotoNow > 0 && KikakuMode != 1 && KikakuMode != 2 && Rndm(10) == 0 && !IsEvent(5)) {
+				int h = Rndm(HumanMax);
+				if (HumanEnabled[h] > 0 && HumanSyurui[h] == 0 && HumanZisya[h] >= 1 && HumanAtDesk(h)) {
+					AddEvent(5, h, 0);
+				}
+			}
+			if (Rndm(100) == 0 && EventCall[3] == 0) {
+				EventCall[3] = 1;
+			}
+		}
+
+		/*
+		 * mode のイベントが予約されているか
+		 */
+		bool IsEvent(int mode) {
+			for (int i = 0; i < EventMode.Length; i++) {
+				if (EventMode[i] == mode) {
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/**
+		 * 開発の進行 (毎フレーム)。机にいて体力のある社員 (社長は除く) が BALL_WAIT ごとに仕事の玉 (HumanBall*) を出し、
+		 * BALL_FLIGHT で企画に届く (CallBallEnd で途中の玉は消える)。
+		 * KikakuMode 0: ゲーム (仕事量が KikakuSigotoMax でイベント 1)、1: デバッグ (バグ KikakuPara[4] が 0 でイベント 1)、
+		 * 5: 受注 (ZyuchuPara まで)、7/8: 自社ハード (KikakuNewHardPara まで)。2 (完成) は進まない
+		 */
+		void DevelopProcess() {
+			if (KikakuSigotoNow <= 0 || KikakuMode == 2 || KikakuMode == 3 || KikakuMode == 4 || KikakuMode == 6) {
+				return;
+			}
+			if (IsEvent(1)) {
+				return;
+			}
+			// 目標に届いたら (会議やアイテムで届いた時も) 完成のイベント
+			if (KikakuMode == 0 ? KikakuSigotoNow >= KikakuSigotoMax : KikakuMode == 1 ? KikakuPara[4] <= 0 : WorkPara(0) < 0) {
+				AddEvent(1, 0, 0);
+				return;
+			}
+			for (int h = 0; h < HumanMax; h++) {
+				if (HumanEnabled[h] <= 0 || HumanSyurui[h] != 0 || HumanZisya[h] < 1 || !HumanAtDesk(h)) {
+					continue;
+				}
+				int s = HumanSyain[h];
+				HumanBallTime[h] += 1 + GameSpeed;
+				if (HumanBallMode[h] == 0) {
+					int p = WorkPara(s);
+					if (HumanBallTime[h] < BALL_WAIT * 100 / SyainSpeed[s] || HumanTairyoku[h] <= 0 || p < 0) {
+						continue;
+					}
+					// 玉を出す (炎の予約がある席なら3倍)
+					HumanBallMode[h] = 1;
+					HumanBallTime[h] = 0;
+					HumanBallIndex[h] = p;
+					HumanBallNumber[h] = (p == 4) ? 1 + ParaData(s, SyainJobType[s] % 4) / 100 : 1 + ParaData(s, p) / 40 + Rndm(2);
+					if (ZisyaYoyakuHonou[HumanZisya[h]] == 1) {
+						ZisyaYoyakuHonou[HumanZisya[h]] = 0;
+						HumanBallNumber[h] *= 3;
+						ParaHonou[p] = 1;
+						CallFuki(h, 21, 40, 0, 1);
+					}
+					HumanTairyoku[h] = System.Math.Max(0, HumanTairyoku[h] - 4);
+				} else if (HumanBallTime[h] >= BALL_FLIGHT) {
+					BallArrive(s, HumanBallIndex[h], HumanBallNumber[h]);
+					CallBallEnd(h, 0);
+				}
+			}
+		}
+
+		/*
+		 * 社員 s の玉 (能力 p に n) が企画に届いた
+		 */
+		void BallArrive(int s, int p, int n) {
+			ParaTime[p][0] = 1;
+			if (p == 4) {
+				// デバッグ
+				KikakuPara[4] = System.Math.Max(0, KikakuPara[4] - n);
+				return;
+			}
+			KikakuPara[p] = System.Math.Min(KikakuPara[p] + n, ParaGoal(p));
+			if (KikakuMode != 0) {
+				return;
+			}
+			KikakuSigotoNow = System.Math.Min(KikakuSigotoNow + 15 + ParaData(s, p) / 5, KikakuSigotoMax);
+			if (Rndm(100) < System.Math.Max(1, 12 - ParaData(s, p) / 20)) {
+				KikakuPara[4]++;
+				ParaTime[4][0] = 1;
+			}
+			// 進み具合で グラフィック (12)、サウンド (13) の段階、能力が 100 に届いたら 25 (1回ずつ)
+			int per = KikakuSigotoNow * 100 / KikakuSigotoMax;
+			if (KikakuEventTime[0] == 0 && per >= 30) {
+				KikakuEventTime[0] = 1;
+				AddEvent(12, 0, 0);
+			} else if (KikakuEventTime[1] == 0 && per >= 60) {
+				KikakuEventTime[1] = 1;
+				AddEvent(13, 0, 0);
+			}
+			if (KikakuEventTime[9] == -1 && KikakuPara[p] >= 100 && !IsEvent(25)) {
+				AddEvent(25, p, 0);
+			}
+		}
+
+		/*
+		 * 社員 s が上げる能力: 一番得意な能力 (受注・自社ハードは目標に届いていないものの中で、なければ -1)。デバッグ中は 4
+		 */
+		int WorkPara(int s) {
+			if (KikakuMode == 1) {
+				return 4;
+			}
+			int best = -1;
+			for (int i = 0; i < 4; i++) {
+				if (KikakuPara[i] < ParaGoal(i) && (best < 0 || ParaData(s, i) > ParaData(s, best))) {
+					best = i;
+				}
+			}
+			return best;
+		}
+
+		/*
+		 * 能力 i の上限: ゲームは 999、受注は ZyuchuPara、自社ハードは KikakuNewHardPara
+		 */
+		int ParaGoal(int i) {
+			if (KikakuMode == 5) {
+				return ZyuchuPara[KikakuZyuchu][i];
+			}
+			if (KikakuMode == 7 || KikakuMode == 8) {
+				return KikakuNewHardPara[i];
+			}
+			return 999;
 		}
 
 		/**
@@ -3238,12 +3445,16 @@ namespace form {
 				new int[] { 60, 40 }, new int[] { 30, 20 }, new int[] { 0, 0 }
 			};
 
-			// 事務所: 社屋0 に社長 (社員0) だけ
+			// 事務所: 社屋0 (机4つ) に社長 (社員0) と、はじめの社員 1-4
 			KaishaOffice = 0;
 			KaishaZisyaMax = 5;
 			for (i = 0; i < ZisyaSyain.Length; i++) ZisyaSyain[i] = -1;
 			for (i = 0; i < DeskSyain.Length; i++) DeskSyain[i] = -1;
 			ZisyaSyain[0] = 0;
+			for (i = 1; i < KaishaZisyaMax; i++) {
+				ZisyaSyain[i] = i;
+				SyainEnabled[i] = 2;
+			}
 			DeskSyain[0] = 0;
 			SyainMyDesk[0] = 0;
 			HumanMax = HumanEnabled.Length;
@@ -3562,7 +3773,7 @@ namespace form {
 				HousinHiyou[i] = housinHiyou[i];
 			}
 
-			// 受注案件: AnkenPara = 納品に要る能力
+			// 受注案件: AnkenPara = 納品に要る能力、AnkenNokoriDay = 依頼が出ている週
 			AnkenMax = 12;
 			int[] ankenHousyu = { 200, 300, 400, 500, 700, 900, 1200, 1500, 2000, 2500, 3500, 5000 };
 			for (i = 0; i < AnkenMax; i++) {
@@ -3573,6 +3784,7 @@ namespace form {
 				AnkenHousyu[i] = ankenHousyu[i];
 				AnkenOffice[i] = i / 4;
 				AnkenSimekiri[i] = 8 + i / 2 * 2;
+				AnkenNokoriDay[i] = 6 + i % 3 * 2;
 				AnkenGetData[i] = 3 + i * 2;
 				AnkenFace[i] = i * 3 % 36;
 				AnkenBody[i] = i * 2 % 25;
