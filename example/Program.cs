@@ -103,6 +103,11 @@ static class Program {
 			}
 		}
 		Console.WriteLine("soft keys: " + (soft.Count == 0 ? "-" : string.Join("  ", soft)));
+		// how images are scaled (Point: sharp dots, Bilinear: smoothed) and the sounds playing
+		Console.WriteLine("images: " + string.Join(", ", Host.ImageFilters));
+		List<string> sounds = new List<string>();
+		foreach (AudioSource a in Host.Sounds) sounds.Add(a.clip.name + (a.mute ? " (muted)" : " (volume " + a.volume.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ")"));
+		Console.WriteLine("sounds: " + (sounds.Count == 0 ? "-" : string.Join("  ", sounds)));
 		Console.WriteLine("texts:");
 		foreach (string s in texts) Console.WriteLine("  " + s);
 	}

@@ -34,6 +34,7 @@ namespace UnityEngine {
 		private static readonly List<Label> labels_ = new List<Label>();
 		private static readonly List<string> urls_ = new List<string>();
 		private static int meshDraws_;
+		private static readonly HashSet<FilterMode> imageFilters_ = new HashSet<FilterMode>();
 		private static int glTriangles_;
 		internal static bool quitRequested_;
 
@@ -53,6 +54,18 @@ namespace UnityEngine {
 		public static int MeshDraws { get { lock (lock_) { return meshDraws_; } } }
 		public static int GLTriangles { get { lock (lock_) { return glTriangles_; } } }
 
+		// the filter modes of the images (Texture2D) drawn since the last frame began
+		public static IList<FilterMode> ImageFilters { get { lock (lock_) { return imageFilters_.OrderBy(f => f).ToArray(); } } }
+
+		// the audio sources playing now (paused ones count as not playing)
+		public static IList<AudioSource> Sounds {
+			get {
+				lock (lock_) {
+					return objects_.SelectMany(go => go.components_).OfType<AudioSource>().Where(a => a.isPlaying).ToArray();
+				}
+			}
+		}
+
 		// Application.OpenURL calls
 		public static IList<string> OpenedUrls { get { lock (lock_) { return urls_.ToArray(); } } }
 
@@ -71,6 +84,7 @@ namespace UnityEngine {
 				labels_.Clear();
 				urls_.Clear();
 				meshDraws_ = 0;
+				imageFilters_.Clear();
 				glTriangles_ = 0;
 				quitRequested_ = false;
 				Time.frameCount_ = 0;
@@ -120,6 +134,7 @@ namespace UnityEngine {
 			lock (lock_) {
 				Time.frameCount_++;
 				meshDraws_ = 0;
+				imageFilters_.Clear();
 				glTriangles_ = 0;
 
 				HashSet<KeyCode> held = new HashSet<KeyCode>(keys_);
@@ -271,13 +286,21 @@ namespace UnityEngine {
 		internal static void CountMeshDraw() {
 			lock (lock_) {
 				meshDraws_++;
+				RecordFilter();
 			}
 		}
 
 		internal static void CountGLTriangles(int n) {
 			lock (lock_) {
 				glTriangles_ += n;
+				RecordFilter();
 			}
+		}
+
+		// the filter mode of the image the current material draws
+		private static void RecordFilter() {
+			Texture2D image = Material.current == null ? null : Material.current.mainTexture as Texture2D;
+			if (image != null) imageFilters_.Add(image.filterMode);
 		}
 	}
 }

@@ -22,6 +22,11 @@ namespace GameServerStub {
 			listener_.Prefixes.Add(url);
 		}
 
+		// the save bytes last uploaded to save.cgi under uid (null: none)
+		public byte[] SavedData(string uid) {
+			return save_.Data(uid);
+		}
+
 		public void Start() {
 			listener_.Start();
 			thread_ = new Thread(Loop);

@@ -1,7 +1,7 @@
 // Stand-in for the game's save-data server (save.cgi), not its code.
 // Fields: uid (MyConfig.UID), reason (why it was sent, e.g. "ユーザーによる送信"), data (the save bytes in
 // Base64). Each upload is kept in memory under the uid (the latest replaces the one before);
-// the answer is "OK\n<size of the stored bytes>".
+// the answer is "OK\n<size of the stored bytes>". Each upload is also printed on the standard output.
 using System;
 using System.Collections.Generic;
 
@@ -28,7 +28,16 @@ namespace GameServerStub {
 			lock (lock_) {
 				uploads_[uid] = upload;
 			}
+			Console.Out.WriteLine("save.cgi: " + upload.Data.Length + " bytes from " + uid + " (" + upload.Reason + ")");
 			return new Answer(200, "OK\n" + upload.Data.Length);
+		}
+
+		// the bytes last uploaded under uid (null: none)
+		public byte[] Data(string uid) {
+			lock (lock_) {
+				Upload upload;
+				return uploads_.TryGetValue(uid, out upload) ? upload.Data : null;
+			}
 		}
 	}
 }
