@@ -26,6 +26,9 @@ internal static class GameRun {
 		return c;
 	}
 
+	// the game-server stand-in the game talks to
+	internal static GameServerStub.GameServer Server { get { return server_; } }
+
 	internal static string NewDataFolder() {
 		string dir = Path.Combine(Path.GetTempPath(), "gamedev-game-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);

@@ -7,13 +7,13 @@ using surface;
 
 // The title: new company, continue, the game-pad mode, and the office the player reaches.
 public class TitleTests {
-	static void BootToTitle(string data) {
+	internal static void BootToTitle(string data) {
 		GameRun.Boot(data);
 		Assert.True(GameRun.RunUntil(() => GameRun.Top() is TitleForm));
 	}
 
 	// from the title: "new game" and the company name typed into the panel, up to the welcome
-	static void NewCompany(string name) {
+	internal static void NewCompany(string name) {
 		GameForm.StatusY = 0;
 		GameRun.Press(KeyCode.Return);
 		Assert.NotNull(FepPanel.Current);
@@ -23,7 +23,7 @@ public class TitleTests {
 	}
 
 	// the welcome read to the end: the office
-	static void ToOffice() {
+	internal static void ToOffice() {
 		for (int i = 0; i < 10 && !(GameRun.Top() is GameForm); i++) GameRun.Press(KeyCode.Return);
 		Assert.IsType<GameForm>(GameRun.Top());
 	}
@@ -72,6 +72,7 @@ public class TitleTests {
 		Assert.Null(GameForm.KaishaName);
 		Assert.Equal(1, GameForm.StatusY);
 		GameRun.Press(KeyCode.Return);
+		GameRun.Press(KeyCode.Return);	// the load slot: the manual save
 		Assert.True(GameRun.RunUntil(() => GameRun.Top() is GameForm));
 
 		Assert.Equal("Acme", GameForm.KaishaName);

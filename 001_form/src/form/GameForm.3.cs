@@ -630,6 +630,10 @@ namespace form
                     {
                         KeyDown[3] = 1;
                     }
+                    if (param == 512)
+                    {
+                        ScratchpadKeyDown = 1;
+                    }
                     if (DebugMode[0] >= 1)
                     {
                         if (param == 16)

@@ -1541,6 +1541,8 @@ namespace form {
 
 		// 前のフレームに押されていたキー
 		int oldKey_;
+		// 前の Update の始まった時刻 (ms、描画時間の表示の cycle_time)
+		long cycleStart_;
 
 		public GameForm() : base(1) {
 			ResetGamePara();
@@ -1576,6 +1578,10 @@ namespace form {
 		}
 
 		public override bool Update() {
+			// 描画時間の表示 (DM_On[1]): 前の Update からの間隔
+			long start = JSystem.CurrentTimeMillis();
+			cycle_time = (cycleStart_ == 0) ? 0 : start - cycleStart_;
+			cycleStart_ = start;
 			base.Update();
 			if (PanelMode == 0) {
 				oldKey_ = PollKey(oldKey_, SubKeyEvent);
@@ -1586,12 +1592,17 @@ namespace form {
 			if (ModeMenu != 0 || ModeForm > 0) {
 				formMan_.Push(new SubForm(SubForm.TYPE_FORMS));
 			}
+			update_time = JSystem.CurrentTimeMillis() - start;
 			return true;
 		}
 
 		public override void Draw(Graphics g) {
+			long start = JSystem.CurrentTimeMillis();
 			base.Draw(g);
 			_draw(g);
+			draw_time = JSystem.CurrentTimeMillis() - start;
+			// この処理時間で出せるフレーム数 (1秒あたり)
+			target_fps = (int)(1000 / Math.Max(1, update_time + draw_time));
 		}
 
 		/**
@@ -2038,7 +2049,7 @@ namespace form {
 			string s2 = "";
 			// 13 パッドを出す / 14 パッドを消す
 			int pad = (GamePad.GetInstance().GetMode() == 0) ? 13 : 14;
-			if (MainMode == 5) {
+			if (MainMode == 5 && ModeForm == 0) {
 				s2 = TextFile[pad];
 			} else if (ModeForm == 0 && ModeMenu != 0) {
 				s1 = TextFile[11];	// サイト
@@ -2057,7 +2068,7 @@ namespace form {
 					s1 = TextFile[17];	// 席替え
 				} else if (ModeForm == 51) {
 					s1 = TextFile[15];	// 説明
-				} else if (ModeForm == 100) {
+				} else if (ModeForm == 100 && NetPage == 2) {
 					s1 = TextFile[16];	// 自分の順位
 				}
 				// 右キーで戻らない画面
@@ -3657,7 +3668,8 @@ namespace form {
 		 * ネットランキング (rank.cgi、apdat_.Post は失敗で例外)
 		 * mode 1: 登録 (uid と起動回数)。mode 2: 記録の送信。どちらも失敗は例外 (初回起動の GraphicLoad が投げ直す)
 		 * mode 0: NetMode のランキングの NetPageNow ページ (NetPageOnZibun == 1 なら自分のいるページ) を取得して
-		 *         NetListName/NetListKazu/NetPageNext/NetPageZibun/NetRank に入れる。成功 NetPage = 2、失敗 NetPage = 3
+		 *         NetListName/NetListKazu/NetPageNext/NetPageZibun/NetRank に入れる。成功 NetPage = 2、OK 以外の答え NetPage = 3。
+		 *         通信の失敗は例外 (SubKeyEvent の catch がネットワークエラーの画面にする)
 		 * 送る記録: 売上本数 KirokuSuzi[0] (KirokuName[0] のタイトル)、資金 KirokuSuzi[1] (KirokuName[1] の会社)、
 		 *         KirokuHoukouPoint、起動回数 KidouKaisuu (NetMode 0..3 の順)
 		 */
@@ -3673,65 +3685,61 @@ namespace form {
 				+ "&money=" + JString.ValueOf(KirokuSuzi[1])
 				+ "&houkou=" + JString.ValueOf(KirokuHoukouPoint);
 
-			if (mode == 1 || mode == 2) {
-				byte[] res;
-				if (mode == 1) {
-					res = apdat_.Post("rank.cgi", "mode=1&" + uid + "&kidou=" + JString.ValueOf(KidouKaisuu));	// "OK\n<id>"
-				} else {
-					res = apdat_.Post("rank.cgi", "mode=2&" + kiroku);	// "OK\n<各部門の順位>"
-				}
-				string[] line = StringUtil.Split(JString.New(res), "\n");
-				if (line[0] != "OK") {
-					throw new System.Exception("rank.cgi mode " + mode + ": " + line[0]);
-				}
-				return;
-			}
-
-			// mode 0: "OK\n<ページ>\n<次のページ、0 = なし>\n<自分のページ>\n<自分の順位、0 = 圏外>" と 最大 6 行の "<名前>\t<数>"
-			try {
-				byte[] res = apdat_.Post("rank.cgi", "mode=0&" + kiroku
+			string ask;
+			if (mode == 1) {
+				ask = "mode=1&" + uid + "&kidou=" + JString.ValueOf(KidouKaisuu);	// "OK\n<id>"
+			} else if (mode == 2) {
+				ask = "mode=2&" + kiroku;	// "OK\n<各部門の順位>"
+			} else {
+				// "OK\n<ページ>\n<次のページ、0 = なし>\n<自分のページ>\n<自分の順位、0 = 圏外>" と 最大 6 行の "<名前>\t<数>"
+				ask = "mode=0&" + kiroku
 					+ "&cat=" + JString.ValueOf(NetMode)
 					+ "&page=" + JString.ValueOf(NetPageNow)
-					+ "&zibun=" + JString.ValueOf(NetPageOnZibun));
-				string[] line = StringUtil.Split(JString.New(res), "\n");
-				if (line[0] != "OK") {
-					throw new System.Exception("rank.cgi mode 0: " + line[0]);
+					+ "&zibun=" + JString.ValueOf(NetPageOnZibun);
+				NetPageOnZibun = 0;
+				NetTime = 0;
+			}
+			string[] line = StringUtil.Split(JString.New(apdat_.Post("rank.cgi", ask)), "\n");
+			if (line[0] != "OK") {
+				if (mode != 0) {
+					throw new System.Exception("rank.cgi mode " + mode + ": " + line[0]);
 				}
-				int page = JInteger.ParseInt(line[1]);
-				int next = JInteger.ParseInt(line[2]);
-				int zibun = JInteger.ParseInt(line[3]);
-				int rank = JInteger.ParseInt(line[4]);
-				string[] name = new string[6];
-				string[] kazu = new string[6];
-				for (int i = 0; i < 6; i++) {
-					name[i] = string.Empty;
-					kazu[i] = string.Empty;
-					if (5 + i < line.Length && line[5 + i].Length > 0) {
-						string[] col = StringUtil.Split(line[5 + i], "\t");
-						long n = long.Parse(col[1], NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture);
-						name[i] = col[0];
-						if (NetMode == 0) {
-							kazu[i] = JG_hon(n);
-						} else if (NetMode == 1) {
-							kazu[i] = YEN("万円", n);
-						} else {
-							kazu[i] = UNI(string.Empty, n);
-						}
+				Log.Info("Rank: " + line[0]);
+				NetPage = 3;
+				return;
+			}
+			if (mode != 0) {
+				return;
+			}
+			int page = JInteger.ParseInt(line[1]);
+			int next = JInteger.ParseInt(line[2]);
+			int zibun = JInteger.ParseInt(line[3]);
+			int rank = JInteger.ParseInt(line[4]);
+			string[] name = new string[6];
+			string[] kazu = new string[6];
+			for (int i = 0; i < 6; i++) {
+				name[i] = string.Empty;
+				kazu[i] = string.Empty;
+				if (5 + i < line.Length && line[5 + i].Length > 0) {
+					string[] col = StringUtil.Split(line[5 + i], "\t");
+					long n = long.Parse(col[1], NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture);
+					name[i] = col[0];
+					if (NetMode == 0) {
+						kazu[i] = JG_hon(n);
+					} else if (NetMode == 1) {
+						kazu[i] = YEN("万円", n);
+					} else {
+						kazu[i] = UNI(string.Empty, n);
 					}
 				}
-				NetPageNow = page;
-				NetPageNext = next;
-				NetPageZibun = zibun;
-				NetRank = rank > 0 ? JString.ValueOf(rank) : string.Empty;
-				NetListName = name;
-				NetListKazu = kazu;
-				NetPage = 2;
-			} catch (System.Exception e) {
-				Log.Info("Rank", e);
-				NetPage = 3;
 			}
-			NetPageOnZibun = 0;
-			NetTime = 0;
+			NetPageNow = page;
+			NetPageNext = next;
+			NetPageZibun = zibun;
+			NetRank = rank > 0 ? JString.ValueOf(rank) : string.Empty;
+			NetListName = name;
+			NetListKazu = kazu;
+			NetPage = 2;
 		}
 
 		/**

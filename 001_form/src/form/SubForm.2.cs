@@ -346,6 +346,7 @@ public partial class SubForm : MyFormBase {
 						bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(1,GameForm.SoundVolume[GameForm.StatusY - 1] * 51);
 						bririlin.unity.ui.SoundPlayer.GetInstance().SetMute(1,GameForm.SoundVolume[GameForm.StatusY - 1]==0);
 					}
+					bririlin.unity.ui.SoundPlayer.GetInstance().ReflectVolumeAndMute();
 					if (GameForm.StatusY == 2) {
 						apdat_.frmGame_.SoundPlay(1, 3);
 					}
@@ -355,6 +356,7 @@ public partial class SubForm : MyFormBase {
 				if (GameForm.KeyFlag == 2 || GameForm.KeyFlag == 4) {
 					apdat_.sysSave_.ints[14] = ++apdat_.sysSave_.ints[14] % 2;
 					canvas_.SetLinearFilterEnable(apdat_.sysSave_.ints[14]==1);
+					apdat_.frmGame_.SaveSystemData();
 				}
 			}
 			if (GameForm.KeyFlag == 7) {
@@ -3580,6 +3582,11 @@ public partial class SubForm : MyFormBase {
 					if (GameForm.KeyFlag == 6) {
 						GameForm.ModeForm = 0;
 						GameForm.StatusY = 2;
+					}
+					if (GameForm.KeyFlag == 7) {
+						GameForm.NetPage = 1;
+						GameForm.StatusY = GameForm.NetMode;
+						return;
 					}
 				}
 				if (GameForm.NetPage == 1) {

@@ -815,6 +815,9 @@ namespace form {
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1715], 60, 152);
                 }
             }
+            if (GameForm.ModeForm == 100 && GameForm.NetPage > 0) {
+                DrawNetRank(g);
+            }
             if (GameForm.ModeForm == 101) {
                 DrawWindow(g, 200, 145, 11, GameForm.TextFile[1552]);
                 apdat_.frmGame_.DrawHuman(g, 34, 83, 2, 0, 4);

@@ -758,6 +758,7 @@ namespace form {
                 case TYPE_MENU_PIXELIZE:
                     apdat_.sysSave_.ints[14] = value;
                     canvas_.SetLinearFilterEnable(apdat_.sysSave_.ints[14] == 1);
+                    apdat_.frmGame_.SaveSystemData();
                     break;
                 default:
                     base.SetTouchValue(type, value);
@@ -851,6 +852,53 @@ namespace form {
 
         }
 
+        /**
+         * ネットランキング (画面 100) の NetPage 1..3。0 (記録) と同じ窓と枠で描く
+         * 1: 4つのランキング (TextFile[1787..1790]) から StatusY で選ぶ
+         * 2: NetMode のランキングの NetPageNow ページ (NetListName/NetListKazu の6行) と自分の順位 NetRank
+         * 3: 取得の失敗
+         */
+        void DrawNetRank(Graphics g) {
+            if (GameForm.NetPage == 1) {
+                DrawWindow(g, 180, 140, 0, GameForm.TextFile[1786]);
+                apdat_.frmGame_.DrawHuman(g, 45, 72, 32, 20, 4);
+                apdat_.frmGame_.DrawHuman(g, 179, 69, 33, 24, 8);
+                DrawBox(g, 39, 93, 201, 182);
+                g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
+                apdat_.frmGame_.FillRect(g, 50, 98 + 21 * GameForm.StatusY, 140, 16);
+                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 174 + GameForm.KeyAnimeT / 3 % 2, 101 + 21 * GameForm.StatusY, 66, 0, 16, 10);
+                g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
+                for (int i = 0; i < 4; i++) {
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1787 + i], 112, 111 + 21 * i, -1);
+                }
+            } else if (GameForm.NetPage == 2) {
+                DrawWindow(g, 180, 140, 0, GameForm.TextFile[1787 + GameForm.NetMode] + " " + (GameForm.NetPageNow + 1));
+                DrawBox(g, 39, 72, 201, 170);
+                for (int i = 0; i < 6; i++) {
+                    int y = 88 + 15 * i;
+                    string no = JString.ValueOf(GameForm.NetPageNow * 6 + i + 1);
+                    if (GameForm.NetListName[i].Length == 0) break;
+                    if (no == GameForm.NetRank) {
+                        // 自分の会社の行
+                        g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
+                        apdat_.frmGame_.FillRect(g, 43, y - 12, 154, 14);
+                    }
+                    g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
+                    apdat_.frmGame_.DrawString(g, no, 60, y, 1);
+                    g.SetColor(Graphics.GetColorOfRGB(0, 0, 60));
+                    apdat_.frmGame_.DrawString(g, GameForm.NetListName[i], 66, y);
+                    g.SetColor(Graphics.GetColorOfRGB(200, 100, 60));
+                    apdat_.frmGame_.DrawString(g, GameForm.NetListKazu[i], 196, y, 1);
+                }
+                g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
+                apdat_.frmGame_.DrawString(g, GameForm.NetRank.Length > 0 ? StringUtil.Replace(GameForm.TextFile[1791], GameForm.NetRank) : GameForm.TextFile[1792], 120, 184, -1);
+            } else if (GameForm.NetPage == 3) {
+                DrawWindow(g, 180, 140, 0, GameForm.TextFile[1786]);
+                DrawBox(g, 39, 93, 201, 182);
+                g.SetColor(Graphics.GetColorOfRGB(0, 0, 60));
+                apdat_.frmGame_.DrawString(g, GameForm.TextFile[1793], 120, 138, -1);
+            }
+        }
         
         public void DrawFan(Graphics g) {
 

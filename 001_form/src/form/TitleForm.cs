@@ -7,7 +7,7 @@ using surface;
 namespace form
 {
 	/**
-	 * タイトル (MainMode 5)。メニュー: 0 はじめから、1 つづきから (記録がある時)
+	 * タイトル (MainMode 5)。メニュー: 0 はじめから、1 つづきから (記録がある時、ロード画面 101 で手動セーブかオートセーブを選ぶ)
 	 * キーは GameForm.ProcessEvent に渡し、KeyFlag でメニューを動かす
 	 */
 	public class TitleForm : MyFormBase
@@ -41,6 +41,12 @@ namespace form
 		{
 			base.Update();
 			frame_ = (frame_ + 1) % 10000;
+			if (GameForm.MainMode == 0)
+			{
+				// ロード画面で記録を読んだ (GameLoad が MainMode を 0 にする): 事務所へ
+				formMan_.ChangeCurrentForm(apdat_.frmGame_);
+				return true;
+			}
 
 			keyState_ = apdat_.frmGame_.PollKey(keyState_, Menu);
 			return true;
@@ -80,11 +86,10 @@ namespace form
 				apdat_.frmGame_.SetPanel();
 				return;
 			}
-			// つづきから
-			apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, GameForm.KirokuLoadGame == 1 ? 1 : 2);
-			GameForm.MainMode = 0;
-			GameForm.ModeForm = 0;
-			formMan_.ChangeCurrentForm(apdat_.frmGame_);
+			// つづきから: ロード画面 (StatusX 0 オートセーブ、1 手動セーブ)
+			GameForm.StatusX = GameForm.KirokuLoadGame == 1 ? 1 : 0;
+			GameForm.ModeForm = 101;
+			formMan_.Push(new SubForm(SubForm.TYPE_FORMS));
 		}
 
 		// メニューをタッチ

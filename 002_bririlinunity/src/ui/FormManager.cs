@@ -31,6 +31,17 @@ public class FormManager : FormManagerBase {
 		return fps_;
 	}
 
+	/*
+	 * デバッグ版はキーの確定を MyConfig.UpdataDebugFlag が行い、数字キーでデバッグ表示を切り替える
+	 */
+	protected override void PreUpdate() {
+		if (main.MyConfig.DEBUG) {
+			main.MyConfig.UpdataDebugFlag();
+		} else {
+			base.PreUpdate();
+		}
+	}
+
 	protected override void Drawn() {
 		drawnFrames_++;
 		float now = Time.time;
