@@ -50,6 +50,7 @@ public class TitleTests {
 		Assert.Null(GameForm.KaishaName);
 		Assert.Equal(1, GameForm.StatusY);
 		GameRun.Press(KeyCode.Return);
+		GameRun.Press(KeyCode.Return);	// the load slot: the manual save
 		Assert.True(GameRun.RunUntil(() => GameRun.Top() is GameForm));
 
 		Assert.Equal("Acme", GameForm.KaishaName);
