@@ -173,8 +173,7 @@ public class DevelopmentTests {
 		int j = -1;
 		for (int w = 0; w < 100 && j < 0; w++) {
 			GameForm.EventCall[3] = 0;
-			GameForm.TimeHour = GameForm.TimeDayWidth - 1;
-			GameRun.Run(1);
+			GameRun.Week();
 			j = System.Array.IndexOf(GameForm.ZyuchuEnabled, 1);
 		}
 		Assert.True(j >= 0);

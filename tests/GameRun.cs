@@ -126,6 +126,13 @@ internal static class GameRun {
 		form.GameForm.TimeHour = 0;
 	}
 
+	// the last hour of the week runs out; what the week brings is read to its end
+	internal static void Week() {
+		form.GameForm.TimeHour = form.GameForm.TimeDayWidth - 1;
+		Run(1);
+		Xunit.Assert.True(PressUntil(() => Top() is form.GameForm && form.GameForm.MainMode == 0));
+	}
+
 	// Return pressed until the condition holds (a conversation read to its end, say)
 	internal static bool PressUntil(Func<bool> done, KeyCode key = KeyCode.Return) {
 		for (int i = 0; i < 20 && !done(); i++) Press(key);

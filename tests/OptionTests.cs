@@ -41,7 +41,7 @@ public class OptionTests {
 
 		GameRun.Press(KeyCode.UpArrow);
 		GameRun.Press(KeyCode.Return);
-		Assert.True(GameRun.RunUntil(() => GameRun.Top() is GameForm));
+		Assert.True(GameRun.RunUntil(() => bririlin.unity.ui.FormManager.GetInstance().GetForm(0) is GameForm));
 		Assert.Equal(autoDay, GameForm.TimeDay);
 		Assert.NotEqual(manualDay, autoDay);
 	}

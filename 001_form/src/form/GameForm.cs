@@ -1523,6 +1523,8 @@ namespace form {
 		// 仕事の玉を出す間隔 (SyainSpeed 100 の時) と、届くまでのフレーム
 		const int BALL_WAIT = 40;
 		const int BALL_FLIGHT = 20;
+		// 本数の節目 (万本、イベント 17 の EventSuzi2 4..11 の順)
+		static readonly int[] MILESTONE = { 10, 25, 50, 100, 200, 500, 1000, 2000 };
 		// 歩きのコマ (向き*4 + これ)
 		static readonly int[] WALK_ANIME = { 0, 2, 0, 3 };
 
@@ -1809,6 +1811,8 @@ namespace form {
 		 */
 		void WeekProcess() {
 			int i, j;
+			SalesProcess();
+			MoneyProcess();
 			// 体力の回復と、炎の表示の終わり
 			for (j = 1; j < KaishaZisyaMax; j++) {
 				if (ZisyaSyain[j] >= 0) {
@@ -1999,6 +2003,180 @@ namespace form {
 				return KikakuNewHardPara[i];
 			}
 			return 999;
+		}
+
+		/**
+		 * 1週ごとの販売 (WeekProcess から)。販売枠 HanbaiGame のゲーム (999 は自社ハード) ごとに今週の本数を出し、
+		 * 12週の HanbaiWeekly/HanbaiChart ([0] が今週、チャートの順位は 31 で圏外) を送る。
+		 * 本数は評価 (GameCrossTen)、ジャンル・内容の人気、ハードの台数、期待度 (GamePara[5])、ファン、
+		 * 販売の人気 HanbaiNinkiLong (毎週下がる、雑誌で上がる) と宣伝 HanbaiBonus (%) から。売上は1本 1200円
+		 */
+		void SalesProcess() {
+			int i, j, k;
+			KaishaFanMax = 0;
+			for (i = 0; i < 10; i++) {
+				KaishaFanMax += GameZinko[i % 5][i / 5];
+			}
+			for (j = 0; j < HanbaiGame.Length; j++) {
+				int g = HanbaiGame[j];
+				if (g < 0) {
+					continue;
+				}
+				long n;
+				int before;
+				if (g == 999) {
+					// 自社ハード: 最大出荷数 MyHardMaxSyukka に向かって売れる
+					g = HardPointIndex[MyHardPoint];
+					before = HardSyukka[g];
+					n = (MyHardMaxSyukka - HardSyukka[g]) / 30;
+					HardSyukka[g] += (int)n;
+				} else {
+					before = GameSyukka[g];
+					n = (long)GameCrossTen[g] * GameCrossTen[g] * 25;
+					n = n * (100 + ZyanruNinkiNow[GameZyanru[g]] + NaiyoNinkiNow[GameNaiyo[g]]) / 100;
+					n = n * (100 + HardSyukka[GameHard[g]] / 10000) / 600;
+					n = n * (100 + GamePara[g][5]) / 100 + KaishaFanMax;
+					n = n * HanbaiNinkiLong[j] / 100 * (100 + HanbaiBonus[j]) / 100;
+					n = n * (90 + Rndm(21)) / 100;
+					if (GameEnabled[g] == 3) {
+						n = 0;
+					}
+					GameSyukka[g] += (int)n;
+				}
+				for (i = HanbaiWeekly[j].Length - 1; i > 0; i--) {
+					HanbaiWeekly[j][i] = HanbaiWeekly[j][i - 1];
+					HanbaiChart[j][i] = HanbaiChart[j][i - 1];
+				}
+				int rank = (int)System.Math.Min(31, 1 + 150000 / (n + 5000));
+				HanbaiWeekly[j][0] = (int)n;
+				HanbaiChart[j][0] = rank;
+				HanbaiTime[j]++;
+				int uriage = (int)((before + n) * 1200 / 10000 - (long)before * 1200 / 10000);
+				SyukkaList[0] += (int)n;
+				KaishaUriage += uriage;
+				Calcu(uriage, 0);
+				if (HanbaiGame[j] == 999) {
+					if (HanbaiTime[j] >= TimeWeekHanbai && n < 100) {
+						HanbaiGame[j] = -1;
+					}
+					continue;
+				}
+				GameUriage[g] += uriage;
+				HanbaiNinkiLong[j] = HanbaiNinkiLong[j] * (70 + GameCrossTen[g] / 2) / 100;
+				HanbaiBonus[j] = HanbaiBonus[j] * 70 / 100;
+				BestSeller(g);
+
+				// 出来事: 発売週の行列 (9)、チャートの新しい最高位 (11)、本数の節目 (17)、バグの回収 (18)、雑誌の特集 (19)
+				if (HanbaiTime[j] == 1 && n >= 30000) {
+					k = 0;
+					for (i = 1; i < 4; i++) {
+						if (GamePara[g][i] > GamePara[g][k]) {
+							k = i;
+						}
+					}
+					AddEvent(9, (int)System.Math.Min(12, n / 15000), k);
+				}
+				if (rank <= 30 && (GameTopChart[g] == 0 || rank < GameTopChart[g])) {
+					AddEvent(11, j, 0);
+				}
+				if (GameTopChart[g] == 0 || rank < GameTopChart[g]) {
+					GameTopChart[g] = rank;
+				}
+				for (i = 0; i < MILESTONE.Length; i++) {
+					if (HanbaiEvent[j][4 + i] == 0 && GameSyukka[g] >= MILESTONE[i] * 10000) {
+						HanbaiEvent[j][4 + i] = 1;
+						AddEvent(17, g, 4 + i);
+						break;
+					}
+				}
+				if (HanbaiTime[j] == 2 && GamePara[g][4] > 0 && Rndm(10) < GamePara[g][4]) {
+					AddEvent(18, (GamePara[g][4] >= 5) ? 1 : 0, g);
+				}
+				if (HanbaiTime[j] == 2 && GameCrossTen[g] >= 20) {
+					AddEvent(19, System.Math.Min(4, (GameCrossTen[g] - 20) / 5), g);
+				}
+				// 売り切った (TimeWeekHanbai 週は売る) か回収したら販売を終える
+				if (GameEnabled[g] == 3 || HanbaiTime[j] >= TimeWeekHanbai && HanbaiNinkiLong[j] < 5) {
+					if (GameEnabled[g] == 2) {
+						GameEnabled[g] = 1;
+					}
+					GameHanbai[g] = -1;
+					HanbaiGame[j] = -1;
+				}
+			}
+			// 本数の多い順のゲーム (GameBestListGame[0] が一番売れたゲーム)
+			k = 0;
+			for (i = 0; i < GameEnabled.Length; i++) {
+				if (GameEnabled[i] >= 1) {
+					GameBestListGame[k++] = i;
+				}
+			}
+			for (i = 0; i < k; i++) {
+				for (j = i; j > 0 && GameSyukka[GameBestListGame[j]] > GameSyukka[GameBestListGame[j - 1]]; j--) {
+					int t = GameBestListGame[j];
+					GameBestListGame[j] = GameBestListGame[j - 1];
+					GameBestListGame[j - 1] = t;
+				}
+			}
+		}
+
+		/*
+		 * 会社のベスト (KaishaBestProject/Name/Honsu、本数の多い順に10本、-1 で終わり) にゲーム g を入れる
+		 */
+		void BestSeller(int g) {
+			// 入っている所、なければ空き (-1)、どちらもなければ一番下 (本数がそれより多い時だけ入れ替える)
+			int i = 0;
+			while (i < KaishaBestProject.Length - 1 && KaishaBestProject[i] != GameProject[g] && KaishaBestProject[i] != -1) {
+				i++;
+			}
+			if (KaishaBestProject[i] == -1) {
+				if (i + 1 < KaishaBestProject.Length) {
+					KaishaBestProject[i + 1] = -1;
+				}
+			} else if (KaishaBestProject[i] != GameProject[g] && KaishaBestHonsu[i] >= GameSyukka[g]) {
+				return;
+			}
+			KaishaBestProject[i] = GameProject[g];
+			KaishaBestName[i] = GameTitle[g];
+			KaishaBestHonsu[i] = GameSyukka[g];
+			// 本数の多い順に上げる
+			for (; i > 0 && KaishaBestHonsu[i] > KaishaBestHonsu[i - 1]; i--) {
+				KaishaBestProject[i] = KaishaBestProject[i - 1];
+				KaishaBestName[i] = KaishaBestName[i - 1];
+				KaishaBestHonsu[i] = KaishaBestHonsu[i - 1];
+				KaishaBestProject[i - 1] = GameProject[g];
+				KaishaBestName[i - 1] = GameTitle[g];
+				KaishaBestHonsu[i - 1] = GameSyukka[g];
+			}
+		}
+
+		/**
+		 * お金の区切り (WeekProcess から): 月の始めの給料日 (20)、年度 (4月) の始めに収支 SyusiList と出荷 SyukkaList を
+		 * 前期へ送る (会社のレポートは3期)。ときどきボーナス (27) とアンケート (28)
+		 */
+		void MoneyProcess() {
+			if (TimeDay % 4 == 0) {
+				AddEvent(20, 0, 0);
+			}
+			if (TimeDay % DebugFaceMax == 12) {
+				for (int i = 0; i < SyusiList.Length; i++) {
+					for (int j = 0; j < 2; j++) {
+						SyusiList[i][j][2] = SyusiList[i][j][1];
+						SyusiList[i][j][1] = SyusiList[i][j][0];
+						SyusiList[i][j][0] = 0;
+					}
+				}
+				SyukkaList[2] = SyukkaList[1];
+				SyukkaList[1] = SyukkaList[0];
+				SyukkaList[0] = 0;
+				GameKakoZinko = KaishaFanMax;
+			}
+			if (Rndm(200) == 0) {
+				AddEvent(27, 0, 0);
+			}
+			if (GameMax > 0 && Rndm(50) == 0) {
+				AddEvent(28, 0, 0);
+			}
 		}
 
 		/**
@@ -3158,6 +3336,8 @@ namespace form {
 			SoundBGM = 0;
 			SoundPlay(0, SoundBGM);
 			SoftKeyChange();
+			// タイトルのロード画面から: 事務所へ (読んだ記録の予約イベントは事務所で出る)
+			formMan_.ChangeCurrentForm(this);
 		}
 
 		//

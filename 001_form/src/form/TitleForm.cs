@@ -41,12 +41,6 @@ namespace form
 		{
 			base.Update();
 			frame_ = (frame_ + 1) % 10000;
-			if (GameForm.MainMode == 0)
-			{
-				// ロード画面で記録を読んだ (GameLoad が MainMode を 0 にする): 事務所へ
-				formMan_.ChangeCurrentForm(apdat_.frmGame_);
-				return true;
-			}
 
 			keyState_ = apdat_.frmGame_.PollKey(keyState_, Menu);
 			return true;
