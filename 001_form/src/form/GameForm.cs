@@ -1547,6 +1547,8 @@ namespace form {
 		int oldKey_;
 		// 前の Update の始まった時刻 (ms、描画時間の表示の cycle_time)
 		long cycleStart_;
+		// 最後に鳴らした (-1 は止めた) BGM
+		int bgmNow_ = -1;
 
 		public GameForm() : base(1) {
 			ResetGamePara();
@@ -1565,12 +1567,12 @@ namespace form {
 			DisplayX = view_.GetGameWidth();
 			DisplayY = view_.GetGameHeight();
 			if (MainMode == 0) {
-				// タイトルの絵から事務所の床へ
+				// タイトルの絵から事務所の床へ、タイトルの BGM から事務所の BGM へ
 				EventGChange(0, KaishaOffice);
 				EventGChange(1, DDFloor + 3);
 				if (SoundBGM == 3) {
 					SoundBGM = 0;
-					SoundPlay(0, -1);
+					SoundPlay(0, SoundBGM);
 				}
 			}
 			if (offGameScreen_ == null) {
@@ -1655,6 +1657,11 @@ namespace form {
 				InfoTime--;
 			}
 			if (MainMode == 0 && ModeForm == 0 && ModeMenu == 0) {
+				// 事務所の BGM は 0 (式典・ゲームデックス・会議が替えたり止めたりした後はここで戻す)
+				if (bgmNow_ != 0) {
+					SoundBGM = 0;
+					SoundPlay(0, SoundBGM);
+				}
 				// 時計: TimeDayWidth で1週
 				TimeHour += 1 + GameSpeed;
 				if (TimeHour >= TimeDayWidth) {
@@ -1693,6 +1700,9 @@ namespace form {
 						i--;
 					}
 				}
+			}
+			if (MainMode == 4 && ModeForm == 0 && ModeMenu == 0) {
+				DexProcess();
 			}
 			SetInfoList();
 			DoEvent();
@@ -1877,6 +1887,7 @@ namespace form {
 			if (Rndm(100) == 0 && EventCall[3] == 0) {
 				EventCall[3] = 1;
 			}
+			CalendarProcess();
 		}
 
 		/*
@@ -1999,6 +2010,245 @@ namespace form {
 				return KikakuNewHardPara[i];
 			}
 			return 999;
+		}
+
+		//################################################################################
+		// 暦: ハードの発表と撤退、年ごとの行事、時々の出来事 (WeekProcess から)、ゲームデックス (MainMode 4)
+		//################################################################################
+
+		// 年の中の週 (TimeDay % 48、0 = 1月の1週): ゲームデックスは 9月の1週、電脳アワードは 12月の最後の週
+		const int DEX_WEEK = 32;
+		const int AWARD_WEEK = 47;
+		// 始めに話のある年 (イベント 14 の EventSuzi)
+		static readonly int[] TALK_YEAR = { 4, 9, 11, 13, 15 };
+		// 新聞の話題 (イベント 21 の EventSuzi)。1, 6 は社員、2 はハード、3, 4, 40, 44, 45 は発売したゲームが要る
+		static readonly int[] NEWS_TOPIC = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 11, 12, 13, 14, 15, 18, 19, 40, 41, 42, 43, 44, 45 };
+		// 起きたことを新聞が伝える話題 (NewsTalk 1 = 待ち、2 = 済み。9 は部門 + 1 を持ち、済みは -1)
+		static readonly int[] NEWS_TALK = { 9, 10, 46, 60, 61 };
+		// 客層の出来事 (イベント 15 の EventSuzi)
+		static readonly int[] AUDIENCE = { 1, 15, 16, 30, 31, 32, 33, 34 };
+		// ゲームデックスのブースの前 (GameDexSpot 0-3) の足元 (ドット)
+		static readonly int[] DEX_SPOT_X = { 76, 105, 134, 163 };
+		const int DEX_SPOT_Y = 182;
+
+		/**
+		 * 1週ごとの暦 (WeekProcess の最後)。ハードは HardYoteiDay に発表 (2)、HardEndDay に撤退 (HardEnabled 3、ニュース 26)。
+		 * 年の始めに世代交代 (22) と話 (14)、ゲームデックス (8)、電脳アワード (2)、GameEndYear 年の最後にエンディング (30)。
+		 * 時々: 新聞 (21)、客層の出来事 (15, 24)、アイテム屋 (7)、引越しの話 (10)。ジャンル・内容のレベル (23) と人気の移ろい
+		 */
+		void CalendarProcess() {
+			int i, j, k;
+			int week = TimeDay % DebugFaceMax;
+			int year = TimeDay / DebugFaceMax + 1;
+			for (i = 0; i < HardMax; i++) {
+				if (HardEnabled[i] == 1 && TimeDay == HardYoteiDay[i]) {
+					AddEvent(2, i, 0);
+				} else if (HardEnabled[i] == 2 && TimeDay == HardEndDay[i]) {
+					HardEnabled[i] = 3;
+					AddEvent(26, i, 0);
+				}
+			}
+			if (week == 0) {
+				AddEvent(22, 0, 0);
+				if (System.Array.IndexOf(TALK_YEAR, year) >= 0) {
+					AddEvent(14, year, 0);
+				}
+			}
+			if (week == DEX_WEEK) {
+				AddEvent(8, 0, 0);
+			}
+			if (week == AWARD_WEEK) {
+				AddEvent(2, 0, 1);
+				if (year == GameEndYear) {
+					AddEvent(30, 0, 0);
+				}
+			}
+
+			// 新聞: 伝えることがあればそれを、なければ時々、要るもの (社員・ハード・ゲーム) のある話題を
+			if (!IsEvent(21)) {
+				int topic = -1;
+				int arg = 0;
+				for (i = 0; i < NEWS_TALK.Length && topic < 0; i++) {
+					k = NEWS_TALK[i];
+					if (NewsTalk[k] == 1 || k == 9 && NewsTalk[k] > 0) {
+						topic = k;
+						arg = NewsTalk[k];
+						NewsTalk[k] = (short)((k == 9) ? -1 : 2);
+					}
+				}
+				if (topic < 0 && Rndm(12) == 0) {
+					topic = NEWS_TOPIC[Rndm(NEWS_TOPIC.Length)];
+					int[] list = new int[SyainMax];
+					int n = 0;
+					for (i = 0; i < list.Length; i++) {
+						if (topic == 1 || topic == 6) {
+							if (i >= 1 && i < KaishaZisyaMax && ZisyaSyain[i] >= 0) {
+								list[n++] = ZisyaSyain[i];
+							}
+						} else if (topic == 2) {
+							if (i < HardMax && HardEnabled[i] == 2) {
+								list[n++] = i;
+							}
+						} else if (topic == 3 || topic == 4 || topic == 40 || topic >= 44) {
+							if (i < GameEnabled.Length && GameEnabled[i] >= 1) {
+								list[n++] = i;
+							}
+						} else if (i == 0) {
+							list[n++] = 0;
+						}
+					}
+					arg = (n > 0) ? list[Rndm(n)] : -1;
+					if (arg < 0) {
+						topic = -1;
+					}
+				}
+				if (topic >= 0) {
+					AddEvent(21, topic, arg);
+				}
+			}
+			if (Rndm(100) == 0) {
+				AddEvent(15, AUDIENCE[Rndm(AUDIENCE.Length)], 0);
+			}
+			if (Rndm(150) == 0) {
+				AddEvent(24, 1 + Rndm(4), 0);
+			}
+			// アイテム屋は前に来てから 12-24 週のうちに来る
+			if (++ItemRaikyakuRndGo > 12 + Rndm(12) && !IsEvent(7)) {
+				ItemRaikyakuRndGo = 0;
+				AddEvent(7, 0, 0);
+			}
+			// 引越しの話: 次の社屋の費用の倍の資金があれば時々
+			if (KaishaOffice < 2 && Shikin >= OfficeHikkosiHiyou[KaishaOffice] * 2 && Rndm(24) == 0 && !IsEvent(10)) {
+				AddEvent(10, 0, 0);
+			}
+
+			// ジャンル・内容のレベル: 企画で入れた方向性 (HaveHoukou、SubForm.2.cs:3400-3422) が今のレベルの上限に届いたら上がる (5 まで)
+			for (i = 0; i < ZyanruMax; i++) {
+				j = ZyanruLevel[i] / 10;
+				if (j >= 1 && j <= 4 && ZyanruHaveHoukou[i] >= ZyanruHoukouLevel[j]) {
+					ZyanruLevel[i] += 10;
+					AddEvent(23, 0, i);
+				}
+				// まだ選べないジャンルは、その職業のレベルの社員が来たら選べる
+				for (j = 1; j < KaishaZisyaMax && ZyanruEnabled[i] == 1; j++) {
+					if (ZisyaSyain[j] >= 0 && SyainJobLevel[ZisyaSyain[j]][ZyanruJobPoint[i]] >= ZyanruJobLevel[i]) {
+						ZyanruEnabled[i] = 2;
+						AddEvent(23, 0, i);
+					}
+				}
+			}
+			for (i = 0; i < NaiyoMax; i++) {
+				j = NaiyoLevel[i] / 10;
+				if (j >= 1 && j <= 4 && NaiyoHaveHoukou[i] >= NaiyoHoukouLevel[j]) {
+					NaiyoLevel[i] += 10;
+					AddEvent(23, 1, i);
+				}
+			}
+			// 人気は月の始めに移ろう (もとの人気 NinkiMoto の ±10 の中で)
+			if (TimeDay % 4 == 0) {
+				for (i = 0; i < ZyanruMax; i++) {
+					ZyanruNinkiNow[i] = Ninki(ZyanruNinkiNow[i], ZyanruNinkiMoto[i]);
+				}
+				for (i = 0; i < NaiyoMax; i++) {
+					NaiyoNinkiNow[i] = Ninki(NaiyoNinkiNow[i], NaiyoNinkiMoto[i]);
+				}
+			}
+		}
+
+		/*
+		 * 1か月の人気の移ろい: now から -2..+2、moto の ±10 の中 (1 より下にはならない)
+		 */
+		int Ninki(int now, int moto) {
+			return System.Math.Max(1, System.Math.Max(moto - 10, System.Math.Min(moto + 10, now + Rndm(5) - 2)));
+		}
+
+		/**
+		 * ゲームデックス (MainMode 4、準備は SubForm.2.cs のアクション 15) の1フレーム。GameDexTime が進み、
+		 * 知名度 GameDexTimeido が高いほど早く来場者 (HumanDex*、画面の外から) が増える。来場者は空いているブースの前
+		 * (GameDexSpot) か会場のどこかへ歩き、しばらく見てから外へ出て、また来る。ブースの前に着くと吹き出しが出て、
+		 * 来場者数 GameDexHuman が人気 GameDexNinki で増え、記録 GameDexSaiko を越えると DexSaikoTime = 1 (描画が点滅させる)。
+		 * GameDexEndTime がなくなったら結果を話す (アクション 16 が BGM を止めて事務所へ戻す)
+		 */
+		void DexProcess() {
+			int i, k;
+			if (GameDexTime == 0) {
+				HumanDexMax = 0;
+			}
+			GameDexTime++;
+			if (--GameDexEndTime <= 0) {
+				string s = StringUtil.Replace(TextFile[1051], KaishaName) + StringUtil.Replace(TextFile[1052], UNI("", GameDexHuman));
+				if (DexSaikoTime > 0) {
+					s += TextFile[1862];
+				}
+				AddKaiwa(s, 0);
+				KaiwaNextAction = 16;
+				return;
+			}
+			if (HumanDexMax < HumanDexX.Length && GameDexTime % System.Math.Max(4, 60 - GameDexTimeido / 5) == 0) {
+				HumanDexFukiTime[HumanDexMax] = 0;
+				HumanDexMode[HumanDexMax++] = 0;
+			}
+			for (i = 0; i < HumanDexMax; i++) {
+				if (HumanDexMode[i] == 0) {
+					// 行き先: 空いているブースの前、なければ会場のどこか
+					HumanDexSpot[i] = -1;
+					for (k = 0; k < GameDexSpot.Length && HumanDexSpot[i] < 0; k++) {
+						if (GameDexSpot[k] == 0) {
+							GameDexSpot[k] = 1;
+							HumanDexSpot[i] = k;
+							HumanDexPX[i] = DEX_SPOT_X[k] * 10;
+							HumanDexPY[i] = DEX_SPOT_Y * 10;
+						}
+					}
+					if (HumanDexSpot[i] < 0) {
+						HumanDexPX[i] = (20 + Rndm(200)) * 10;
+						HumanDexPY[i] = (176 + Rndm(23)) * 10;
+					}
+					HumanDexMode[i] = 1;
+				}
+				if (HumanDexMode[i] == 2) {
+					// 見ている (ブースの前は上を向いて)。終わったら場所を空けて外へ
+					HumanDexAnime[i] = (HumanDexSpot[i] >= 0) ? 0 : 8 + HumanDexTime[i] / 12 % 2;
+					if (++HumanDexTime[i] >= 60) {
+						if (HumanDexSpot[i] >= 0) {
+							GameDexSpot[HumanDexSpot[i]] = 0;
+						}
+						HumanDexPX[i] = (HumanDexX[i] < 1200) ? -300 : 2700;
+						HumanDexMode[i] = 3;
+					}
+					continue;
+				}
+				// 歩く (横、縦の順)。着いたら 1: 見る、3: また来る
+				int dir;
+				if (HumanDexX[i] != HumanDexPX[i]) {
+					dir = (HumanDexPX[i] > HumanDexX[i]) ? 1 : 3;
+					HumanDexX[i] += System.Math.Max(-20, System.Math.Min(20, HumanDexPX[i] - HumanDexX[i]));
+				} else if (HumanDexY[i] != HumanDexPY[i]) {
+					dir = (HumanDexPY[i] > HumanDexY[i]) ? 2 : 0;
+					HumanDexY[i] += System.Math.Max(-20, System.Math.Min(20, HumanDexPY[i] - HumanDexY[i]));
+				} else if (HumanDexMode[i] == 3) {
+					HumanDexMode[i] = 0;
+					continue;
+				} else {
+					HumanDexMode[i] = 2;
+					HumanDexTime[i] = 0;
+					if (HumanDexSpot[i] >= 0) {
+						HumanDexFukiIndex[i] = 40;
+						HumanDexFukiTime[i] = 40;
+						GameDexHuman += GameDexNinki * (5 + Rndm(5));
+						if (GameDexHuman > GameDexSaiko) {
+							GameDexSaiko = GameDexHuman;
+							if (DexSaikoTime == 0) {
+								DexSaikoTime = 1;
+							}
+						}
+					}
+					continue;
+				}
+				HumanDexDegree[i] = dir;
+				HumanDexWalk[i]++;
+				HumanDexAnime[i] = dir * 4 + WALK_ANIME[HumanDexWalk[i] / 4 % 4];
+			}
 		}
 
 		/**
@@ -2349,6 +2599,7 @@ namespace form {
 			SoundBase[] sound = apdat_.resSound_.sound;
 			int[] list = (channel == 0) ? AppData.BGM : AppData.SE;
 			if (channel == 0) {
+				bgmNow_ = id;
 				for (int i = 0; i < list.Length; i++) {
 					if (sound[list[i]].IsPlaying()) {
 						sound[list[i]].Stop();
@@ -3570,6 +3821,9 @@ namespace form {
 				ZyanruNeedHoukou[i][0] = i % 8;
 				ZyanruNeedHoukou[i][1] = (i + 3) % 8;
 				ZyanruNeedHoukou[i][2] = (i % 2 == 0) ? -1 : (i + 5) % 8;
+				// 8-23 は職業 ZyanruJobPoint がレベル ZyanruJobLevel になった社員がいると選べる
+				ZyanruJobPoint[i] = i % 8;
+				ZyanruJobLevel[i] = (i < 16) ? 3 : 5;
 			}
 
 			// 内容 (はじめは 0-23、残りはセミナーで: NaiyoPara = { EduPoint, 職業, 職業レベル })
