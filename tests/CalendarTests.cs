@@ -14,6 +14,7 @@ public class CalendarTests {
 	}
 
 	// the last hour of the week before day: the week's events are queued, the first one is on screen
+	// (a month's first week may bring other events before these: Read goes through them)
 	static void Week(int day) {
 		GameForm.TimeDay = day - 1;
 		GameForm.TimeHour = GameForm.TimeDayWidth - 1;
@@ -30,6 +31,11 @@ public class CalendarTests {
 			GameRun.PressUntil(() => GameRun.Top() is GameForm && GameForm.MainMode == 0 && GameForm.ModeForm == 0);
 		}
 		Assert.True(GameRun.Top() is GameForm && GameForm.MainMode == 0 && GameForm.ModeForm == 0);
+	}
+
+	// Return until the conversation wanted is on screen
+	static void Read(System.Func<bool> shown) {
+		Assert.True(GameRun.PressUntil(shown));
 	}
 
 	static bool Bgm(int id) {
@@ -61,7 +67,7 @@ public class CalendarTests {
 
 		// the newspaper tells of it; the item seller comes after his weeks
 		Week(52);
-		Assert.Equal(15, GameForm.ModeForm);
+		Read(() => GameForm.ModeForm == 15);
 		GameRun.Press(KeyCode.Return);
 		Assert.True(GameRun.Shows(GameForm.TextFile[2224]));
 		BackToOffice();
@@ -74,7 +80,7 @@ public class CalendarTests {
 
 		// an old console withdrawn, with its news
 		Week(GameForm.HardEndDay[1]);
-		Assert.StartsWith(StringUtil.Replace(GameForm.TextFile[2115], GameForm.HardName[1]), string.Concat(GameForm.KaiwaLine));
+		Read(() => string.Concat(GameForm.KaiwaLine).StartsWith(StringUtil.Replace(GameForm.TextFile[2115], GameForm.HardName[1])));
 		Assert.Equal(3, GameForm.HardEnabled[1]);
 		BackToOffice();
 
@@ -135,7 +141,7 @@ public class CalendarTests {
 		Assert.Equal(0, GameForm.ModeForm);
 		Assert.Equal(1, GameForm.HardEnabled[4]);
 		Week(GameForm.HardYoteiDay[4]);
-		Assert.Equal(6, GameForm.KaiwaNextAction);
+		Read(() => GameForm.KaiwaNextAction == 6);
 		Assert.Equal(2, GameForm.HardEnabled[4]);
 		BackToOffice();
 
@@ -150,14 +156,14 @@ public class CalendarTests {
 	public void EachYearBringsTheNewGenerationTheFairAndTheAwardAndSomeYearsATalk() {
 		Office();
 		Week(48);
-		Assert.Equal(26, GameForm.KaiwaNextAction);
+		Read(() => GameForm.KaiwaNextAction == 26);
 		Assert.False(Queued(14, 2));
 		BackToOffice();
 		Week(48 * 3);
 		Assert.True(Queued(14, 4));
 		BackToOffice();
 		Week(48 * 3 + 32);
-		Assert.Equal(44, GameForm.KaiwaMoforiForm);
+		Read(() => GameForm.ModeForm == 14 && GameForm.KaiwaMoforiForm == 44);
 		BackToOffice();
 		Week(48 * 3 + 47);
 		Assert.Equal(GameForm.TextFile[1830] + GameForm.TextFile[1831], GameForm.KaiwaLine[0]);
@@ -197,7 +203,7 @@ public class CalendarTests {
 		Assert.Equal(10, GameForm.NaiyoLevel[5]);
 		Assert.Equal(2, GameForm.ZyanruEnabled[9]);
 		Assert.Equal(1, GameForm.ZyanruEnabled[10]);
-		Assert.StartsWith(StringUtil.Replace(GameForm.TextFile[2121], GameForm.ZyanruName[2] + "\t2"), GameForm.KaiwaLine[0]);
+		Read(() => GameForm.KaiwaLine[0].StartsWith(StringUtil.Replace(GameForm.TextFile[2121], GameForm.ZyanruName[2] + "\t2")));
 		Assert.True(Queued(23, 0));
 		// with these dice popularity climbs 2 a month, up to 10 over its base
 		Assert.Equal(ninki + 2, GameForm.ZyanruNinkiNow[0]);
