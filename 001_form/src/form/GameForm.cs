@@ -4088,6 +4088,8 @@ namespace form {
 					HardKaihatuhi[i] = 200 + i * 40;
 					HardHiyouKeisu[i] = (i < 13) ? 100 : 200;
 					HardSigoto[i] = 15 + i;
+					// 発表の時の台数 (発表の画面と、そのハードのゲームの売れ行きが読む)
+					HardSyukka[i] = (100 + i % 5 * 100) * 10000;
 					HardYoteiDay[i] = 36 + (i - 3) * 40;
 					HardEndDay[i] = HardYoteiDay[i] + 48 * 6;
 				} else {
