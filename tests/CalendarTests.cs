@@ -118,9 +118,7 @@ public class CalendarTests {
 	[Fact]
 	public void TheOfficeHasItsMusicAfterANewCompanyAndAfterContinuing() {
 		string data = GameRun.NewDataFolder();
-		GameRun.BootToTitle(data);
-		GameRun.NewCompany("Acme");
-		GameRun.ToOffice();
+		GameRun.Office(data);
 		Assert.True(Bgm(0));
 		Assert.False(Bgm(3));
 		GameRun.Press(KeyCode.F1);

@@ -119,8 +119,8 @@ internal static class GameRun {
 	}
 
 	// a new company "Acme" in its office, at the start of a week (no weekly event for TimeDayWidth frames)
-	internal static void Office() {
-		BootToTitle(NewDataFolder());
+	internal static void Office(string data = null) {
+		BootToTitle(data ?? NewDataFolder());
 		NewCompany("Acme");
 		ToOffice();
 		form.GameForm.TimeHour = 0;

@@ -8,13 +8,6 @@ using main;
 // Reached from the title and the office's menu: continue through the load slot, the online ranking, the save
 // upload, the volume and the dot display.
 public class OptionTests {
-	// a new company in the office
-	static void Office(string data) {
-		GameRun.BootToTitle(data);
-		GameRun.NewCompany("Acme");
-		GameRun.ToOffice();
-	}
-
 	// a screen of the office's menu, open on the entry statusY
 	static void Open(int modeForm, int statusY) {
 		GameForm.ModeForm = modeForm;
@@ -25,7 +18,7 @@ public class OptionTests {
 	[Fact]
 	public void ContinueOffersTheManualAndTheAutoSaveAndLoadsThePickedOne() {
 		string data = GameRun.NewDataFolder();
-		Office(data);
+		GameRun.Office(data);
 		GameRun.Press(KeyCode.F1);
 		int manualDay = GameForm.TimeDay;
 		// the last hour of a month: the next week is saved automatically
@@ -48,7 +41,7 @@ public class OptionTests {
 
 	[Fact]
 	public void RankingPagesToTheCompanyAndAFailedConnectionGivesTheNetworkError() {
-		Office(GameRun.NewDataFolder());
+		GameRun.Office();
 		// eight companies with more money than Acme's: Acme is ninth, on the second page
 		for (int i = 1; i <= 8; i++) {
 			AppData.GetInstance().Post("rank.cgi", "mode=2&uid=rival" + i + "&kidou=1&game=G&company=Rival" + i + "&honsu=0&money=" + (5000 + i) + "&houkou=0");
@@ -86,7 +79,7 @@ public class OptionTests {
 
 	[Fact]
 	public void DigitNineSendsTheSaveToTheServer() {
-		Office(GameRun.NewDataFolder());
+		GameRun.Office();
 		GameRun.Press(KeyCode.F1);
 		GameRun.Press(KeyCode.Alpha9);
 
@@ -98,7 +91,7 @@ public class OptionTests {
 
 	[Fact]
 	public void BgmVolumeZeroSilencesThePlayingMusicAndRaisingItBringsItBack() {
-		Office(GameRun.NewDataFolder());
+		GameRun.Office();
 		AppData.GetInstance().frmGame_.SoundPlay(0, 0);
 		Open(9, 1);
 		while (GameForm.SoundVolume[0] > 0) GameRun.Press(KeyCode.LeftArrow);
@@ -114,7 +107,7 @@ public class OptionTests {
 	[Fact]
 	public void DotDisplaySettingSurvivesARestart() {
 		string data = GameRun.NewDataFolder();
-		Office(data);
+		GameRun.Office(data);
 		Assert.Equal(new[] { FilterMode.Point }, Host.ImageFilters);
 		Open(9, 3);
 		GameRun.Press(KeyCode.RightArrow);

@@ -37,9 +37,7 @@ public class TitleTests {
 	[Fact]
 	public void SavedCompanyContinuesAfterARestart() {
 		string data = GameRun.NewDataFolder();
-		GameRun.BootToTitle(data);
-		GameRun.NewCompany("Acme");
-		GameRun.ToOffice();
+		GameRun.Office(data);
 		GameRun.Run(60);
 		int day = GameForm.TimeDay;
 		int hour = GameForm.TimeHour;
