@@ -169,14 +169,15 @@ public class DevelopmentTests {
 	[Fact]
 	public void ContractOfferIsTakenRunsInTheBarAndIsDelivered() {
 		GameRun.Office();
-		// weeks go by until an offer comes from the contract master data
-		int j = -1;
-		for (int w = 0; w < 100 && j < 0; w++) {
+		// weeks go by until two offers come from the contract master data; the second is taken
+		int[] open = { };
+		for (int w = 0; w < 100 && open.Length < 2; w++) {
 			GameForm.EventCall[3] = 0;
 			GameRun.Week();
-			j = System.Array.IndexOf(GameForm.ZyuchuEnabled, 1);
+			open = Enumerable.Range(0, GameForm.ZyuchuEnabled.Length).Where(i => GameForm.ZyuchuEnabled[i] == 1).ToArray();
 		}
-		Assert.True(j >= 0);
+		Assert.True(open.Length >= 2);
+		int j = open[1];
 		int a = GameForm.ZyuchuAnken[j];
 		Assert.True(GameForm.AnkenOffice[a] <= GameForm.KaishaOffice);
 		Assert.Equal(GameForm.AnkenHousyu[a], GameForm.ZyuchuHousyu[j]);
@@ -194,6 +195,8 @@ public class DevelopmentTests {
 		Assert.Equal(28, GameForm.ModeForm);
 		Assert.True(GameRun.Shows(GameForm.AnkenName[a]));
 		GameRun.Press(KeyCode.Return);
+		GameRun.Press(KeyCode.RightArrow);
+		Assert.True(GameRun.Shows(GameForm.AnkenName[a]));
 		GameRun.Press(KeyCode.Return);
 		Assert.True(GameRun.PressUntil(() => GameForm.ModeForm == 0));
 		Assert.Equal(5, GameForm.KikakuMode);

@@ -21,22 +21,26 @@ public class OptionTests {
 		GameRun.Office(data);
 		GameRun.Press(KeyCode.F1);
 		int manualDay = GameForm.TimeDay;
-		// the last hour of a month: the next week is saved automatically
+		// the last hour of a month: saved automatically as the week ends
 		GameForm.TimeDay += 3 - GameForm.TimeDay % 4;
 		GameForm.TimeHour = GameForm.TimeDayWidth - 1;
 		Assert.True(GameRun.RunUntil(() => GameForm.KirokuLoadAuto == 1));
-		int autoDay = GameForm.TimeDay;
 
 		GameRun.BootToTitle(data);
 		GameRun.Press(KeyCode.Return);
 		Assert.Equal(101, GameForm.ModeForm);
 		Assert.Equal(2, System.Linq.Enumerable.Count(Host.Labels, l => l.text == "Acme"));
+		System.Collections.Generic.IList<Host.Label> rows = Host.Labels;
 
+		// the auto row names the week the loaded game goes on at
 		GameRun.Press(KeyCode.UpArrow);
 		GameRun.Press(KeyCode.Return);
 		Assert.True(GameRun.RunUntil(() => bririlin.unity.ui.FormManager.GetInstance().GetForm(0) is GameForm));
-		Assert.Equal(autoDay, GameForm.TimeDay);
-		Assert.NotEqual(manualDay, autoDay);
+		GameRun.Run(1);
+		int d = GameForm.TimeDay;
+		string date = StringUtil.Replace(GameForm.TextFile[1053], (d / 48 + 1) + "\t" + (d / 4 % 12 + 1) + "\t" + (d % 4 + 1));
+		Assert.Contains(rows, l => l.text == date);
+		Assert.NotEqual(manualDay, d);
 	}
 
 	[Fact]

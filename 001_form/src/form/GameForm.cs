@@ -1667,13 +1667,13 @@ namespace form {
 				// 時計: TimeDayWidth で1週
 				TimeHour += 1 + GameSpeed;
 				if (TimeHour >= TimeDayWidth) {
+					// 月の最後の週が終わるところでオートセーブ (週が替わる前: ロード画面はその次の週を示す)
+					if (TimeDay % 4 == 3) {
+						GameSave(2);
+					}
 					TimeHour -= TimeDayWidth;
 					TimeDay++;
 					WeekProcess();
-					// 月が替わったらオートセーブ
-					if (TimeDay % 4 == 0) {
-						GameSave(2);
-					}
 				}
 				HumanProcess();
 				DevelopProcess();

@@ -2846,7 +2846,7 @@ public partial class SubForm : MyFormBase {
 				if (GameForm.KikakuSigotoNow > 0) {
 					apdat_.frmGame_.AddKaiwa(GameForm.TextFile[1431],0);
 				} else {
-					GameForm.ZyuchuIndex = GameForm.List[GameForm.FormY + GameForm.StatusY];
+					GameForm.ZyuchuIndex = GameForm.List[GameForm.StatusX];
 					GameForm.ZyuchuEnabled[GameForm.ZyuchuIndex] = 2;
 					GameForm.KikakuSigotoNow = 1;
 					GameForm.KikakuSeries = -1;
