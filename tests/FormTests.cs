@@ -5,7 +5,9 @@ using System.IO.Compression;
 using System.Text;
 using UnityEngine;
 using Xunit;
+using bririlin.common.cfg;
 using bririlin.unity.form;
+using bririlin.unity.io;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using Graphics = bririlin.unity.ui.Graphics;
@@ -95,6 +97,8 @@ public class FormTests {
 			"b.png", Png(3, 2));
 
 		ResourceManager res = new ResourceManager();
+		// a manager made with other list files does not change the lists this one reads
+		new ResourceManager("other.inf", null, null, null, null, null, null);
 		res.Load(pack);
 
 		Assert.Equal(3, res.img.Length);
@@ -103,6 +107,19 @@ public class FormTests {
 		Assert.Null(res.img[1]);
 		Assert.Equal(3, res.img[2].GetWidth());
 		Assert.Equal(2, res.img[2].GetHeight());
+
+		// an image read from a record's pack keeps the pixels written into it when its texture expires
+		RecordStore store = RecordStore.OpenRecordStore(9);
+		store.SetRecord(0, pack);
+		store.CloseRecordStore();
+		ResourceManager stored = new ResourceManager();
+		stored.Load(9, 0);
+		stored.img[0].SetARGBPixels(0, 0, 1, 1, new int[] { unchecked((int) 0xff102030) }, 0);
+		Config.checkCount_ += 301;
+		Image.UnuseExpirationImages();
+		int[] pixel = new int[1];
+		stored.img[0].GetARGBPixels(0, 0, 1, 1, pixel, 0);
+		Assert.Equal(unchecked((int) 0xff102030), pixel[0]);
 	}
 
 	[Fact]

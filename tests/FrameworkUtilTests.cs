@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
 using UnityEngine;
 using Xunit;
+using bririlin.unity.graphics;
 using bririlin.unity.io;
 using bririlin.unity.ui;
 using bririlin.unity.util;
@@ -34,6 +36,13 @@ public class FrameworkUtilTests {
 		Assert.All(list, l => Assert.Empty(l));
 		int[][][] cube = JTool.MakeArray<int[][][]>(2, 3, 4);
 		Assert.Equal(4, cube[1][2].Length);
+	}
+
+	[Fact]
+	public void EqualPointsAndRectanglesAreOneKeyOfAHashSet() {
+		Assert.Single(new HashSet<Point> { new Point(3, 4), new Point(3, 4) });
+		Assert.Single(new HashSet<Rectangle> { new Rectangle(1, 2, 3, 4), new Rectangle(1, 2, 3, 4) });
+		Assert.Single(new HashSet<RectangleF> { new RectangleF(1, 2, 3.5f, 4), new RectangleF(1, 2, 3.5f, 4) });
 	}
 
 	[Fact]

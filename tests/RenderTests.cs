@@ -95,6 +95,12 @@ public class RenderTests {
 		g.SetRenderMode(1, 100, 155);
 		Assert.NotSame(m, materials.GetMaterial(g, img, 1f));
 
+		// a material asked for another image is made once for it, then found again
+		Image other = Image.CreateImage(8, 8, Image.Format.ARGB32, Image.Filter.Point);
+		Material copy = materials.GetMaterial(m, other);
+		Assert.NotSame(m, copy);
+		Assert.Same(copy, materials.GetMaterial(m, other));
+
 		m.GetMaterial();
 		materials.RemoveInvalidMaterials();
 		Assert.False(m.IsDisposed);

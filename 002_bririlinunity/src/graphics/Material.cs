@@ -80,7 +80,7 @@ namespace bririlin.unity.graphics {
 		}
 
 		public bool SetPass(int pass) {
-			return this.GetMaterial().SetPass(0);
+			return this.GetMaterial().SetPass(pass);
 		}
 
 		public override bool Equals(object obj) {

@@ -167,9 +167,10 @@ namespace bririlin.unity.graphics {
 			if (!this.materlas_.TryGetValue(tex, out materials)) {
 				this.materlas_[tex] = materials = new Dictionary<string, Material>();
 			}
-			if (materials.ContainsKey(material.key_)) {
-				material.NotAccessFrame = 0;
-				return material;
+			Material cached = null;
+			if (materials.TryGetValue(material.key_, out cached)) {
+				cached.NotAccessFrame = 0;
+				return cached;
 			}
 			materials[material.key_] = new Material(material.GetMaterial(), image);
 			Material baseMaterial = materials[material.key_];

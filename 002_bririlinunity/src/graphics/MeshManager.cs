@@ -225,8 +225,7 @@ namespace bririlin.unity.graphics
         {
             foreach (KeyValuePair<Material, MeshBuilder> kv in meshList_)
             {
-                if (kv.Value.GetTriangleCount() > 0)
-                    kv.Value.Dispose();
+                kv.Value.Dispose();
             }
             meshList_.Clear();
             sortedMeshList_.Clear();

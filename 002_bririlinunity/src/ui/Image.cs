@@ -446,6 +446,8 @@ public class Image {
 		tex.Apply();
 		UnityEngine.Object.Destroy(src);
 		src_ = null;
+		resPath_ = null;
+		rsId_ = -1;
 		SetTexture(tex);
 	}
 
@@ -479,6 +481,8 @@ public class Image {
 		tex.SetPixels32(px);
 		tex.Apply();
 		src_ = null;
+		resPath_ = null;
+		rsId_ = -1;
 	}
 }
 
