@@ -92,11 +92,16 @@ public class CalendarTests {
 	[Fact]
 	public void AtTheFairVisitorsComeTheCountRisesItEndsByItselfAndTheOfficeHasItsMusicBack() {
 		Office();
+		GameForm.TaisyoZyusyoMax[1] = 2;
+		GameForm.TaisyoZyusyoMax[3] = 1;
 		Week(32);
 		Assert.True(GameRun.PressUntil(() => GameForm.ModeForm == 44));
 		GameRun.Press(KeyCode.DownArrow);
 		GameRun.Press(KeyCode.Return);
 		Assert.True(GameRun.PressUntil(() => GameForm.MainMode == 4));
+		// a new company's 740 fans give 42 and booth 1 gives 10; awards of the second kind add 10 each, of the fourth 15 each
+		Assert.Equal(740, GameForm.KaishaFanMax);
+		Assert.Equal(42 + 10 + 2 * 10 + 1 * 15, GameForm.GameDexTimeido);
 		GameRun.Run(2);
 		Assert.True(Bgm(5));
 

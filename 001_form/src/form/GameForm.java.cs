@@ -1169,7 +1169,7 @@ public	void	DoEvent()
 							counter = 0;
 						}
 						else if (j < 50) {
-							NewsTitle = TextFile[1492];
+							NewsTitle = TextFile[1493];
 							counter = 1;
 						}
 						else if (j < 70) {

@@ -773,7 +773,7 @@ public partial class SubForm : MyFormBase {
 									GameForm.GameDexTimeido += 60;
 								}
 								if (GameForm.TaisyoZyusyoMax[3] <= 5) {
-									GameForm.GameDexTimeido += GameForm.TaisyoZyusyoMax[1] * 15;
+									GameForm.GameDexTimeido += GameForm.TaisyoZyusyoMax[3] * 15;
 								} else {
 									GameForm.GameDexTimeido += 80;
 								}

@@ -405,7 +405,7 @@ namespace form {
 							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, 26, gy - 3 + 34 * i2, 132 + 18 * i, 111, 18, 18);
 							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, 48, gy - 3 + 34 * i2 + 5, 120, 50 + 11 * i, 48, 11);
 
-							int sm = GameForm.KikakuPara [i] * 100 / GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i];
+							int sm = System.Math.Min(100, GameForm.KikakuPara [i] * 100 / GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i]);
 							int haba = 52;
 							apdat_.frmGame_.DrawImage (g,GameForm.imgMain, gx1+50, gy+34*i2+3+17, 134, 148, 52, 8);
 							apdat_.frmGame_.DrawImage (g,GameForm.imgMain, gx1+50+1, gy+34*i2+3+17, 135, 156, (haba-2)*sm/100, 8);
