@@ -133,7 +133,7 @@ namespace bririlin.unity.graphics
                         GL.TexCoord2(layer.texcoords[index].x, layer.texcoords[index].y);
                         GL.Vertex3(layer.verticies[index].x,
                                    layer.verticies[index].y,
-                                   layer.verticies[index].z * -99.9f / 1500000f);  
+                                   layer.verticies[index].z * -99.9f / DEPTH_MAX);  
                     }
 
                     GL.End();
@@ -203,16 +203,14 @@ namespace bririlin.unity.graphics
             return CurrentDepthLayer;
         }
         public int GetDepthBack() {
-            int back = (-750000);
+            int back = -750000;
             return isLowDepth_ ? (int)(back / Offscreen.lowDepthScaling_) : back;
         }
         public int GetDepthMin() {
-            int min = (-750000 + 1);
-            return min;
+            return -750000 + 1;
         }
         public int GetDepthMax() {
-            int max = (750000);
-            return max;
+            return 750000;
         }
 
         public void SetDepthFront()
@@ -281,9 +279,9 @@ namespace bririlin.unity.graphics
         private void QuickSort(List<LayerMesh> array, int start, int end) {
             if (start == end)
                 return;
-            int pave = Pivot(array, start, end);
-            if (pave != -1) {
-                int pivot = Partition(array, start, end, array[pave].Queue);
+            int pivotIndex = Pivot(array, start, end);
+            if (pivotIndex != -1) {
+                int pivot = Partition(array, start, end, array[pivotIndex].Queue);
                 QuickSort(array, start, pivot - 1);
                 QuickSort(array, pivot, end);
             }
@@ -299,8 +297,6 @@ namespace bririlin.unity.graphics
             return k;
         }
         private int Partition(List<LayerMesh> array, int l, int r, int x) {
-            int k;
-
             int i = l;
             int j = r;
             while (i <= j) {
@@ -313,16 +309,15 @@ namespace bririlin.unity.graphics
                     j--;
                 }
                 if (i <= j) {
-                    LayerMesh cabbage = array[i];
+                    LayerMesh tmp = array[i];
                     array[i] = array[j];
-                    array[j] = cabbage;
+                    array[j] = tmp;
 
                     i++;
                     j--;
                 }
             }
-            k = i;
-            return k;
+            return i;
         }
 
         internal class LayerMesh {
