@@ -89,7 +89,7 @@ namespace form
 		}
 		private int GetScaleMin()
 		{
-			return ((view_.GetGameWidth() > 240) ? 75 : 60);
+			return view_.GetGameWidth() > 240 ? 75 : 60;
 		}
 		private int GetScaleMax()
 		{
@@ -118,12 +118,12 @@ namespace form
 
 		public int GetGameWidth()
 		{
-			GameWidth = view_.GetGameWidth() * DLGID_TESTLIMIT / scale_;
+			GameWidth = view_.GetGameWidth() * 100 / scale_;
 			return GameWidth;
 		}
 		public int GetGameHeight()
 		{
-			GameHeight = (view_.GetGameHeight() - VIEW_Y) * DLGID_TESTLIMIT / scale_;
+			GameHeight = (view_.GetGameHeight() - VIEW_Y) * 100 / scale_;
 			return GameHeight;
 		}
 		
@@ -135,7 +135,7 @@ namespace form
 			
 			if (PanelMode == 1)
 			{
-				notice = TextFile[MAINMENU_SIZE_H];
+				notice = TextFile[26];
 				value = KaishaName;
 			}
 			else if (PanelMode == 2)
@@ -293,20 +293,20 @@ namespace form
 			GameDexSpot = new int[4];
 
 			HumanDexMax = 0;
-			HumanDexX = new int[CrossDendo];
-			HumanDexY = new int[CrossDendo];
-			HumanDexPX = new int[CrossDendo];
-			HumanDexPY = new int[CrossDendo];
-			HumanDexFaceG = new int[CrossDendo];
-			HumanDexBodyG = new int[CrossDendo];
-			HumanDexMode = new int[CrossDendo];
-			HumanDexTime = new int[CrossDendo];
-			HumanDexFukiIndex = new int[CrossDendo];
-			HumanDexFukiTime = new int[CrossDendo];
-			HumanDexDegree = new int[CrossDendo];
-			HumanDexAnime = new int[CrossDendo];
-			HumanDexWalk = new int[CrossDendo];
-			HumanDexSpot = new int[CrossDendo];
+			HumanDexX = new int[32];
+			HumanDexY = new int[32];
+			HumanDexPX = new int[32];
+			HumanDexPY = new int[32];
+			HumanDexFaceG = new int[32];
+			HumanDexBodyG = new int[32];
+			HumanDexMode = new int[32];
+			HumanDexTime = new int[32];
+			HumanDexFukiIndex = new int[32];
+			HumanDexFukiTime = new int[32];
+			HumanDexDegree = new int[32];
+			HumanDexAnime = new int[32];
+			HumanDexWalk = new int[32];
+			HumanDexSpot = new int[32];
 
 			DeskMoto = 0;
 			DeskSaki = 0;
@@ -320,8 +320,8 @@ namespace form
 			InfoLock = 0;
 			InfoKeyFlag = 0;
 			InfoIndex = 0;
-			InfoMode = new int[CrossDendo];
-			InfoList = new int[CrossDendo];
+			InfoMode = new int[32];
+			InfoList = new int[32];
 			KaikoMode = 0;
 			KoyoSyainIndex = 0;
 			KoyoListMax = 0;
@@ -384,12 +384,12 @@ namespace form
 			GaichuSyurui = 0;
 			GaichuFuki = 0;
 			GaichuComment = string.Empty;
-			GaichuUpY = new int[CrossDendo];
-			GaichuUpTime = new int[CrossDendo];
-			GaichuUpMode = new int[CrossDendo];
-			GaichuUpPara = new int[CrossDendo];
-			GaichuParaPlus = new int[CrossDendo];
-			GaichuParaTime = new int[CrossDendo];
+			GaichuUpY = new int[32];
+			GaichuUpTime = new int[32];
+			GaichuUpMode = new int[32];
+			GaichuUpPara = new int[32];
+			GaichuParaPlus = new int[32];
+			GaichuParaTime = new int[32];
 			GaichuMax = 0;
 			GaichuNinki = new int[96];
 			GaichuName = new string[96];
@@ -545,13 +545,13 @@ namespace form
 
 			ZyuchuMax = 0;
 			ZyuchuIndex = 0;
-			ZyuchuEnabled = new int[CrossDendo];
-			ZyuchuAnken = new int[CrossDendo];
-			ZyuchuHousyu = new int[CrossDendo];
-			ZyuchuSimekiri = new int[CrossDendo];
-			ZyuchuSimeNobi = new int[CrossDendo];
-			ZyuchuNokoriDay = new int[CrossDendo];
-			ZyuchuPara = JTool.MakeArray<int[][]>(CrossDendo, 5);
+			ZyuchuEnabled = new int[32];
+			ZyuchuAnken = new int[32];
+			ZyuchuHousyu = new int[32];
+			ZyuchuSimekiri = new int[32];
+			ZyuchuSimeNobi = new int[32];
+			ZyuchuNokoriDay = new int[32];
+			ZyuchuPara = JTool.MakeArray<int[][]>(32, 5);
 			TaisyoZyusyoName = JTool.MakeArray<string[][]>(5, 5);
 			TaisyoZyusyoYear = JTool.MakeArray<int[][]>(5, 5);
 			TaisyoZyusyoMax = new int[5];
@@ -563,45 +563,45 @@ namespace form
 			MyHardLong = 0;
 			MyHardKingaku = 0;
 			MyHardMaxSyukka = 0;
-			MyHardPoint = DebugBodyMax;
+			MyHardPoint = 25;
 			GameMax = 0;
 			GameIndex = 0;
-			GameBestListGame = new int[CrossDendo];
-			GameDayListGame = new int[CrossDendo];
-			GameTitle = new string[CrossDendo];
-			GameEnabled = new int[CrossDendo];
-			GameSyukka = new int[CrossDendo];
-			GameSeisaku = new int[CrossDendo];
-			GameUriage = new int[CrossDendo];
-			GameHanbai = new int[CrossDendo];
-			GameCrossTen = new int[CrossDendo];
-			GameNinki = new int[CrossDendo];
-			GameHard = new int[CrossDendo];
-			GameZyanru = new int[CrossDendo];
-			GameNaiyo = new int[CrossDendo];
-			GameHardName = new string[CrossDendo];
-			GameHardGraph = new int[CrossDendo];
-			GameDay = new int[CrossDendo];
-			GameTopChart = new int[CrossDendo];
-			GameSeriesTime = new int[CrossDendo];
-			GameSeriesMoto = new string[CrossDendo];
-			GameSeriesGame = new int[CrossDendo];
-			GameSeriesEnd = new int[CrossDendo];
-			GameProject = new int[CrossDendo];
-			GamePara = JTool.MakeArray<int[][]>(CrossDendo, 6);
+			GameBestListGame = new int[32];
+			GameDayListGame = new int[32];
+			GameTitle = new string[32];
+			GameEnabled = new int[32];
+			GameSyukka = new int[32];
+			GameSeisaku = new int[32];
+			GameUriage = new int[32];
+			GameHanbai = new int[32];
+			GameCrossTen = new int[32];
+			GameNinki = new int[32];
+			GameHard = new int[32];
+			GameZyanru = new int[32];
+			GameNaiyo = new int[32];
+			GameHardName = new string[32];
+			GameHardGraph = new int[32];
+			GameDay = new int[32];
+			GameTopChart = new int[32];
+			GameSeriesTime = new int[32];
+			GameSeriesMoto = new string[32];
+			GameSeriesGame = new int[32];
+			GameSeriesEnd = new int[32];
+			GameProject = new int[32];
+			GamePara = JTool.MakeArray<int[][]>(32, 6);
 			HanbaiGame = new int[8];
 			HanbaiTime = new int[8];
 			HanbaiBonus = new int[8];
 			HanbaiLong = new int[8];
 			HanbaiMaxLong = new int[8];
 			HanbaiNinkiLong = new int[8];
-			HanbaiWeekly = JTool.MakeArray<int[][]>(8, 0x10);
-			HanbaiChart = JTool.MakeArray<int[][]>(8, 0x10);
-			HanbaiEvent = JTool.MakeArray<int[][]>(8, 0x10);
+			HanbaiWeekly = JTool.MakeArray<int[][]>(8, 16);
+			HanbaiChart = JTool.MakeArray<int[][]>(8, 16);
+			HanbaiEvent = JTool.MakeArray<int[][]>(8, 16);
 			CrossTen = new int[4];
 			CrossText = new string[4];
-			KumiZyanruNaiyo = JTool.MakeArray<sbyte[][]>(CrossDendo, 128);
-			KumiKakoZyanruNaiyo = JTool.MakeArray<sbyte[][]>(CrossDendo, 128);
+			KumiZyanruNaiyo = JTool.MakeArray<sbyte[][]>(32, 128);
+			KumiKakoZyanruNaiyo = JTool.MakeArray<sbyte[][]>(32, 128);
 			ZyanruNaiyoNextCheck = 0;
 			ZyanruMax = 0;
 			ZyanruIndex = 0;
@@ -715,9 +715,9 @@ namespace form
 			EventSuzi = 0;
 			EventSuzi2 = 0;
 			EventMax = 0;
-			EventMode = new int[CrossDendo];
-			EventTemp = new int[CrossDendo];
-			EventTemp2 = new int[CrossDendo];
+			EventMode = new int[32];
+			EventTemp = new int[32];
+			EventTemp2 = new int[32];
 			EventModoriForm = 0;
 			EventTextTime = 0;
 			EventNextGraph = 0;

@@ -29,7 +29,7 @@ namespace form
                         }
                     }
                 }
-                if ((ScratchpadKeyDown == 1))
+                if (ScratchpadKeyDown == 1)
                 {
                     ScratchpadKeyDown = 0;
                     SendSaveData("ユーザーによる送信");
@@ -39,12 +39,12 @@ namespace form
                     YesNoX = 0;
                     Isyoku_Go_Store();
                 }
-                ///
-                /// 
-                ///***************************************************
-                ///*メインページでのキー操作
-                ///***************************************************
-                ///
+                //
+                // 
+                //***************************************************
+                //*メインページでのキー操作
+                //***************************************************
+                //
                 if (MainMode == 0 && ModeForm == 0 && ModeMenu == 0)
                 {
                     // infoの選択処理
@@ -68,7 +68,7 @@ namespace form
                         InfoIndex++;
                         if (InfoIndex > InfoMax - 1)
                         {
-                            InfoIndex = (InfoMax - 1);
+                            InfoIndex = InfoMax - 1;
                         }
                         if (j != InfoIndex)
                         {
@@ -80,12 +80,12 @@ namespace form
                     {
                         InfoIndex = 0;
                     }
-                    ///
-                    /// 
-                    ///**********************
-                    ///***保存（タイトルには戻れるので必要！）
-                    ///**********************
-                    ///
+                    //
+                    // 
+                    //**********************
+                    //***保存（タイトルには戻れるので必要！）
+                    //**********************
+                    //
                     if (KeyFlag == 5)
                     {
                         KirokuLoadGame = 1;
@@ -97,23 +97,23 @@ namespace form
                         GameSave(0);
                         GameSave(1);
                     }
-                    ///
-                    /// 
-                    ///**********************
-                    ///***メニュー表示
-                    ///**********************
-                    ///
+                    //
+                    // 
+                    //**********************
+                    //***メニュー表示
+                    //**********************
+                    //
                     if (KeyFlag == 6)
                     {
                         MenuTime[0] = 0;
                         ModeMenu = 1;
                     }
-                    ///
-                    /// 
-                    ///**********************
-                    ///***押したのは企画、他社だったら決定
-                    ///**********************
-                    ///
+                    //
+                    // 
+                    //**********************
+                    //***押したのは企画、他社だったら決定
+                    //**********************
+                    //
                     if (KeyFlag == 7)
                     {
                         if (InfoMode[InfoIndex] == 0)
@@ -204,12 +204,12 @@ namespace form
                     }
                     return;
                 }
-                ///
-                /// 
-                ///***************************************************
-                ///*ハード発表画面でのキー操作
-                ///***************************************************
-                ///
+                //
+                // 
+                //***************************************************
+                //*ハード発表画面でのキー操作
+                //***************************************************
+                //
                 if (MainMode == 3 && ModeForm == 0 && ModeMenu == 0)
                 {
                     if (KeyFlag == 7 && FormTime >= 7)
@@ -276,7 +276,7 @@ namespace form
                                 }
                                 else
                                 {
-                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[(-(DexZyusyoGame[DexTaisyoMode])) - 1]);
+                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[-DexZyusyoGame[DexTaisyoMode] - 1]);
                                 }
                             }
                             if (HardHappyouMode == 4)
@@ -297,8 +297,8 @@ namespace form
                                 }
                                 else
                                 {
-                                    HardHappyouMemo = TaisyoCorpName[(-(DexZyusyoGame[DexTaisyoMode])) - 1] + TextFile[1514];
-                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[(-(DexZyusyoGame[DexTaisyoMode])) - 1]);
+                                    HardHappyouMemo = TaisyoCorpName[-DexZyusyoGame[DexTaisyoMode] - 1] + TextFile[1514];
+                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[-DexZyusyoGame[DexTaisyoMode] - 1]);
                                 }
                             }
                             if (HardHappyouMode == 6)
@@ -319,7 +319,7 @@ namespace form
                                 }
                                 else
                                 {
-                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[(-(DexZyusyoGame[DexTaisyoMode])) - 1]);
+                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[-DexZyusyoGame[DexTaisyoMode] - 1]);
                                 }
                             }
                             if (HardHappyouMode == 8)
@@ -345,8 +345,8 @@ namespace form
                                 }
                                 else
                                 {
-                                    HardHappyouMemo = TaisyoCorpName[(-(DexZyusyoGame[DexTaisyoMode])) - 1] + TextFile[1514];
-                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[(-(DexZyusyoGame[DexTaisyoMode])) - 1]);
+                                    HardHappyouMemo = TaisyoCorpName[-DexZyusyoGame[DexTaisyoMode] - 1] + TextFile[1514];
+                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[-DexZyusyoGame[DexTaisyoMode] - 1]);
                                 }
                             }
                             if (HardHappyouMode == 11)
@@ -380,7 +380,7 @@ namespace form
                                 }
                                 else
                                 {
-                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[(-(DexZyusyoGame[DexTaisyoMode])) - 1]);
+                                    HardHappyouMemo = bririlin.unity.util.StringUtil.Replace(TextFile[1514], TaisyoCorpName[-DexZyusyoGame[DexTaisyoMode] - 1]);
                                 }
                             }
                             if (HardHappyouMode == 16)
@@ -406,7 +406,6 @@ namespace form
                                 int sum = 0;
                                 int sum2 = 0;
                                 int sumr = 0;
-                                int sumh = 0;
                                 {
                                     int j2 = 0;
                                     for (; j2 < 5; j2++)
@@ -436,41 +435,41 @@ namespace form
                                         }
                                     }
                                 }
-                                string j2_1 = null;
+                                string text = null;
                                 if (sum > 0)
                                 {
-                                    j2_1 = TextFile[2193];
+                                    text = TextFile[2193];
                                     KaishaNinki += 20;
                                 }
                                 else if (sum2 > 0)
                                 {
-                                    j2_1 = TextFile[2194];
+                                    text = TextFile[2194];
                                     KaishaNinki -= 10;
                                 }
                                 else if (sumr > 0)
                                 {
                                     if (bririlin.unity.util.Language.Japanese())
                                     {
-                                        j2_1 = bririlin.unity.util.StringUtil.Replace(TextFile[2195], java.lang.JString.ValueOf(sumr));
+                                        text = bririlin.unity.util.StringUtil.Replace(TextFile[2195], java.lang.JString.ValueOf(sumr));
                                     }
                                     else
                                     {
                                         if (sumr == 1)
                                         {
-                                            j2_1 = bririlin.unity.util.StringUtil.Replace(TextFile[2197], java.lang.JString.ValueOf(sumr));
+                                            text = bririlin.unity.util.StringUtil.Replace(TextFile[2197], java.lang.JString.ValueOf(sumr));
                                         }
                                         else
                                         {
-                                            j2_1 = bririlin.unity.util.StringUtil.Replace(TextFile[2195], java.lang.JString.ValueOf(sumr));
+                                            text = bririlin.unity.util.StringUtil.Replace(TextFile[2195], java.lang.JString.ValueOf(sumr));
                                         }
                                     }
-                                    KaishaNinki += (sumr * 4);
+                                    KaishaNinki += sumr * 4;
                                 }
                                 else
                                 {
-                                    j2_1 = TextFile[2196];
+                                    text = TextFile[2196];
                                 }
-                                AddKaiwa(j2_1, 0);
+                                AddKaiwa(text, 0);
                                 KaiwaNextAction = 7;
                             }
                         }
@@ -510,7 +509,7 @@ namespace form
                     {
                         ScratchpadKeyDown = 0;
                     }
-                    if (param == 0x00100000 || param == CrossDendo)
+                    if (param == 0x00100000 || param == 32)
                     {
                         if (KeyNext107 == 0 && PanelMode == 0)
                         {
@@ -640,7 +639,7 @@ namespace form
                         {
                             KeyDown[4] = 1;
                         }
-                        if ((ModeForm == 99 && DebugFormY == 99))
+                        if (ModeForm == 99 && DebugFormY == 99)
                         {
                             if (param == 1)
                             {

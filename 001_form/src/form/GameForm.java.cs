@@ -142,7 +142,7 @@ public	void	DoEvent()
 
 							for (i = 1 ; i < KaishaZisyaMax ; i ++) {
 								if (ZisyaSyain[i] >= 0) {
-									HumanWait[SyainHuman[ZisyaSyain[i]]] = PINCH_SACLE_PADDING;
+									HumanWait[SyainHuman[ZisyaSyain[i]]] = 40;
 								}
 							}
 
@@ -217,13 +217,13 @@ public	void	DoEvent()
 						ListMax = 0;
 						for (i = 0 ; i < GameEnabled.Length ; i ++) {
 							if (GameEnabled[i] >= 1
-								&& TimeDay / DebugFaceMax + 1 == GameDay[i] / DebugFaceMax + 1) {
+								&& TimeDay / 48 + 1 == GameDay[i] / 48 + 1) {
 								List[ListMax ++] = i;
 							}
 						}
 
-						int [] GameListEnabled = new int [CrossDendo];
-						int [] ListPoint = new int [CrossDendo];
+						int [] GameListEnabled = new int [32];
+						int [] ListPoint = new int [32];
 
 						TaisyoCorpMax = TaisyoMotoCorpMax;
 						if (main.MyConfig.PRINT) {
@@ -237,9 +237,9 @@ public	void	DoEvent()
 						}
 
 						for (j = 4 ; j >= 0 ; j --) {
-							int [] NestList = new int [CrossDendo];
+							int [] NestList = new int [32];
 							int NestMax = 0;
-							ListPoint = new int [CrossDendo];
+							ListPoint = new int [32];
 							for (i = 0 ; i < ListMax ; i ++) {
 								if (GameListEnabled[List[i]] == 0) {
 									int golds = KumiZyanruNaiyo[ZyanruPoint[GameZyanru[List[i]]]][NaiyoPoint[GameNaiyo[List[i]]]];
@@ -260,7 +260,7 @@ public	void	DoEvent()
 										}
 									}
 									if (EventCall[23] > 0 && j == 2) {
-										if (golds == 3 && (GamePara[List[i]][0] <= DebugBodyMax || GamePara[List[i]][1] <= DebugBodyMax) || golds == 4 && (GamePara[List[i]][0] <= PINCH_SACLE_PADDING || GamePara[List[i]][1] <= PINCH_SACLE_PADDING || Rndm(10) == 0)) {
+										if (golds == 3 && (GamePara[List[i]][0] <= 25 || GamePara[List[i]][1] <= 25) || golds == 4 && (GamePara[List[i]][0] <= 40 || GamePara[List[i]][1] <= 40 || Rndm(10) == 0)) {
 											ListPoint[List[i]] = -(GamePara[List[i]][0] + GamePara[List[i]][1]);
 											NestList[NestMax ++] = i;
 										}
@@ -302,7 +302,7 @@ public	void	DoEvent()
 									TaisyoZyusyoYear[i][4 - j] = TaisyoZyusyoYear[i][4 - j - 1];
 									TaisyoZyusyoName[i][4 - j] = TaisyoZyusyoName[i][4 - j - 1];
 								}
-								TaisyoZyusyoYear[i][0] = TimeDay / DebugFaceMax + 1;
+								TaisyoZyusyoYear[i][0] = TimeDay / 48 + 1;
 								TaisyoZyusyoName[i][0] = GameTitle[DexZyusyoGame[i]];
 								TaisyoZyusyoMax[i] ++;
 							}
@@ -498,7 +498,7 @@ public	void	DoEvent()
 						temp = StringUtil.Replace(TextFile[2138], ParaName[ChosenMode]);
 					}
 
-					AddKaiwa(temp, 0, 1, 14, 4, SyainName[SyainIndex], (int)SyainFaceG[SyainIndex], (int)SyainBodyG[SyainIndex]);
+					AddKaiwa(temp, 0, 1, 14, 4, SyainName[SyainIndex], SyainFaceG[SyainIndex], SyainBodyG[SyainIndex]);
 					KaiwaNextAction = 11;
 				}
 
@@ -518,7 +518,7 @@ public	void	DoEvent()
 					else {
 						temp = TextFile[1386];
 					}
-					AddKaiwa(temp, PINCH_SACLE_PADDING, 1, 14, 4, KaiwaHumanSetName[KaiwaHumanSetIndex], KaiwaHumanSetFaceG[KaiwaHumanSetIndex], KaiwaHumanSetBodyG[KaiwaHumanSetIndex]);
+					AddKaiwa(temp, 40, 1, 14, 4, KaiwaHumanSetName[KaiwaHumanSetIndex], KaiwaHumanSetFaceG[KaiwaHumanSetIndex], KaiwaHumanSetBodyG[KaiwaHumanSetIndex]);
 
 					StatusX = 0;
 					FormPageNow = 1;
@@ -579,7 +579,7 @@ public	void	DoEvent()
 
 				if (EventMode[eventIndex] == 11) {
 					GameIndex = HanbaiGame[EventSuzi];
-					temp = GameTitle[GameIndex] + TextFile[2134] + UNI("", (long)HanbaiWeekly[EventSuzi][0]) + TextFile[2135];
+					temp = GameTitle[GameIndex] + TextFile[2134] + UNI("", HanbaiWeekly[EventSuzi][0]) + TextFile[2135];
 					if (HanbaiChart[EventSuzi][0] == 1) {
 						temp += TextFile[1400];
 					}
@@ -598,7 +598,7 @@ public	void	DoEvent()
 					else if (HanbaiChart[EventSuzi][0] <= 20) {
 						temp += StringUtil.Replace(TextFile[1405], JString.ValueOf(HanbaiChart[EventSuzi][0]));
 					}
-					else if (HanbaiChart[EventSuzi][0] <= DebugBodyMax) {
+					else if (HanbaiChart[EventSuzi][0] <= 25) {
 						temp += StringUtil.Replace(TextFile[1406], JString.ValueOf(HanbaiChart[EventSuzi][0]));
 					}
 					else if (HanbaiChart[EventSuzi][0] <= 30) {
@@ -631,7 +631,7 @@ public	void	DoEvent()
 						temp += TextFile[1328];
 					}
 					AddKaiwa(temp, 0);
-					KaiwaNextAction = VIEW_Y;
+					KaiwaNextAction = 22;
 				}
 
 				if (EventMode[eventIndex] == 14) {
@@ -701,7 +701,7 @@ public	void	DoEvent()
 					}else if(EventSuzi ==15){
 						ZinkoHenka[0][0]=10;
 						ZinkoHenka[0][1]=9;
-						ZinkoHenka[1][0]=DebugBodyMax;
+						ZinkoHenka[1][0]=25;
 						ZinkoHenka[1][1]=23;
 						ZinkoHenka[2][0]=8;
 						ZinkoHenka[2][1]=6;
@@ -732,7 +732,7 @@ public	void	DoEvent()
 						ZinkoHenka[3][1]=3;
 						ZinkoHenka[4][0]=2;
 						ZinkoHenka[4][1]=0;
-					}else if(EventSuzi ==CrossDendo){
+					}else if(EventSuzi ==32){
 						ZinkoHenka[0][0]=2;
 						ZinkoHenka[0][1]=1;
 						ZinkoHenka[1][0]=6;
@@ -771,7 +771,7 @@ public	void	DoEvent()
 					EventGraphic = 0;
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 
 				}
 
@@ -798,7 +798,7 @@ public	void	DoEvent()
 					EventGraphic = 1;
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
 				if (EventMode[eventIndex] == 17) {
@@ -810,7 +810,7 @@ public	void	DoEvent()
 						j = 10;
 					}
 					else if (EventSuzi2 == 5) {
-						j = DebugBodyMax;
+						j = 25;
 					}
 					else if (EventSuzi2 == 6) {
 						j = 50;
@@ -836,7 +836,7 @@ public	void	DoEvent()
 					EventGraphic = 0;
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
 				if (EventMode[eventIndex] == 18) {
@@ -863,89 +863,89 @@ public	void	DoEvent()
 					EventGraphic = 1;
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
 				if (EventMode[eventIndex] == 19) {
 					GameIndex = EventSuzi2;
 					j = 0;
-					int k2 = 0;
-					int l = 0;
-					int k3 = 0;
+					int ninkiLongUp = 0;
+					int kaishaNinkiUp = 0;
+					int kaishaNinkiCap = 0;
 					temp = "";
 					EventGraphic = 0;
 
 					SoundPlay(1, 1);
 
 					AddHanbaiSendenNinki(GameHanbai[GameIndex], 10);
-					int andmore = 0;
+					int zinkoCap = 0;
 					if (EventSuzi == 0) {
 						temp = StringUtil.Replace(TextFile[2124], GameTitle[GameIndex]);
 						j = 5;
-						k2 = 3;
-						andmore = PINCH_SACLE_PADDING;
+						ninkiLongUp = 3;
+						zinkoCap = 40;
 
-						l = 4;
-						k3 = 30;
+						kaishaNinkiUp = 4;
+						kaishaNinkiCap = 30;
 					}
 					else if (EventSuzi == 1) {
 						temp = StringUtil.Replace(TextFile[2125], GameTitle[GameIndex]);
 						j = 8;
-						k2 = 6;
-						andmore = 60;
+						ninkiLongUp = 6;
+						zinkoCap = 60;
 
-						l = 6;
-						k3 = 30;
+						kaishaNinkiUp = 6;
+						kaishaNinkiCap = 30;
 					}
 					else if (EventSuzi == 2) {
 						temp = StringUtil.Replace(TextFile[2126], GameTitle[GameIndex]);
 						j = 10;
-						k2 = 9;
-						andmore = 90;
+						ninkiLongUp = 9;
+						zinkoCap = 90;
 
-						l = 6;
-						k3 = PINCH_SACLE_PADDING;
+						kaishaNinkiUp = 6;
+						kaishaNinkiCap = 40;
 					}
 					else if (EventSuzi == 3) {
 						temp = StringUtil.Replace(TextFile[2127], GameTitle[GameIndex]);
 						j = 15;
-						k2 = 15;
-						andmore = 140;
+						ninkiLongUp = 15;
+						zinkoCap = 140;
 
-						l = 6;
-						k3 = 50;
+						kaishaNinkiUp = 6;
+						kaishaNinkiCap = 50;
 					}
 					else if (EventSuzi == 4) {
 						temp = StringUtil.Replace(TextFile[2128], GameTitle[GameIndex]);
 						j = 17;
-						k2 = 20;
-						andmore = 200;
-						l = 6;
-						k3 = 60;
+						ninkiLongUp = 20;
+						zinkoCap = 200;
+						kaishaNinkiUp = 6;
+						kaishaNinkiCap = 60;
 					}
 
 					for (i = 0 ; i < 10 ; i ++) {
-						if (andmore > GameZinko[i % 5][i / 5]) {
+						if (zinkoCap > GameZinko[i % 5][i / 5]) {
 							ZinkoHenka[i % 5][i / 5] = j + Rndm(4);
 						}
 					}
 
 					if (main.MyConfig.PRINT) {
-						Print("HanbaiNinkiLong が " + HanbaiNinkiLong[GameHanbai[GameIndex]] + "から " + k2 + "アップ");
+						Print("HanbaiNinkiLong が " + HanbaiNinkiLong[GameHanbai[GameIndex]] + "から " + ninkiLongUp + "アップ");
 					}
-					HanbaiNinkiLong[GameHanbai[GameIndex]] += k2;
+					HanbaiNinkiLong[GameHanbai[GameIndex]] += ninkiLongUp;
 
 
 
-					if (KaishaNinki < k3) {
-						KaishaNinki += l;
+					if (KaishaNinki < kaishaNinkiCap) {
+						KaishaNinki += kaishaNinkiUp;
 					}
 
 					AddKaiwa(temp, 0,0, 14, 3);
 
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
 				if (EventMode[eventIndex] == 20) {
@@ -965,7 +965,7 @@ public	void	DoEvent()
 						temp = TextFile[1331];
 					}
 					else {
-						temp = StringUtil.Replace(TextFile[1907], YEN("万円", (long)j));
+						temp = StringUtil.Replace(TextFile[1907], YEN("万円", j));
 						KaiwaNextAction = 24;
 					}
 
@@ -976,7 +976,7 @@ public	void	DoEvent()
 					CommonCode(2,0,0);
 					temp = "";
 
-				   	int  ht=0;
+				   	int  zinkoCap=0;
 
 					if (EventSuzi == 0) {
 						NewsTitle = TextFile[2199];
@@ -1063,7 +1063,7 @@ public	void	DoEvent()
 						ZinkoHenka[3][1]=7;
 						ZinkoHenka[4][0]=8;
 						ZinkoHenka[4][1]=7;
-						ht=250;
+						zinkoCap=250;
 						NewsTitle = TextFile[2224];
 						temp = StringUtil.Replace(TextFile[2225], KaishaName + "\t" + TextFile[1350 + EventSuzi2 - 1]);
 
@@ -1078,7 +1078,7 @@ public	void	DoEvent()
 						ZinkoHenka[3][1]=10;
 						ZinkoHenka[4][0]=12;
 						ZinkoHenka[4][1]=10;
-						ht=500;
+						zinkoCap=500;
 						NewsTitle = TextFile[2228];
 						temp = StringUtil.Replace(TextFile[2229], KaishaName);
 
@@ -1110,7 +1110,7 @@ public	void	DoEvent()
 						NewsTitle = TextFile[1497];
 						temp = TextFile[1498];
 
-					} else if (EventSuzi == PINCH_SACLE_PADDING) {
+					} else if (EventSuzi == 40) {
 						ZinkoHenka[1][0]=10;
 						NewsTitle = TextFile[2243];
 						temp = StringUtil.Replace(TextFile[2244], KaishaName + "\t" + GameTitle[List[0]]);
@@ -1139,12 +1139,12 @@ public	void	DoEvent()
 
 					} else if (EventSuzi == 45) {
 						int golds;
-						int counter = 0;
-						int ht_1 = 0;
-						int ht_2 = 0;
-						int ht_3 = 0;
-						int ht_e = 0;
-						int ht_d = 0;
+						int gen = 0;
+						int sex = 0;
+						int change = 0;
+						int spread = 0;
+						int bestPara = 0;
+						int worstPara = 0;
 
 						golds = KumiZyanruNaiyo[ZyanruPoint[GameZyanru[GameDayListGame[0]]]][NaiyoPoint[GameNaiyo[GameDayListGame[0]]]];
 
@@ -1155,37 +1155,37 @@ public	void	DoEvent()
 							}
 						}
 						for (int r = 0; r < 4; r++){
-							if (GamePara[GameDayListGame[0]][ht_e] <= GamePara[GameDayListGame[0]][r]){
-								ht_e = r;
+							if (GamePara[GameDayListGame[0]][bestPara] <= GamePara[GameDayListGame[0]][r]){
+								bestPara = r;
 							}
-							if (GamePara[GameDayListGame[0]][ht_d] >= GamePara[GameDayListGame[0]][r]){
-								ht_d = r;
+							if (GamePara[GameDayListGame[0]][worstPara] >= GamePara[GameDayListGame[0]][r]){
+								worstPara = r;
 							}
 						}
 						NewsTitle = "";
 						j = Rndm(100);
-						if (j < DebugBodyMax) {
+						if (j < 25) {
 							NewsTitle = TextFile[1492];
-							counter = 0;
+							gen = 0;
 						}
 						else if (j < 50) {
 							NewsTitle = TextFile[1493];
-							counter = 1;
+							gen = 1;
 						}
 						else if (j < 70) {
 							NewsTitle = TextFile[1494];
-							counter = 2;
+							gen = 2;
 						}
 						else if (j < 90) {
 							NewsTitle = TextFile[1495];
-							counter = 3;
+							gen = 3;
 						}
 						else {
 							NewsTitle = TextFile[1496];
-							counter = 4;
+							gen = 4;
 						}
 						if (Rndm(2) == 0) {
-							if (counter <= 2) {
+							if (gen <= 2) {
 								if (Rndm(2) == 0) {
 									temp = StringUtil.Replace(TextFile[1490], KaishaName);
 								}
@@ -1196,7 +1196,7 @@ public	void	DoEvent()
 							else {
 								temp = StringUtil.Replace(TextFile[1486], KaishaName);
 							}
-							ht_1 = 0;
+							sex = 0;
 						}
 						else {
 							if (Rndm(2) == 0) {
@@ -1205,7 +1205,7 @@ public	void	DoEvent()
 							else {
 								temp = StringUtil.Replace(TextFile[1482], KaishaName);
 							}
-							ht_1 = 1;
+							sex = 1;
 						}
 
 						j = Rndm(100);
@@ -1219,11 +1219,11 @@ public	void	DoEvent()
 							temp += StringUtil.Replace(TextFile[1464], GameTitle[GameDayListGame[0]]);
 						}
 
-						ht=600;
-						if (golds == 3 && Rndm(100) < DebugBodyMax || golds == 4 && Rndm(100) < PINCH_SACLE_PADDING) {
+						zinkoCap=600;
+						if (golds == 3 && Rndm(100) < 25 || golds == 4 && Rndm(100) < 40) {
 							if (Rndm(100) < 20 && GameDayListGame[0] != GameBestListGame[0]) {
-								ht_3 = 1;
-								ht_2+=15;
+								spread = 1;
+								change+=15;
 								temp += StringUtil.Replace(TextFile[1878], ZyanruName[GameZyanru[GameDayListGame[0]]] + "\t" + NaiyoName[GameNaiyo[GameDayListGame[0]]]);
 								temp += TextFile[1877];
 							}
@@ -1232,68 +1232,68 @@ public	void	DoEvent()
 								if (golds == 4 && Rndm(100) <= 30) {
 									if (Rndm(100) <= 20) {
 										temp += TextFile[1876];
-										ht_2-=15;
+										change-=15;
 									}
 									else {
 										temp += TextFile[1875];
-										ht_3 = 1;
-										ht_2-=15;
+										spread = 1;
+										change-=15;
 									}
 								}
 								else if (GamePara[GameDayListGame[0]][0] >= 50) {
 									temp += TextFile[1874];
-									ht_2-=8;
+									change-=8;
 								}
 								else {
 									temp += TextFile[1873];
-									ht_3 = 1;
+									spread = 1;
 									if (Rndm(2) == 0) {
-										ht_2-=3;
+										change-=3;
 									}
 								}
 							}
 						}
-						else if (Rndm(100) < DebugBodyMax && golds != 2 && GameDayListGame[0] != GameBestListGame[0]) {
+						else if (Rndm(100) < 25 && golds != 2 && GameDayListGame[0] != GameBestListGame[0]) {
 							temp += StringUtil.Replace(TextFile[1872], NaiyoName[GameNaiyo[GameDayListGame[0]]]);
 							if (Rndm(3) == 0) {
 								temp += TextFile[1871];
-								ht_3 = 1;
+								spread = 1;
 							}
-							temp += StringUtil.Replace(TextFile[1870], ParaName[ht_d]);
+							temp += StringUtil.Replace(TextFile[1870], ParaName[worstPara]);
 							temp += StringUtil.Replace(TextFile[1869], GameTitle[GameBestListGame[0]]);
 
-							ht_2-=10;
+							change-=10;
 						}
 						else {
-							ht=500;
+							zinkoCap=500;
 							if (golds == 5) {
 								temp += StringUtil.Replace(TextFile[1868], ZyanruName[GameZyanru[GameDayListGame[0]]] + "\t" + NaiyoName[GameNaiyo[GameDayListGame[0]]]);
 							}
 							else {
 								temp += StringUtil.Replace(TextFile[1866], ZyanruName[GameZyanru[GameDayListGame[0]]] + "\t" + NaiyoName[GameNaiyo[GameDayListGame[0]]]);
 							}
-							ht_2+=10;
+							change+=10;
 							if (Rndm(3) == 0) {
-								ht=999;
-								temp += StringUtil.Replace(TextFile[1865], ParaName[ht_e]);
-								ht_2+=5;
+								zinkoCap=999;
+								temp += StringUtil.Replace(TextFile[1865], ParaName[bestPara]);
+								change+=5;
 							}
 							if (Rndm(3) <= 1) {
 								temp += TextFile[1864];
-								ht_3 = 1;
+								spread = 1;
 							}
 							else {
 								temp += TextFile[1863];
 							}
 						}
 
-						ZinkoHenka[counter][ht_1] = ht_2;
-						if (ht_3 == 1) {
-							ZinkoHenka[counter][(ht_1 + 1) % 2] = ht_2 * 50 / 100;
-							ZinkoHenka[(counter + 5 - 1) % 5][(ht_1 + 1) % 2] = ht_2 * 30 / 100;
-							ZinkoHenka[(counter + 5 + 1) % 5][(ht_1 + 1) % 2] = ht_2 * DebugBodyMax / 100;
-							ZinkoHenka[(counter + 5 - 1) % 5][ht_1] = ht_2 * 60 / 100;
-							ZinkoHenka[(counter + 5 + 1) % 5][ht_1] = ht_2 * PINCH_SACLE_PADDING / 100;
+						ZinkoHenka[gen][sex] = change;
+						if (spread == 1) {
+							ZinkoHenka[gen][(sex + 1) % 2] = change * 50 / 100;
+							ZinkoHenka[(gen + 5 - 1) % 5][(sex + 1) % 2] = change * 30 / 100;
+							ZinkoHenka[(gen + 5 + 1) % 5][(sex + 1) % 2] = change * 25 / 100;
+							ZinkoHenka[(gen + 5 - 1) % 5][sex] = change * 60 / 100;
+							ZinkoHenka[(gen + 5 + 1) % 5][sex] = change * 40 / 100;
 						}
 
 					} else if (EventSuzi == 46) {
@@ -1323,7 +1323,7 @@ public	void	DoEvent()
 					AddKaiwa(temp, 0,0,13,6);
 
 					HenkaMode = 0;
-					if (EventSuzi >= PINCH_SACLE_PADDING) {
+					if (EventSuzi >= 40) {
 						HenkaMode = 1;
 					}
 					for(int n = 0; n < 10 ; n++){
@@ -1332,7 +1332,7 @@ public	void	DoEvent()
 							if( ZinkoHenka[n % 5][n / 5] < 1){
 								ZinkoHenka[n % 5][n / 5] = 1;
 							}
-							if (ht > 0 && ht < GameZinko[n % 5][n / 5]){
+							if (zinkoCap > 0 && zinkoCap < GameZinko[n % 5][n / 5]){
 								ZinkoHenka[n % 5][n / 5]=0;
 							}
 						}
@@ -1340,7 +1340,7 @@ public	void	DoEvent()
 					ModeFormBack = 35;
 					ModeForm = 15;
 
-					if (EventSuzi < PINCH_SACLE_PADDING) {
+					if (EventSuzi < 40) {
 						ModeCaption = 8;
 					}
 					else {
@@ -1349,15 +1349,15 @@ public	void	DoEvent()
 				}
 
 
-				if (EventMode[eventIndex] == VIEW_Y) {
-					int [] temp2 = new int [2];
-					temp2[0] = GameZinko[4][0];
-					temp2[1] = GameZinko[4][1];
+				if (EventMode[eventIndex] == 22) {
+					int [] oldest = new int [2];
+					oldest[0] = GameZinko[4][0];
+					oldest[1] = GameZinko[4][1];
 					for (j = 0 ; j < 5 ; j ++) {
 						GameZinko[5 - j][0] = GameZinko[4 - j][0];
 						GameZinko[5 - j][1] = GameZinko[4 - j][1];
 					}
-					int n = PINCH_SACLE_PADDING;
+					int n = 40;
 					k = Rndm(100);
 					if (k <= 5) {
 						n = 65;
@@ -1365,8 +1365,8 @@ public	void	DoEvent()
 					else if (k <= 15) {
 						n = 50;
 					}
-					GameZinko[0][0] = ((temp2[0]) + (GameZinko[1][0])) / 2 * n / 100;
-					GameZinko[0][1] = ((temp2[1]) + (GameZinko[1][1])) / 2 * (n - 5) / 100;
+					GameZinko[0][0] = (oldest[0] + GameZinko[1][0]) / 2 * n / 100;
+					GameZinko[0][1] = (oldest[1] + GameZinko[1][1]) / 2 * (n - 5) / 100;
 
 					k = GameZinko[0][0];
 					k += GameZinko[0][1];
@@ -1397,7 +1397,7 @@ public	void	DoEvent()
 					}
 
 					AddKaiwa(temp, 0);
-					KaiwaNextAction = MAINMENU_SIZE_H;
+					KaiwaNextAction = 26;
 				}
 
 				if (EventMode[eventIndex] == 23) {
@@ -1423,7 +1423,7 @@ public	void	DoEvent()
 					EventGraphic = 0;
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
 				if (EventMode[eventIndex] == 24) {
@@ -1471,10 +1471,10 @@ public	void	DoEvent()
 					EventStringCenter = 1;
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
-				if (EventMode[eventIndex] == DebugBodyMax) {
+				if (EventMode[eventIndex] == 25) {
 					KikakuEventTime[9] = EventSuzi;
 
 					SoundPlay(1, 0);
@@ -1486,10 +1486,10 @@ public	void	DoEvent()
 					EventHyouzyou = 1;
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
-				if (EventMode[eventIndex] == MAINMENU_SIZE_H) {
+				if (EventMode[eventIndex] == 26) {
 					temp = StringUtil.Replace(TextFile[2115], HardName[EventSuzi]);
 					if (HelpTalk[10] == 0) {
 						HelpTalk[10] = 1;
@@ -1564,7 +1564,7 @@ public	void	DoEvent()
 					HiScoreSave();
 					GameSave(0);
 
-					temp = StringUtil.Replace(TextFile[2294], GameEndYear + "\t" + KaishaName + "\t" + GameMax + "\t" + UNI(JString.EMPTY, KaishaUriage) + "\t" + KaishaBestName[NewBestListParty[0]] + "\t" + UNI(JString.EMPTY, (long)KaishaBestHonsu[NewBestListParty[0]]));
+					temp = StringUtil.Replace(TextFile[2294], GameEndYear + "\t" + KaishaName + "\t" + GameMax + "\t" + UNI(JString.EMPTY, KaishaUriage) + "\t" + KaishaBestName[NewBestListParty[0]] + "\t" + UNI(JString.EMPTY, KaishaBestHonsu[NewBestListParty[0]]));
 					AddKaiwa(temp, 56);
 				}
 
@@ -1601,7 +1601,7 @@ public	void	DoEvent()
 					}
 					EventGChange(4, EventGraphic);
 					EventModoriForm = 0;
-					ModeForm = DebugBodyMax;
+					ModeForm = 25;
 				}
 
 				if (main.MyConfig.TRIAL_VERSION && EventMode[eventIndex] == CrossDendo) {
@@ -1639,35 +1639,35 @@ public	void	DoEvent()
 					}
 					if (KikakuRenzokuSyain == 1) {
 						if (Rndm(2) == 0) {
-							KikakuUpPower = (KikakuUpPower * 120 / 100);
+							KikakuUpPower = KikakuUpPower * 120 / 100;
 						}
 						else if (Rndm(6) == 0) {
-							KikakuUpPower = (KikakuUpPower * 50 / 100);
+							KikakuUpPower = KikakuUpPower * 50 / 100;
 						}
 						else {
-							KikakuUpPower = (KikakuUpPower * 80 / 100);
+							KikakuUpPower = KikakuUpPower * 80 / 100;
 						}
 					}
 					else if (KikakuRenzokuSyain == 2) {
 						if (Rndm(2) == 0) {
-							KikakuUpPower = (KikakuUpPower * 70 / 100);
+							KikakuUpPower = KikakuUpPower * 70 / 100;
 						}
 						else if (Rndm(6) == 0) {
-							KikakuUpPower = (KikakuUpPower * 100 / 100);
+							KikakuUpPower = KikakuUpPower * 100 / 100;
 						}
 						else {
-							KikakuUpPower = (KikakuUpPower * 50 / 100);
+							KikakuUpPower = KikakuUpPower * 50 / 100;
 						}
 					}
 					else if (KikakuRenzokuSyain == 3) {
 						if (Rndm(2) == 0) {
-							KikakuUpPower = (KikakuUpPower * 120 / 100);
+							KikakuUpPower = KikakuUpPower * 120 / 100;
 						}
 						else if (Rndm(6) == 0) {
-							KikakuUpPower = (KikakuUpPower * 150 / 100);
+							KikakuUpPower = KikakuUpPower * 150 / 100;
 						}
 						else {
-							KikakuUpPower = (KikakuUpPower * 130 / 100);
+							KikakuUpPower = KikakuUpPower * 130 / 100;
 						}
 					}
 
@@ -1818,10 +1818,10 @@ public	void	DoEvent()
 							else {
 								KikakuUpRizumu = 3;
 								if (KikakuUpPower < 230) {
-									KikakuUpTime = 10 + Rndm(6) + KikakuUpPower / DebugBodyMax;
+									KikakuUpTime = 10 + Rndm(6) + KikakuUpPower / 25;
 								}
 								else {
-									KikakuUpTime = VIEW_Y + Rndm(6) + (KikakuUpPower - 230) * DebugBodyMax / 600;
+									KikakuUpTime = 22 + Rndm(6) + (KikakuUpPower - 230) * 25 / 600;
 								}
 							}
 							KikakuUpPara = 0;
@@ -1834,49 +1834,49 @@ public	void	DoEvent()
 					KikakuUpNext --;
 				}
 
-				int hoge = -1;
-				int regm = 0;
+				int freeSlot = -1;
+				int busy = 0;
 				for (k = 0 ; k < GaichuUpY.Length ; k ++) {
 					if (GaichuUpMode[k] == 0) {
-						hoge = k;
+						freeSlot = k;
 						break;
 					}
 				}
 
-				int ioo = 0;
-				int ppp = 0;
+				int spawn = 0;
+				int para = 0;
 				if (KikakuUpTime > 0) {
 					if (KikakuUpWait == 0) {
-						ioo = 1;
+						spawn = 1;
 						int rd = Rndm(8);
 						if (FormX == 0) {
 							if (rd <= 5) {
-								ppp = 0;
+								para = 0;
 							}
 							else {
-								ppp = 1;
+								para = 1;
 							}
 						}
 						else if (FormX == 1) {
 							if (rd <= 5) {
-								ppp = 2;
+								para = 2;
 							}
 							else if (rd == 6) {
-								ppp = 0;
+								para = 0;
 							}
 							else if (rd == 7) {
-								ppp = 1;
+								para = 1;
 							}
 						}
 						else if (FormX == 2) {
 							if (rd <= 5) {
-								ppp = 3;
+								para = 3;
 							}
 							else if (rd == 6) {
-								ppp = 0;
+								para = 0;
 							}
 							else if (rd == 7) {
-								ppp = 1;
+								para = 1;
 							}
 						}
 
@@ -1890,10 +1890,10 @@ public	void	DoEvent()
 					}
 				}
 
-				if (hoge >= 0 && ioo == 1) {
-					GaichuUpTime[hoge] = 0;
-					GaichuUpMode[hoge] = 1;
-					GaichuUpPara[hoge] = ppp;
+				if (freeSlot >= 0 && spawn == 1) {
+					GaichuUpTime[freeSlot] = 0;
+					GaichuUpMode[freeSlot] = 1;
+					GaichuUpPara[freeSlot] = para;
 				}
 
 				for (k = 0 ; k < GaichuUpY.Length ; k ++) {
@@ -1921,13 +1921,13 @@ public	void	DoEvent()
 				}
 
 				if (GaichuUpEnd == 1) {
-					regm = 0;
+					busy = 0;
 					for (k = 0 ; k < GaichuUpY.Length ; k ++) {
 						if (GaichuUpMode[k] != 0 || GaichuParaTime[k] > 0) {
-							regm ++;
+							busy ++;
 						}
 					}
-					if (regm == 0 && FormUnload == 0) {
+					if (busy == 0 && FormUnload == 0) {
 						SoundPlay(0, -1);
 						FormUnload = 1;
 						if (KikakuUpKaisu <= 2) {
@@ -1959,18 +1959,18 @@ public	void	DoEvent()
 					SoundPlay(0, SoundBGM);
 				}
 
-				int hoge = -1;
-				int regm = 0;
+				int freeSlot = -1;
+				int busy = 0;
 				for (k = 0 ; k < GaichuUpY.Length ; k ++) {
 					if (GaichuUpMode[k] == 0) {
-						hoge = k;
+						freeSlot = k;
 						break;
 					}
 				}
-				int ioo = 0;
+				int spawn = 0;
 				if (KikakuUpTime > 0) {
 					if (KikakuUpWait == 0) {
-						ioo = 1;
+						spawn = 1;
 						KikakuUpTime --;
 						if (KikakuUpTime > 0) {
 							KikakuUpWait = KikakuUpRizumu;
@@ -1980,10 +1980,10 @@ public	void	DoEvent()
 						KikakuUpWait--;
 					}
 				}
-				if (hoge >= 0 && ioo == 1) {
-					GaichuUpTime[hoge] = 15;
-					GaichuUpMode[hoge] = 2;
-					GaichuUpPara[hoge] = KikakuUpPara;
+				if (freeSlot >= 0 && spawn == 1) {
+					GaichuUpTime[freeSlot] = 15;
+					GaichuUpMode[freeSlot] = 2;
+					GaichuUpPara[freeSlot] = KikakuUpPara;
 				}
 				for (k = 0 ; k < GaichuUpY.Length ; k ++) {
 					if (GaichuUpMode[k] != 0) {
@@ -2009,13 +2009,13 @@ public	void	DoEvent()
 					}
 				}
 				if (GaichuUpEnd == 1) {
-					regm = 0;
+					busy = 0;
 					for (k = 0 ; k < GaichuUpY.Length ; k ++) {
 						if (GaichuUpMode[k] != 0 || GaichuParaTime[k] > 0) {
-							regm ++;
+							busy ++;
 						}
 					}
-					if (regm == 0 && FormUnload == 0) {
+					if (busy == 0 && FormUnload == 0) {
 						SoundPlay(0, -1);
 						FormUnload = 1;
 					}
