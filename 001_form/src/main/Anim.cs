@@ -7,9 +7,9 @@ namespace main
 	 */
 	public static class Anim
 	{
-		public static int[] TJump_1;
-		public static int[][] TTop_1;
-		public static int[] TPururu_1;
+		public static int[] TJump;
+		public static int[][] TTop;
+		public static int[] TPururu;
 
 		// 全部 0 にする
 		public static void Init(int[][] a)
