@@ -490,7 +490,7 @@ public partial class SubForm : MyFormBase {
 				} else if (GameForm.ModeForm == 45 && GameForm.StatusY == 1) {/* 過去作名 */
 					GameForm.ListMax = 0;
 					for (int j = 0; j < GameForm.GameEnabled.Length; j++) {
-						if (GameForm.GameEnabled[j] >= 1 && GameForm.GameCrossTen[j] >= 32 && GameForm.GameSeriesEnd[j] == 0) {
+						if (GameForm.GameEnabled[j] >= 1 && GameForm.GameCrossTen[j] >= GameForm.CrossDendo && GameForm.GameSeriesEnd[j] == 0) {
 							GameForm.List[GameForm.ListMax] = j;
 							GameForm.ListMax++;
 						}
@@ -700,16 +700,16 @@ public partial class SubForm : MyFormBase {
 									GameForm.BestListMax++;
 								}
 								int tmpX;
-								int[] tmp = new int[10];
+								int[] bestOrder = new int[10];
 								for (int j = 0; j < GameForm.BestListMax; j++) {
-									tmp[j] = j;
+									bestOrder[j] = j;
 								}
 								for (int j = 0; j < GameForm.BestListMax; j++) {
 									for (int k = j; k > 0; k--) {
-										if (GameForm.KaishaBestHonsu[tmp[k]] > GameForm.KaishaBestHonsu[tmp[k - 1]]) {
-											tmpX = tmp[k - 1];
-											tmp[k - 1] = tmp[k];
-											tmp[k] = tmpX;
+										if (GameForm.KaishaBestHonsu[bestOrder[k]] > GameForm.KaishaBestHonsu[bestOrder[k - 1]]) {
+											tmpX = bestOrder[k - 1];
+											bestOrder[k - 1] = bestOrder[k];
+											bestOrder[k] = tmpX;
 										} else {
 											break;
 										}
@@ -719,9 +719,9 @@ public partial class SubForm : MyFormBase {
 									GameForm.HumanDexX[j] = (-50 + apdat_.frmGame_.Rndm(2) * 340 + apdat_.frmGame_.Rndm(40)) * 10;
 									GameForm.HumanDexY[j] = (176 + apdat_.frmGame_.Rndm(23)) * 10;
 									GameForm.HumanDexSpot[j] = -1;
-									int syainIndex=1 + apdat_.frmGame_.Rndm(50);
-									GameForm.HumanDexFaceG[j]=GameForm.SyainFaceG[GameForm.SyainPointIndex[syainIndex]];
-									GameForm.HumanDexBodyG[j]=GameForm.SyainBodyG[GameForm.SyainPointIndex[syainIndex]];
+									int syainPoint=1 + apdat_.frmGame_.Rndm(50);
+									GameForm.HumanDexFaceG[j]=GameForm.SyainFaceG[GameForm.SyainPointIndex[syainPoint]];
+									GameForm.HumanDexBodyG[j]=GameForm.SyainBodyG[GameForm.SyainPointIndex[syainPoint]];
 								}
 								GameForm.MainMode = 4;
 								GameForm.GameDexNinki = GameForm.KaishaNinki * 2 + GameForm.DexIndex * 10;
@@ -730,14 +730,14 @@ public partial class SubForm : MyFormBase {
 								} else {
 									GameForm.GameDexNinki += GameForm.KaishaDendou / 5;
 								}
-								if (GameForm.KaishaBestHonsu[tmp[0]] <= 500000) {
-								} else if (GameForm.KaishaBestHonsu[tmp[0]] <= 1000000) {
+								if (GameForm.KaishaBestHonsu[bestOrder[0]] <= 500000) {
+								} else if (GameForm.KaishaBestHonsu[bestOrder[0]] <= 1000000) {
 									GameForm.GameDexNinki += 30;
-								} else if (GameForm.KaishaBestHonsu[tmp[0]] <= 3000000) {
+								} else if (GameForm.KaishaBestHonsu[bestOrder[0]] <= 3000000) {
 									GameForm.GameDexNinki += 40;
-								} else if (GameForm.KaishaBestHonsu[tmp[0]] <= 8000000) {
+								} else if (GameForm.KaishaBestHonsu[bestOrder[0]] <= 8000000) {
 									GameForm.GameDexNinki += 100;
-								} else if (GameForm.KaishaBestHonsu[tmp[0]] <= 15000000) {
+								} else if (GameForm.KaishaBestHonsu[bestOrder[0]] <= 15000000) {
 									GameForm.GameDexNinki += 150;
 								} else {
 									GameForm.GameDexNinki += 200;
@@ -747,21 +747,21 @@ public partial class SubForm : MyFormBase {
 								} else {
 									GameForm.GameDexNinki += 100;
 								}
-								int tmpIntValue = 20;
+								int fanTimeido = 20;
 								if (GameForm.KaishaFanMax < 300) {
-									tmpIntValue = 10 + GameForm.KaishaFanMax * 20 / 300;
+									fanTimeido = 10 + GameForm.KaishaFanMax * 20 / 300;
 								} else if (GameForm.KaishaFanMax < 1000) {
-									tmpIntValue = 30 + (GameForm.KaishaFanMax - 300) * 20 / 700;
+									fanTimeido = 30 + (GameForm.KaishaFanMax - 300) * 20 / 700;
 								} else if (GameForm.KaishaFanMax < 2000) {
-									tmpIntValue = 50 + (GameForm.KaishaFanMax - 1000) * 20 / 1000;
+									fanTimeido = 50 + (GameForm.KaishaFanMax - 1000) * 20 / 1000;
 								} else if (GameForm.KaishaFanMax < 3000) {
-									tmpIntValue = 70 + (GameForm.KaishaFanMax - 2000) * 30 / 1000;
+									fanTimeido = 70 + (GameForm.KaishaFanMax - 2000) * 30 / 1000;
 								} else if (GameForm.KaishaFanMax < 5000) {
-									tmpIntValue = 100 + (GameForm.KaishaFanMax - 3000) * 30 / 2000;
+									fanTimeido = 100 + (GameForm.KaishaFanMax - 3000) * 30 / 2000;
 								} else {
-									tmpIntValue = 130 + (GameForm.KaishaFanMax - 5000) * 50 / 5000;
+									fanTimeido = 130 + (GameForm.KaishaFanMax - 5000) * 50 / 5000;
 								}
-								GameForm.GameDexTimeido = tmpIntValue + GameForm.DexIndex * 10;
+								GameForm.GameDexTimeido = fanTimeido + GameForm.DexIndex * 10;
 								if (GameForm.TaisyoZyusyoMax[0] <= 5) {
 									GameForm.GameDexTimeido += GameForm.TaisyoZyusyoMax[0] * 10;
 								} else {
@@ -799,7 +799,7 @@ public partial class SubForm : MyFormBase {
 								GameForm.ModeForm = 0;
 							}
 							if (action == 17) {/* 引越しイベント */
-								apdat_.frmGame_.AddKaiwa(bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1513],MyFormBase.YEN("万円",(long)GameForm.OfficeHikkosiHiyou[GameForm.KaishaOffice])),0 ,0,14,3);
+								apdat_.frmGame_.AddKaiwa(bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1513],MyFormBase.YEN("万円",GameForm.OfficeHikkosiHiyou[GameForm.KaishaOffice])),0 ,0,14,3);
 								GameForm.EventYesNo = 0;
 								GameForm.EventGraphic = 2;
 								GameForm.EventActionMode = 2;
@@ -892,57 +892,57 @@ public partial class SubForm : MyFormBase {
 								for (int k = 0; k < GameForm.HanbaiEvent[boxIndex].Length; k++) {
 									GameForm.HanbaiEvent[boxIndex][k] = 0;
 								}
-								int tmpValue2 = 0;
-								long tmpValue3 = 0;
-								tmpValue3 = 2000000;
-								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("基礎 " + tmpValue3);
+								int part = 0;
+								long maxSyukka = 0;
+								maxSyukka = 2000000;
+								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("基礎 " + maxSyukka);
 								if (GameForm.KikakuCPU == 0) {
-									tmpValue2 = 0;
+									part = 0;
 								} else if (GameForm.KikakuCPU == 1) {
-									tmpValue2 = 1500000;
+									part = 1500000;
 								} else if (GameForm.KikakuCPU == 2) {
-									tmpValue2 = 4000000;
+									part = 4000000;
 								} else if (GameForm.KikakuCPU == 3) {
-									tmpValue2 = 5000000;
+									part = 5000000;
 								}
-								tmpValue3 += tmpValue2;
-								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("CPU分 " + tmpValue2);
+								maxSyukka += part;
+								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("CPU分 " + part);
 								if (GameForm.KikakuMedia == 0) {
-									tmpValue2 = 0;
+									part = 0;
 								} else if (GameForm.KikakuMedia == 1) {
-									tmpValue2 = 1000000;
+									part = 1000000;
 								} else if (GameForm.KikakuMedia == 2) {
-									tmpValue2 = 2000000;
+									part = 2000000;
 								} else if (GameForm.KikakuMedia == 3) {
-									tmpValue2 = 4000000;
+									part = 4000000;
 								} else if (GameForm.KikakuMedia == 4) {
-									tmpValue2 = 5000000;
+									part = 5000000;
 								}
-								tmpValue3 += tmpValue2;
-								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("メディア分 " + tmpValue2);
-								tmpValue2 = GameForm.KaishaFanMax * 700;
-								tmpValue3 += tmpValue2;
-								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("自社ファン分 " + tmpValue2);
+								maxSyukka += part;
+								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("メディア分 " + part);
+								part = GameForm.KaishaFanMax * 700;
+								maxSyukka += part;
+								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("自社ファン分 " + part);
 								int sum = 0;
 								for (int k = 0; k < GameForm.ZyanruMax; k++) {
 									if (GameForm.ZyanruEnabled[k] >= 2) {
 										sum += GameForm.ZyanruLevel[k];
 									}
 								}
-								tmpValue2 = sum * 30000 / (GameForm.ZyanruMax * 50);
-								tmpValue2 *= 100;
-								tmpValue3 += tmpValue2;
-								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("ジャンルレベル " + tmpValue2);
+								part = sum * 30000 / (GameForm.ZyanruMax * 50);
+								part *= 100;
+								maxSyukka += part;
+								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("ジャンルレベル " + part);
 								sum = 0;
 								for (int k = 0; k < GameForm.NaiyoMax; k++) {
 									if (GameForm.NaiyoEnabled[k] >= 2) {
 										sum += GameForm.NaiyoLevel[k];
 									}
 								}
-								tmpValue2 = sum * 30000 / (GameForm.NaiyoMax * 50);
-								tmpValue2 *= 100;
-								tmpValue3 += tmpValue2;
-								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("内容レベル " + tmpValue2);
+								part = sum * 30000 / (GameForm.NaiyoMax * 50);
+								part *= 100;
+								maxSyukka += part;
+								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("内容レベル " + part);
 								sum = 0;
 								for (int k = 1; k < 9; k++) {
 									if (GameForm.ZisyaSyain[k] >= 0) {
@@ -951,27 +951,27 @@ public partial class SubForm : MyFormBase {
 										}
 									}
 								}
-								tmpValue2 = sum * 30000 / (310 + 10);
-								tmpValue2 *= 100;
-								tmpValue3 += tmpValue2;
-								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("社員レベル " + tmpValue2);
+								part = sum * 30000 / (310 + 10);
+								part *= 100;
+								maxSyukka += part;
+								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("社員レベル " + part);
 								if (GameForm.KikakuKeitai == 0) {
-									tmpValue3 = tmpValue3 * (100 + 0) / 100;
+									maxSyukka = maxSyukka * (100 + 0) / 100;
 								} else if (GameForm.KikakuKeitai == 1) {
 									if (GameForm.KaishaHardMax <= 2) {
-										tmpValue3 = tmpValue3 * (100 - 40) / 100;
+										maxSyukka = maxSyukka * (100 - 40) / 100;
 									} else {
 										sum = GameForm.KaishaHardMax;
 										if (sum > 6) {
 											if (GameForm.TimeDay / 4 - GameForm.TimeDay / 48 * 12 + 1 == 12) {
-												tmpValue3 = tmpValue3 * (100 - 20 + sum * 4) / 100;
+												maxSyukka = maxSyukka * (100 - 20 + sum * 4) / 100;
 											} else {
-												tmpValue3 = tmpValue3 * (100 - 20 + sum * 2) / 100;
+												maxSyukka = maxSyukka * (100 - 20 + sum * 2) / 100;
 											}
 										}
 									}
 								}
-								GameForm.MyHardMaxSyukka = (int) tmpValue3;
+								GameForm.MyHardMaxSyukka = (int) maxSyukka;
 								if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print("最大出荷数 " + GameForm.MyHardMaxSyukka / 10000 + "万台");
 								GameForm.MyHardEnabled = 1;
 								GameForm.MyHardNinkiLong = 1 * 100;
@@ -1081,9 +1081,6 @@ public partial class SubForm : MyFormBase {
 					} else if (GameForm.ModeCaption == 201) {/* ハードウェア購入 */
 						GameForm.HelpTalk[13] = 1;
 						int scene = 0;
-						int cgIndex = 0;
-						int pointG = 0;
-						int pointM = 0;
 						string tmpString = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2185], GameForm.HardName[GameForm.HardIndex]);
 						if (GameForm.HardLiceShikin[GameForm.HardIndex] > GameForm.Shikin) {
 							tmpString += GameForm.TextFile[2278];
@@ -1172,8 +1169,6 @@ public partial class SubForm : MyFormBase {
 							apdat_.frmGame_.Calcu( - GameForm.BosyuHiyou[GameForm.BosyuIndex],5);
 							GameForm.BosyuKetteiIndex = GameForm.BosyuIndex;
 							GameForm.BosyuKetteiDay = GameForm.BosyuDay[GameForm.BosyuKetteiIndex];
-							string dateBosyu = "";
-							string tmpString = "";
 							apdat_.frmGame_.AddKaiwa(GameForm.TextFile[1300 + GameForm.BosyuKetteiIndex] ,0);
 						}
 					} else if (GameForm.FormPageNow == 7) {/* 宣伝活動 */
@@ -1190,15 +1185,15 @@ public partial class SubForm : MyFormBase {
 							if (GameForm.SendenPoint[GameForm.SendenIndex] == 2 && GameForm.EventCall[1] == 0) {
 								GameForm.EventCall[1] = 1;
 							}
-							int tmpValue4 = GameForm.SendenKikakuTimeiUp[GameForm.SendenIndex];
+							int paraUp = GameForm.SendenKikakuTimeiUp[GameForm.SendenIndex];
 							if (GameForm.KikakuPara[6] < GameForm.SendenKikakuTimeiMax[GameForm.SendenIndex]) {
-								GameForm.KikakuPara[6] += tmpValue4;
+								GameForm.KikakuPara[6] += paraUp;
 							}
 							if (GameForm.KikakuPara[6] > 100) GameForm.KikakuPara[6] = 100;
 							if (GameForm.KikakuMode <= 1) {
-								tmpValue4 = (GameForm.ZyanruNinkiNow[GameForm.KikakuZyanru] + GameForm.NaiyoNinkiNow[GameForm.KikakuNaiyo]) / 10;
-								if (GameForm.KikakuPara[5] + tmpValue4 < GameForm.SendenKikakuTimeiMax[GameForm.SendenIndex] / 2) {
-									GameForm.KikakuPara[5] += tmpValue4;
+								paraUp = (GameForm.ZyanruNinkiNow[GameForm.KikakuZyanru] + GameForm.NaiyoNinkiNow[GameForm.KikakuNaiyo]) / 10;
+								if (GameForm.KikakuPara[5] + paraUp < GameForm.SendenKikakuTimeiMax[GameForm.SendenIndex] / 2) {
+									GameForm.KikakuPara[5] += paraUp;
 								}
 							}
 							if (GameForm.KikakuPara[5] > 100) GameForm.KikakuPara[5] = 100;
@@ -1686,27 +1681,27 @@ public partial class SubForm : MyFormBase {
 							}
 						} else if (GameForm.ItemPoint[GameForm.ItemIndex] == 4) {
 							if (bririlin.common.cfg.Config.PRINT) apdat_.frmGame_.Print(GameForm.ItemName[GameForm.ItemIndex] + " " + GameForm.KikakuItemTimeP[GameForm.ItemPoint[GameForm.ItemIndex]] + "回目");
-							int tmpValue3 = 0;
+							int point = 0;
 							if (GameForm.KikakuItemTimeP[GameForm.ItemPoint[GameForm.ItemIndex]] == 1) {
-								tmpValue3 = GameForm.KikakuPara[4] / 2 + apdat_.frmGame_.Rndm(5);
+								point = GameForm.KikakuPara[4] / 2 + apdat_.frmGame_.Rndm(5);
 							} else if (GameForm.KikakuItemTimeP[GameForm.ItemPoint[GameForm.ItemIndex]] == 2) {
-								tmpValue3 = GameForm.KikakuPara[4] / 4 + apdat_.frmGame_.Rndm(3);
+								point = GameForm.KikakuPara[4] / 4 + apdat_.frmGame_.Rndm(3);
 							} else if (GameForm.KikakuItemTimeP[GameForm.ItemPoint[GameForm.ItemIndex]] == 3) {
-								tmpValue3 = 2 + apdat_.frmGame_.Rndm(3);
+								point = 2 + apdat_.frmGame_.Rndm(3);
 							}
-							if (GameForm.KikakuPara[4] < tmpValue3) tmpValue3 = GameForm.KikakuPara[4];
-							GameForm.ChosenPoint = tmpValue3;
+							if (GameForm.KikakuPara[4] < point) point = GameForm.KikakuPara[4];
+							GameForm.ChosenPoint = point;
 						} else if (GameForm.ItemPoint[GameForm.ItemIndex] == 5) {
-							int tmpValue3 = 0;
+							int honouCount = 0;
 							if (GameForm.KikakuItemTimeP[GameForm.ItemPoint[GameForm.ItemIndex]] == 1) {
-								tmpValue3 = 2;
+								honouCount = 2;
 							} else if (GameForm.KikakuItemTimeP[GameForm.ItemPoint[GameForm.ItemIndex]] == 2) {
-								tmpValue3 = 1 + apdat_.frmGame_.Rndm(2);
+								honouCount = 1 + apdat_.frmGame_.Rndm(2);
 							} else {
-								tmpValue3 = apdat_.frmGame_.Rndm(2);
+								honouCount = apdat_.frmGame_.Rndm(2);
 							}
 							GameForm.ChosenPoint = 0;
-							for (int j = 0; j < tmpValue3; j++) {
+							for (int j = 0; j < honouCount; j++) {
 								GameForm.ListMax = 0;
 								for (int i = 1; i < GameForm.KaishaZisyaMax; i++) {
 									if (GameForm.ZisyaSyain[i] > 0 && GameForm.ZisyaYoyakuHonou[i] == 0) {
@@ -1836,12 +1831,12 @@ public partial class SubForm : MyFormBase {
 						GameForm.ModeForm = 15;
 						GameForm.ModeCaption = 52;
 					} else {
-						int dflagc = 0;
-						int[] dtmp = new int[32];
+						int fukiCount = 0;
+						int[] fukiHumans = new int[32];
 						for (int j = 0; j < GameForm.HumanMax; j++) {
 							if (GameForm.HumanEnabled[j] > 0 && GameForm.HumanFukiTime[j] == 0 && GameForm.HumanSyurui[j] == 0 && GameForm.HumanStop[j] == 1 && GameForm.HumanNowPoint[j] >= 0 && GameForm.HumanNowPoint[j] <= 8 && GameForm.SyainPoint[GameForm.ZisyaSyain[GameForm.HumanZisya[j]]] > 0) {
-								dtmp[dflagc] = j;
-								dflagc++;
+								fukiHumans[fukiCount] = j;
+								fukiCount++;
 							}
 						}
 						for (int j = 0; j < 5; j++) {
@@ -1860,9 +1855,9 @@ public partial class SubForm : MyFormBase {
 							GameForm.KumiKakoZyanruNaiyo[GameForm.ZyanruPoint[GameForm.KikakuZyanru]][GameForm.NaiyoPoint[GameForm.KikakuNaiyo]]++;
 							GameForm.KumiKakoZyanruNaiyo[GameForm.ZyanruPoint[GameForm.KikakuZyanru]][GameForm.NaiyoPoint[GameForm.KikakuNaiyo]] %= 99;
 
-							if (dflagc > 0) {
-								int j = dtmp[apdat_.frmGame_.Rndm(dflagc)];
-								apdat_.frmGame_.CallFuki(j, 16, 40, 0, 1);
+							if (fukiCount > 0) {
+								int human = fukiHumans[apdat_.frmGame_.Rndm(fukiCount)];
+								apdat_.frmGame_.CallFuki(human, 16, 40, 0, 1);
 							}
 							GameForm.KaishaProjectMax ++;
 							GameForm.Shikin += GameForm.KikakuHiyou;
@@ -1896,14 +1891,14 @@ public partial class SubForm : MyFormBase {
 							} else if (GameForm.KikakuRenzokuSyain == 3) {/* 2 連 続 /  */
 								tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1815],GameForm.NaiyoName[GameForm.KikakuNaiyo]);
 							} else {/* ０連続 */
-								int tmpValue4 = apdat_.frmGame_.Rndm(4);
-								if (tmpValue4 == 0) {
+								int rnd = apdat_.frmGame_.Rndm(4);
+								if (rnd == 0) {
 									tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1960],GameForm.ZyanruName[GameForm.KikakuZyanru]);
-								} else if (tmpValue4 == 1) {
+								} else if (rnd == 1) {
 									tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1962],GameForm.NaiyoName[GameForm.KikakuNaiyo]);
-								} else if (tmpValue4 == 2) {
+								} else if (rnd == 2) {
 									tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1963],GameForm.ZyanruName[GameForm.KikakuZyanru]);
-								} else if (tmpValue4 == 3) {
+								} else if (rnd == 3) {
 									tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1965],GameForm.ZyanruName[GameForm.KikakuZyanru]);
 								}
 							}
@@ -1920,13 +1915,13 @@ public partial class SubForm : MyFormBase {
 							} else if (GameForm.KikakuRenzokuSyain == 3) {
 								tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1816],GameForm.NaiyoName[GameForm.KikakuNaiyo]);
 							} else if (GameForm.SyainSyurui[GameForm.SyainIndex] == 0) {
-                              int tmpValue4 = apdat_.frmGame_.Rndm(3);
-							  if (tmpValue4 == 0) {
-							        string hoge = GameForm.KaishaName + "\t" + GameForm.NaiyoName[GameForm.KikakuNaiyo];
-							        tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1967],hoge);
-							  } else if (tmpValue4 == 1) {
+                              int rnd = apdat_.frmGame_.Rndm(3);
+							  if (rnd == 0) {
+							        string args = GameForm.KaishaName + "\t" + GameForm.NaiyoName[GameForm.KikakuNaiyo];
+							        tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1967],args);
+							  } else if (rnd == 1) {
 							    tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1970],GameForm.NaiyoName[GameForm.KikakuNaiyo]);
-							  } else if (tmpValue4 == 2) {
+							  } else if (rnd == 2) {
 							    tmpStr = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1971],GameForm.NaiyoName[GameForm.KikakuNaiyo]);
 							  }
 							} else {
@@ -2096,7 +2091,7 @@ public partial class SubForm : MyFormBase {
 					for (int j = 0; j < 8; j++) {
 						GameForm.KaishaHoukouData[j] += GameForm.HoukouPoint[j];
 					}
-					if (GameForm.GameCrossTen[GameForm.GameIndex] >= 32) {
+					if (GameForm.GameCrossTen[GameForm.GameIndex] >= GameForm.CrossDendo) {
 						apdat_.frmGame_.SoundPlay(1, 1);
 						GameForm.KaishaDendou ++;
 						apdat_.frmGame_.AddKaiwa(GameForm.TextFile[1438],0 ,0,14,3);
@@ -2439,21 +2434,21 @@ public partial class SubForm : MyFormBase {
 				if (GameForm.DebugStatusY == 0) {
 					if (GameForm.KeyFlag == 2) {
 						GameForm.DebugFaceIndex++;
-						if (GameForm.DebugFaceIndex >= 48) GameForm.DebugFaceIndex = 0;
+						if (GameForm.DebugFaceIndex >= GameForm.DebugFaceMax) GameForm.DebugFaceIndex = 0;
 					}
 					if (GameForm.KeyFlag == 4) {
 						GameForm.DebugFaceIndex--;
-						if (GameForm.DebugFaceIndex < 0) GameForm.DebugFaceIndex = 48 - 1;
+						if (GameForm.DebugFaceIndex < 0) GameForm.DebugFaceIndex = GameForm.DebugFaceMax - 1;
 					}
 				}
 				if (GameForm.DebugStatusY == 1) {
 					if (GameForm.KeyFlag == 2) {
 						GameForm.DebugBodyIndex++;
-						if (GameForm.DebugBodyIndex >= 25) GameForm.DebugBodyIndex = 0;
+						if (GameForm.DebugBodyIndex >= GameForm.DebugBodyMax) GameForm.DebugBodyIndex = 0;
 					}
 					if (GameForm.KeyFlag == 4) {
 						GameForm.DebugBodyIndex--;
-						if (GameForm.DebugBodyIndex < 0) GameForm.DebugBodyIndex = 25 - 1;
+						if (GameForm.DebugBodyIndex < 0) GameForm.DebugBodyIndex = GameForm.DebugBodyMax - 1;
 					}
 				}
 				if (GameForm.DebugStatusY == 2) {
@@ -2603,9 +2598,9 @@ public partial class SubForm : MyFormBase {
 					} else if (GameForm.FormTime == 1) {
 						GameForm.DeskSaki = 1 - GameForm.StatusX + GameForm.StatusY * 2;
 						if (GameForm.DeskMoto != GameForm.DeskSaki) {
-							int tmpValue3 = GameForm.DeskSyain[GameForm.List[GameForm.DeskMoto]];
+							int tmp = GameForm.DeskSyain[GameForm.List[GameForm.DeskMoto]];
 							GameForm.DeskSyain[GameForm.List[GameForm.DeskMoto]] = GameForm.DeskSyain[GameForm.List[GameForm.DeskSaki]];
-							GameForm.DeskSyain[GameForm.List[GameForm.DeskSaki]] = tmpValue3;
+							GameForm.DeskSyain[GameForm.List[GameForm.DeskSaki]] = tmp;
 							if (GameForm.DeskSyain[GameForm.List[GameForm.DeskMoto]] >= 0) {
 								GameForm.SyainMyDesk[GameForm.DeskSyain[GameForm.List[GameForm.DeskMoto]]] = GameForm.List[GameForm.DeskMoto];
 							}
@@ -2720,20 +2715,19 @@ public partial class SubForm : MyFormBase {
 					if (GameForm.ItemDevMode[GameForm.ItemIndex] == 1 && idouFlag == 0) {
 						apdat_.frmGame_.AddKaiwa(GameForm.TextFile[2177], 40);
 					} else {
-						int err = 0;
 						if (GameForm.ItemPoint[GameForm.ItemIndex] >= 0 && GameForm.ItemPoint[GameForm.ItemIndex] <= 5 || GameForm.ItemPoint[GameForm.ItemIndex] == 7) {
-							int err1 = 0;
-							if (GameForm.ItemPoint[GameForm.ItemIndex] <= 5 && GameForm.KaishaData < apdat_.frmGame_.CallItemData(GameForm.ItemIndex)) err1 = 1;
+							int err = 0;
+							if (GameForm.ItemPoint[GameForm.ItemIndex] <= 5 && GameForm.KaishaData < apdat_.frmGame_.CallItemData(GameForm.ItemIndex)) err = 1;
 							if (GameForm.KikakuMode == 5) {
-								if (GameForm.ItemPoint[GameForm.ItemIndex] <= 3 && GameForm.KikakuPara[GameForm.ItemPoint[GameForm.ItemIndex]] >= GameForm.ZyuchuPara[GameForm.KikakuZyuchu][GameForm.ItemPoint[GameForm.ItemIndex]]) err1 = 2;
-								if (GameForm.ItemPoint[GameForm.ItemIndex] == 4) err1 = 2;
+								if (GameForm.ItemPoint[GameForm.ItemIndex] <= 3 && GameForm.KikakuPara[GameForm.ItemPoint[GameForm.ItemIndex]] >= GameForm.ZyuchuPara[GameForm.KikakuZyuchu][GameForm.ItemPoint[GameForm.ItemIndex]]) err = 2;
+								if (GameForm.ItemPoint[GameForm.ItemIndex] == 4) err = 2;
 							} else if (GameForm.KikakuMode == 7 || GameForm.KikakuMode == 8) {
-								if (GameForm.ItemPoint[GameForm.ItemIndex] <= 3 && GameForm.KikakuPara[GameForm.ItemPoint[GameForm.ItemIndex]] >= GameForm.KikakuNewHardPara[GameForm.ItemPoint[GameForm.ItemIndex]]) err1 = 2;
-								if (GameForm.ItemPoint[GameForm.ItemIndex] == 4) err1 = 2;
+								if (GameForm.ItemPoint[GameForm.ItemIndex] <= 3 && GameForm.KikakuPara[GameForm.ItemPoint[GameForm.ItemIndex]] >= GameForm.KikakuNewHardPara[GameForm.ItemPoint[GameForm.ItemIndex]]) err = 2;
+								if (GameForm.ItemPoint[GameForm.ItemIndex] == 4) err = 2;
 							}
-							if (err1 == 1) {
+							if (err == 1) {
 								apdat_.frmGame_.AddKaiwa(GameForm.TextFile[2175],  GameForm.ModeForm);
-							} else if (err1 == 2) {
+							} else if (err == 2) {
 								apdat_.frmGame_.AddKaiwa(GameForm.TextFile[2176], GameForm.ModeForm);
 							} else {
 								GameForm.KoyoListMax = 0;
@@ -2863,8 +2857,8 @@ public partial class SubForm : MyFormBase {
 					GameForm.KikakuStartDay = GameForm.TimeDay;
 					GameForm.KikakuProject = GameForm.KaishaProjectMax;
 					GameForm.InfoIndex = 1;
-					string tmpStr = GameForm.AnkenName[GameForm.ZyuchuAnken[GameForm.ZyuchuIndex]] + "\t" + GameForm.ZyuchuSimekiri[GameForm.ZyuchuIndex];
-					apdat_.frmGame_.AddKaiwa(bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2171],tmpStr),0);
+					string args = GameForm.AnkenName[GameForm.ZyuchuAnken[GameForm.ZyuchuIndex]] + "\t" + GameForm.ZyuchuSimekiri[GameForm.ZyuchuIndex];
+					apdat_.frmGame_.AddKaiwa(bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2171],args),0);
 				}
 			}
 			return;
@@ -2920,21 +2914,21 @@ public partial class SubForm : MyFormBase {
 						} else {
 							GameForm.ChosenSuccessOK = 0;
 						}
-						int tmpPara = 0;
+						int syainPara = 0;
 						if (GameForm.ChosenMode == 0) {
-							tmpPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 0) * 66 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 1) * 33 / 100;
+							syainPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 0) * 66 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 1) * 33 / 100;
 						} else if (GameForm.ChosenMode == 1) {
-							tmpPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 0) * 33 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 1) * 66 / 100;
+							syainPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 0) * 33 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 1) * 66 / 100;
 						} else if (GameForm.ChosenMode == 2) {
-							tmpPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 2) * 80 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 0) * 20 / 100;
+							syainPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 2) * 80 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 0) * 20 / 100;
 						} else if (GameForm.ChosenMode == 3) {
-							tmpPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 3) * 80 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 1) * 20 / 100;
+							syainPara = apdat_.frmGame_.ParaData(GameForm.SyainIndex, 3) * 80 / 100 + apdat_.frmGame_.ParaData(GameForm.SyainIndex, 1) * 20 / 100;
 						}
 						GameForm.ChosenPoint = 0;
-						if (tmpPara >= 100) {
+						if (syainPara >= 100) {
 							GameForm.ChosenPoint += 20;
 						} else {
-							GameForm.ChosenPoint += tmpPara / 5;
+							GameForm.ChosenPoint += syainPara / 5;
 						}
 						GameForm.ChosenPoint += GameForm.KikakuPara[GameForm.ChosenMode] / 10;
 						if (GameForm.ChosenData >= 40) {
@@ -2994,14 +2988,14 @@ public partial class SubForm : MyFormBase {
 						if (GameForm.ChosenSuccessOK == 1) {
 							GameForm.GaichuColorRed = 0;
 							GameForm.GaichuFuki = 40;
-							string tmpStr3 = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
-							GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[68],tmpStr3);
+							string args = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
+							GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[68],args);
 						} else {
 							if (GameForm.KikakuMode == 5) {
 								string tmpString = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2168],GameForm.ParaName[GameForm.ChosenMode]);
 								if (GameForm.ChosenPoint > 0) {
-									string tmp = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
-									GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[69],tmp);
+									string args = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
+									GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[69],args);
 								}
 								apdat_.frmGame_.AddKaiwa(tmpString,0 ,0 ,16 ,3);
 								GameForm.EventGraphic = 1 - GameForm.ChosenSuccessOK;
@@ -3012,8 +3006,8 @@ public partial class SubForm : MyFormBase {
 							} else if (GameForm.KikakuMode == 7 || GameForm.KikakuMode == 8) {
 								string tmpString = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2167],GameForm.ParaName[GameForm.ChosenMode]);
 								if (GameForm.ChosenPoint > 0) {
-									string tmp = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
-									GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[69],tmp);
+									string args = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
+									GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[69],args);
 								}
 								apdat_.frmGame_.AddKaiwa(tmpString,0 ,0 ,16 ,3);
 								GameForm.EventGraphic = 1 - GameForm.ChosenSuccessOK;
@@ -3047,8 +3041,8 @@ public partial class SubForm : MyFormBase {
 								GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2166],GameForm.ParaName[GameForm.ChosenMode]);
 							} else {
 								GameForm.GaichuFuki = 40;
-								string tmpStr3 = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
-								GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[68],tmpStr3);
+								string args = GameForm.ParaName[GameForm.ChosenMode] + "\t" + GameForm.ChosenPoint;
+								GameForm.GaichuComment = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[68],args);
 							}
 						} else {
 							if (GameForm.ChosenPoint == 0) {
@@ -3232,7 +3226,7 @@ public partial class SubForm : MyFormBase {
 						GameForm.ModeFormZenkai = -1;
 						
 						
-						int tmpValue = apdat_.frmGame_.Rndm(100);
+						int rnd = apdat_.frmGame_.Rndm(100);
 						GameForm.EventCall[18] ++;
 						if (GameForm.EduNewNaiyo.Equals("") && GameForm.EduPoint[GameForm.EduIndex] != 8) {
 							if (apdat_.frmGame_.Rndm(GameForm.EduSuperRnd[GameForm.EduIndex]) == 0 || GameForm.EventCall[18] == 3) {
@@ -3246,7 +3240,7 @@ public partial class SubForm : MyFormBase {
 						for (int j = 0; j < 4; j++) {
 							int hosei = 0;
 							if (GameForm.EduPoint[GameForm.EduIndex] == 8) {
-								if (tmpValue <= 30) {
+								if (rnd <= 30) {
 									hosei = -GameForm.EduPlus[GameForm.EduIndex][j] * 3;
 								}
 							} else if (GameForm.LevelSuperUp == 0) {
@@ -3425,18 +3419,18 @@ public partial class SubForm : MyFormBase {
 						GameForm.KikakuItemTimeP[j] = 0;
 					}
 					GameForm.InfoIndex = 1;
-					string tmp;
+					string args;
 					string tmpString;
 					if (GameForm.KikakuSeries == -1) {
 						if (GameForm.GameMax == 0) {
 							tmpString = GameForm.TextFile[1334];
 						} else {
-							tmp = GameForm.GameMax + 1 + "\t" + GameForm.NaiyoName[GameForm.KikakuNaiyo] + "\t" + GameForm.ZyanruName[GameForm.KikakuZyanru];
-							tmpString = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2153],tmp);
+							args = GameForm.GameMax + 1 + "\t" + GameForm.NaiyoName[GameForm.KikakuNaiyo] + "\t" + GameForm.ZyanruName[GameForm.KikakuZyanru];
+							tmpString = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2153],args);
 						}
 					} else {
-						tmp = GameForm.GameTitle[GameForm.KikakuSeries] + "\t" + GameForm.NaiyoName[GameForm.KikakuNaiyo] + "\t" + GameForm.ZyanruName[GameForm.KikakuZyanru];
-						tmpString = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2154],tmp);
+						args = GameForm.GameTitle[GameForm.KikakuSeries] + "\t" + GameForm.NaiyoName[GameForm.KikakuNaiyo] + "\t" + GameForm.ZyanruName[GameForm.KikakuZyanru];
+						tmpString = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[2154],args);
 					}
 					apdat_.frmGame_.AddKaiwa(tmpString,0);
 					GameForm.KaiwaNextAction = 2;
@@ -3554,8 +3548,8 @@ public partial class SubForm : MyFormBase {
 			if (GameForm.KeyFlag == 7) {
 				if (GameForm.StatusX == 1) {
 					apdat_.frmGame_.SoundPlay(1, 1);
-					string hoge = GameForm.KaishaHardMax + "\t" + GameForm.HardName[GameForm.HardIndex];
-					apdat_.frmGame_.AddKaiwa(bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1506],hoge),0 ,0,14,3);
+					string args = GameForm.KaishaHardMax + "\t" + GameForm.HardName[GameForm.HardIndex];
+					apdat_.frmGame_.AddKaiwa(bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1506],args),0 ,0,14,3);
 					GameForm.EventGraphic = 2;
 					GameForm.EventHyouzyou = 1;
 					apdat_.frmGame_.EventGChange(4, GameForm.EventGraphic);
@@ -3667,7 +3661,7 @@ public partial class SubForm : MyFormBase {
 			}
 			if (GameForm.KeyFlag == 7) {
 				GameForm.ModeForm = 0;
-				apdat_.frmGame_.GameLoad(1, 1 + (GameForm.StatusX + 1) % 2);
+				apdat_.frmGame_.GameLoad(GameForm.LOAD_MODE_GAME, 1 + (GameForm.StatusX + 1) % 2);
 			}
 			GameForm.KeyPress = 0;
 			return;
@@ -3785,7 +3779,6 @@ public partial class SubForm : MyFormBase {
 						}
 					}
 					if (GameForm.DebugStatusY == 10) {
-						int tmax = 3;
 						if (GameForm.KeyFlag == 2) {
 							GameForm.DebugHikkosiX++;
 							if (GameForm.DebugHikkosiX > 2) GameForm.DebugHikkosiX = 0;
@@ -3869,10 +3862,10 @@ public partial class SubForm : MyFormBase {
 							GameForm.ModeForm = 19;
 						}
 						if (GameForm.DebugStatusY == 9) {
-							int hosei = 0;
+							int saleGame = 0;
 							for (int j = 0; j < GameForm.GameEnabled.Length; j++) {
 								if (GameForm.GameEnabled[j] == 2) {
-									hosei = j;
+									saleGame = j;
 									break;
 								}
 							}
@@ -3894,15 +3887,15 @@ public partial class SubForm : MyFormBase {
 								apdat_.frmGame_.AddEvent(2, 3, 0);
 								GameForm.ModeForm = GameForm.DebugBackForm;
 							} else if (GameForm.DebugEventX == 3) {
-								int syainIndex2 = -1;
+								int humanIndex = -1;
 								for (int j = 1; j < GameForm.KaishaZisyaMax; j++) {
 									if (GameForm.ZisyaSyain[j] > 0) {
-										syainIndex2 = GameForm.SyainHuman[GameForm.ZisyaSyain[j]];
+										humanIndex = GameForm.SyainHuman[GameForm.ZisyaSyain[j]];
 										break;
 									}
 								}
-								if (syainIndex2 >= 0) {
-									apdat_.frmGame_.AddEvent(5, syainIndex2, 0);
+								if (humanIndex >= 0) {
+									apdat_.frmGame_.AddEvent(5, humanIndex, 0);
 								}
 								GameForm.ModeForm = 0;
 							} else if (GameForm.DebugEventX == 4) {
@@ -3922,10 +3915,10 @@ public partial class SubForm : MyFormBase {
 								GameForm.EventCall[3] = 1;
 								GameForm.ModeForm = 0;
 							} else if (GameForm.DebugEventX == 9 || GameForm.DebugEventX == 10) {
-								apdat_.frmGame_.AddEvent(18, GameForm.DebugEventX - 9, hosei);
+								apdat_.frmGame_.AddEvent(18, GameForm.DebugEventX - 9, saleGame);
 								GameForm.ModeForm = 0;
 							} else if (GameForm.DebugEventX == 11) {
-								apdat_.frmGame_.AddEvent(19, 3, hosei);
+								apdat_.frmGame_.AddEvent(19, 3, saleGame);
 								GameForm.ModeForm = 0;
 							} else if (GameForm.DebugEventX == 12) {/* 定時で帰れる日 */
 								apdat_.frmGame_.AddEvent(2, 0, 1);
