@@ -7,18 +7,17 @@ namespace form
 
     public partial class SubForm : MyFormBase
     {
-        public void _draw2(Graphics g)
+        public void DrawForms(Graphics g)
         {
 
-            java.lang.JRuntime j_thisrun = java.lang.JRuntime.GetRuntime();
             if (GameForm.PaintNow == 0)
             {
                 GameForm.PaintNow = 1;
                 int n;
-                int num18;
+                int tairyokuPercent;
                 int y;
                 int x;
-                g.SetClip(0f, 0f, 240f, 240f);
+                g.SetClip(0, 0, 240, 240);
                 if (GameForm.ModeMenu != 0)
                 {
                     GameForm.MenuTime[0]++;
@@ -26,59 +25,59 @@ namespace form
                     {
                         GameForm.MenuTime[0] = 3;
                     }
-                    y = 5;
-                    x = 0x19;
-                    surface.GameView.AddTouch(g, 6, 0, -47, 240, view_.GetGameHeight() + 0x29, 0x16);
-                    g.SetColor(Graphics.GetColorOfRGB(0x48, 0x4c, 0x4f));
-                    g.DrawRect((float)y, (float)x, (float)((0x4e * GameForm.MenuTime[0]) / 3), (float)(((0x80 * GameForm.MenuTime[0]) / 3) - 1));
-                    g.SetColor(Graphics.GetColorOfRGB(0x87, 0x93, 0x9c));
-                    g.DrawRect((float)(y + 1), (float)(x + 1), (float)((0x4c * GameForm.MenuTime[0]) / 3), (float)(((0x7e * GameForm.MenuTime[0]) / 3) - 1));
+                    x = 5;
+                    y = 25;
+                    surface.GameView.AddTouch(g, 6, 0, -47, 240, view_.GetGameHeight() + 41, 22);
+                    g.SetColor(Graphics.GetColorOfRGB(72, 76, 79));
+                    g.DrawRect(x, y, 78 * GameForm.MenuTime[0] / 3, 128 * GameForm.MenuTime[0] / 3 - 1);
+                    g.SetColor(Graphics.GetColorOfRGB(135, 147, 156));
+                    g.DrawRect(x + 1, y + 1, 76 * GameForm.MenuTime[0] / 3, 126 * GameForm.MenuTime[0] / 3 - 1);
                     for (n = 0; n < 5; n++)
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, y + 1, (x + 1) + (0x19 * n), (0x4c * GameForm.MenuTime[0]) / 3, (0x1a * GameForm.MenuTime[0]) / 3, 0, 10, (0x3a * GameForm.MenuTime[0]) / 3, (0x14 * GameForm.MenuTime[0]) / 3);
-                        surface.GameView.AddTouch(g, 8, y + 1, (x + 1) + (0x19 * n), (0x4c * GameForm.MenuTime[0]) / 3, (0x1a * GameForm.MenuTime[0]) / 3, 0x190000 | n);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 1, y + 1 + 25 * n, 76 * GameForm.MenuTime[0] / 3, 26 * GameForm.MenuTime[0] / 3, 0, 10, 58 * GameForm.MenuTime[0] / 3, 20 * GameForm.MenuTime[0] / 3);
+                        surface.GameView.AddTouch(g, 8, x + 1, y + 1 + 25 * n, 76 * GameForm.MenuTime[0] / 3, 26 * GameForm.MenuTime[0] / 3, TYPE_MAIN_MENU | n);
                     }
-                    g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, y + 1, (x + 1) + (0x19 * GameForm.MenuSubY), 0x4c, 0x1a, 0, 30, 0x3a, 20);
+                    g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 1, y + 1 + 25 * GameForm.MenuSubY, 76, 26, 0, 30, 58, 20);
                     for (n = 0; n < 5; n++)
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, ((y + 1) + 3) + 3, ((((x + 1) + 3) + 3) + (0x19 * n)), 0 + (0xe * n), 0x45, 14, 14);
-                        g.SetColor(Graphics.GetColorOfRGB(0x17, 40, 0x5b));
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 1 + 3 + 3, y + 1 + 3 + 3 + 25 * n, 0 + 14 * n, 69, 14, 14);
+                        g.SetColor(Graphics.GetColorOfRGB(23, 40, 91));
                         if (Language.Japanese())
                         {
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x492 + n], ((((y + 1) + 0x17) - 0x12) + 6 + 13) + 10, (((x - 0x19) + 0x2a) + 3) + (0x19 * n));
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1170 + n], x + 1 + 23 - 18 + 6 + 13 + 10, y - 25 + 42 + 3 + 25 * n);
                         }
                         else
                         {
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x492 + n], ((((y + 1) + 0x17) - 0x12) + 6 + 13) + 0x16, (((x - 0x19) + 0x2a) + 3) + (0x19 * n), -1);
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1170 + n], x + 1 + 23 - 18 + 6 + 13 + 22, y - 25 + 42 + 3 + 25 * n, -1);
                         }
                     }
                     if (GameForm.ModeForm == 0)
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, ((y + 1) + 0x47) + (GameForm.KeyAnimeT / 6) % 2, (x + 7) + (0x19 * GameForm.MenuSubY), 0x42, 0, 0x10, 10);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 1 + 71 + GameForm.KeyAnimeT / 6 % 2, y + 7 + 25 * GameForm.MenuSubY, 66, 0, 16, 10);
                     }
                 }
                 if (GameForm.ModeForm == 5)
                 {
-                    string[] messages = new string[] { GameForm.TextFile[0x604], GameForm.TextFile[0x605], GameForm.TextFile[0x606], GameForm.TextFile[0x607] };
-                    this.DrawMenu(g, messages, 0x54, 0x19 + (GameForm.MenuSubY * 0x19), GameForm.StatusY, 0x4b);
+                    string[] menus = new string[] { GameForm.TextFile[1540], GameForm.TextFile[1541], GameForm.TextFile[1542], GameForm.TextFile[1543] };
+                    DrawMenu(g, menus, 84, 25 + GameForm.MenuSubY * 25, GameForm.StatusY, 75);
                 }
                 if (GameForm.ModeForm == 6)
                 {
-                    string[] textArray2 = new string[] { GameForm.TextFile[0x609], GameForm.TextFile[0x60a], GameForm.TextFile[0x60b], GameForm.TextFile[0x60c], GameForm.TextFile[0x60d] };
-                    this.DrawMenu(g, textArray2, 0x54, 14 + (GameForm.MenuSubY * 0x19), GameForm.StatusY, 0x51);
+                    string[] menus = new string[] { GameForm.TextFile[1545], GameForm.TextFile[1546], GameForm.TextFile[1547], GameForm.TextFile[1548], GameForm.TextFile[1549] };
+                    DrawMenu(g, menus, 84, 14 + GameForm.MenuSubY * 25, GameForm.StatusY, 81);
                 }
                 if (GameForm.ModeForm == 7)
                 {
-                    DrawWindow(g, 180, 180, 0, StringUtil.Replace(GameForm.TextFile[0x424], java.lang.JString.ValueOf(GameForm.HelpX + 1)));
-                    this.DrawBox(g, 0x25, 0x37, 0xcb, 0xca);
-                    surface.GameView.AddTouch(g, 0x17, 40 - ((GameForm.KeyAnimeT / 2) % 3), 0x23, 4, 8, 0x10, new bririlin.unity.surface.TouchOption().Margin(0x23, 0x23, 30, 30));
-                    surface.GameView.AddTouch(g, 1, 0xc4 + ((GameForm.KeyAnimeT / 2) % 3), 0x23, 4, 8, 0x12, new bririlin.unity.surface.TouchOption().Margin(0x23, 0x23, 30, 30));
+                    DrawWindow(g, 180, 180, 0, StringUtil.Replace(GameForm.TextFile[1060], java.lang.JString.ValueOf(GameForm.HelpX + 1)));
+                    DrawBox(g, 37, 55, 203, 202);
+                    surface.GameView.AddTouch(g, 23, 40 - GameForm.KeyAnimeT / 2 % 3, 35, 4, 8, 16, new bririlin.unity.surface.TouchOption().Margin(35, 35, 30, 30));
+                    surface.GameView.AddTouch(g, 1, 196 + GameForm.KeyAnimeT / 2 % 3, 35, 4, 8, 18, new bririlin.unity.surface.TouchOption().Margin(35, 35, 30, 30));
                     g.SetColor(Graphics.GetColorOfRGB(0, 0, 60));
                     n = 0;
-                    if (GameForm.HelpX == 0x1c)
+                    if (GameForm.HelpX == 28)
                     {
-                        if ((this.loopCounter_ % 2) == 0)
+                        if ((loopCounter_ % 2) == 0)
                         {
                             GameForm.EventJumpY += GameForm.EventJumpPower;
                             GameForm.EventJumpPower += 4;
@@ -88,13 +87,13 @@ namespace form
                                 GameForm.EventJumpY = 0;
                             }
                         }
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x7e1], 120, 0x4f, -1);
-                        apdat_.frmGame_.DrawHuman(g, 60, 110, 0x29, 4, 4 + ((GameForm.KeyAnimeT / 3) % 2));
-                        apdat_.frmGame_.DrawHuman(g, 80, 0x6a, 0x21, 0x18, 4 + ((GameForm.KeyAnimeT / 3) % 2));
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110, 90 + (GameForm.EventJumpY / 10), 0x84, 0x6f, 0x12, 0x12);
-                        apdat_.frmGame_.DrawHuman(g, 0x6f, 0x6a, 0x20, 20, 4 + ((GameForm.KeyAnimeT / 3) % 2));
-                        apdat_.frmGame_.DrawHuman(g, 0x8e, 0x6a, 40, 0x17, 8 + ((GameForm.KeyAnimeT / 3) % 2));
-                        apdat_.frmGame_.DrawHuman(g, 0xa2, 110, 10, 15, 8 + ((GameForm.KeyAnimeT / 3) % 2));
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[2017], 120, 79, -1);
+                        apdat_.frmGame_.DrawHuman(g, 60, 110, 41, 4, 4 + GameForm.KeyAnimeT / 3 % 2);
+                        apdat_.frmGame_.DrawHuman(g, 80, 106, 33, 24, 4 + GameForm.KeyAnimeT / 3 % 2);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110, 90 + GameForm.EventJumpY / 10, 132, 111, 18, 18);
+                        apdat_.frmGame_.DrawHuman(g, 111, 106, 32, 20, 4 + GameForm.KeyAnimeT / 3 % 2);
+                        apdat_.frmGame_.DrawHuman(g, 142, 106, 40, 23, 8 + GameForm.KeyAnimeT / 3 % 2);
+                        apdat_.frmGame_.DrawHuman(g, 162, 110, 10, 15, 8 + GameForm.KeyAnimeT / 3 % 2);
                         if (Config.TRIAL_VERSION)
                         {
                             apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x7e2] + " " + GameForm.TextFile[0x5ff], 120, 0xa9, -1);
@@ -103,59 +102,59 @@ namespace form
                         {
                             apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x7e2], 120, 0xa9, -1);
                         }
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x7e3], 120, 0xbb, -1);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[2019], 120, 187, -1);
                     }
                     else if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x2ef + (GameForm.HelpX * 10)], 0x30, 0x4f);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 1], 0x30, 0x61);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 2], 0x30, 0x73);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 3], 0x30, 0x85);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 4], 0x30, 0x97);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 5], 0x30, 0xa9);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 6], 0x30, 0xbb);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[751 + GameForm.HelpX * 10], 48, 79);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 1], 48, 97);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 2], 48, 115);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 3], 48, 133);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 4], 48, 151);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 5], 48, 169);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 6], 48, 187);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[0x2ef + (GameForm.HelpX * 10)], 0x30, 0x4f);
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 1], 0x30, 0x61);
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 2], 0x30, 0x73);
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 3], 0x30, 0x85);
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 4], 0x30, 0x97);
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 5], 0x30, 0xa9);
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[(0x2ef + (GameForm.HelpX * 10)) + 6], 0x30, 0xbb);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[751 + GameForm.HelpX * 10], 48, 79);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 1], 48, 97);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 2], 48, 115);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 3], 48, 133);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 4], 48, 151);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 5], 48, 169);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[751 + GameForm.HelpX * 10 + 6], 48, 187);
                     }
-                    surface.GameView.AddTouch(g, 4, 0, 0x37, 240, 0x93);
+                    surface.GameView.AddTouch(g, 4, 0, 55, 240, 147);
                 }
                 if (GameForm.ModeForm == 8)
                 {
-                    int num10 = 0;
-                    string[] messages = new string[6];
-                    messages[num10++] = GameForm.TextFile[0x613];
-                    messages[num10++] = GameForm.TextFile[0x6eb];
+                    int count = 0;
+                    string[] items = new string[6];
+                    items[count++] = GameForm.TextFile[1555];
+                    items[count++] = GameForm.TextFile[1771];
                     if ((GameForm.KaishaDendou > 0) || (GameForm.KaishaOffice >= 2))
                     {
-                        messages[num10++] = GameForm.TextFile[0x615];
+                        items[count++] = GameForm.TextFile[1557];
                     }
                     if (GameForm.KaishaOffice >= 2)
                     {
-                        messages[num10++] = GameForm.TextFile[0x616];
+                        items[count++] = GameForm.TextFile[1558];
                     }
-                    string[] textArray4 = new string[num10];
-                    for (int j = 0; j < num10; j++)
+                    string[] menus = new string[count];
+                    for (int j = 0; j < count; j++)
                     {
-                        textArray4[j] = messages[j];
+                        menus[j] = items[j];
                     }
-                    this.DrawMenu(g, textArray4, 0x54, 0x19 + (GameForm.MenuSubY * 0x19), GameForm.StatusY, 0x4b);
+                    DrawMenu(g, menus, 84, 25 + GameForm.MenuSubY * 25, GameForm.StatusY, 75);
                 }
                 if (GameForm.ModeForm == 9)
                 {
-                    DrawWindow(g, 200, 0xc2, 2, GameForm.TextFile[0x76a]);
-                    this.DrawBox(g, 0x1c, 0x33, 0xd4, 0xb5);
-                    g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
+                    DrawWindow(g, 200, 194, 2, GameForm.TextFile[1898]);
+                    DrawBox(g, 28, 51, 212, 181);
+                    g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.FillRect(g, 0x7d + (GameForm.GameSpeed * 0x24), 0x3e, 0x1a, 14);
+                        apdat_.frmGame_.FillRect(g, 125 + GameForm.GameSpeed * 36, 62, 26, 14);
                         if (GameForm.StatusY == 0)
                         {
                             n = 10;
@@ -164,115 +163,115 @@ namespace form
                         {
                             n = 0;
                         }
-                        apdat_.frmGame_.FillRect(g, 0x24, ((90 + (0x20 * GameForm.StatusY)) - 13) - 15, 50 + n, 14);
+                        apdat_.frmGame_.FillRect(g, 36, 90 + 32 * GameForm.StatusY - 13 - 15, 50 + n, 14);
                     }
                     else
                     {
                         if (GameForm.GameSpeed == 0)
                         {
-                            apdat_.frmGame_.FillRect(g, 0x76, 0x3e, 0x2b, 14);
+                            apdat_.frmGame_.FillRect(g, 118, 62, 43, 14);
                         }
                         else
                         {
-                            apdat_.frmGame_.FillRect(g, 0xa4, 0x3e, 0x1b, 14);
+                            apdat_.frmGame_.FillRect(g, 164, 62, 27, 14);
                         }
-                        apdat_.frmGame_.FillRect(g, 0x24, ((90 + (0x20 * GameForm.StatusY)) - 13) - 15, 50, 14);
+                        apdat_.frmGame_.FillRect(g, 36, 90 + 32 * GameForm.StatusY - 13 - 15, 50, 14);
                     }
                     n = 0;
                     if (apdat_.sysSave_.ints[14] == 0)
                     {
-                        apdat_.frmGame_.FillRect(g, 0x9b, 158, 0x34, 14);
+                        apdat_.frmGame_.FillRect(g, 155, 158, 52, 14);
                     }
                     else
                     {
-                        apdat_.frmGame_.FillRect(g, 0x61, 158, 0x36, 14);
+                        apdat_.frmGame_.FillRect(g, 97, 158, 54, 14);
                     }
                     for (int i = 0; i < 2; i++)
                     {
-                        surface.GameView.AddTouch(g, 0x13, 120, ((0x71 + (0x20 * i)) - 6) + 1 + n - 15, 60, 0x11, (i == 0) ? 0x150000 : 0x160000, bririlin.unity.surface.TouchOption.Drag(g.GetOriginX() + 120, g.GetOriginY(), 60, 0, 6, 0).Flag(4));
+                        surface.GameView.AddTouch(g, 19, 120, 113 + 32 * i - 6 + 1 + n - 15, 60, 17, (i == 0) ? TYPE_MENU_VOL_BGM : TYPE_MENU_VOL_SE, bririlin.unity.surface.TouchOption.Drag(g.GetOriginX() + 120, g.GetOriginY(), 60, 0, 6, 0).Flag(4));
                     }
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5aa], 0x26, 0x4b);
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5ab], 0x26, 0x6b);
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5ac], 0x26, 0x8b);
-                    apdat_.frmGame_.DrawString(g, "画面", 0x26, 0xab);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1450], 38, 75);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1451], 38, 107);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1452], 38, 139);
+                    apdat_.frmGame_.DrawString(g, "画面", 38, 171);
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5a8], 0x7f, 0x4b);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1448], 127, 75);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5a8], 0x75, 0x4b);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1448], 117, 75);
                     }
-                    apdat_.frmGame_.DrawString(g, "描画優先", 0x63, 0xab);
-                    apdat_.frmGame_.DrawString(g, "速度優先", 0x9d + (Language.Japanese() ? 0 : 12), 0xab);
-                    surface.GameView.AddTouch(g, 5, 0, 0x35, 240, 0x20, 0xe0000, bririlin.unity.surface.TouchOption.Create(5));
-                    surface.GameView.AddTouch(g, 5, 0, 0x55, 240, 0x20, 0xe0001, bririlin.unity.surface.TouchOption.Create(5));
-                    surface.GameView.AddTouch(g, 5, 0, 0x75, 240, 0x2a, 0xe0002, bririlin.unity.surface.TouchOption.Create(5));
-                    surface.GameView.AddTouch(g, 5, 0, 0x95, 240, 0x2a, 0xe0003, bririlin.unity.surface.TouchOption.Create(5));
+                    apdat_.frmGame_.DrawString(g, "描画優先", 99, 171);
+                    apdat_.frmGame_.DrawString(g, "速度優先", 157 + (Language.Japanese() ? 0 : 12), 171);
+                    surface.GameView.AddTouch(g, 5, 0, 53, 240, 32, TYPE_STATUS_Y, bririlin.unity.surface.TouchOption.Create(5));
+                    surface.GameView.AddTouch(g, 5, 0, 85, 240, 32, TYPE_STATUS_Y | 1, bririlin.unity.surface.TouchOption.Create(5));
+                    surface.GameView.AddTouch(g, 5, 0, 117, 240, 42, TYPE_STATUS_Y | 2, bririlin.unity.surface.TouchOption.Create(5));
+                    surface.GameView.AddTouch(g, 5, 0, 149, 240, 42, TYPE_STATUS_Y | 3, bririlin.unity.surface.TouchOption.Create(5));
                     for (int j = 0; j < 2; j++)
                     {
-                        apdat_.frmGame_.DrawString(g, java.lang.JString.ValueOf(GameForm.SoundVolume[j]), 0x52, (0x7a + (0x20 * j)) - 15, -1);
+                        apdat_.frmGame_.DrawString(g, java.lang.JString.ValueOf(GameForm.SoundVolume[j]), 82, 122 + 32 * j - 15, -1);
                     }
-                    g.SetColor(Graphics.GetColorOfRGB(0x19, 0x19, 120));
-                    g.DrawImage(GameForm.imgMain, (float)((0x6f - ((GameForm.KeyAnimeT / 2) % 3)) - 2), 64f, 20, 0, 4, 8);
-                    g.DrawImage(GameForm.imgMain, (float)((0xc6 + ((GameForm.KeyAnimeT / 2) % 3)) - 2), 64f, 0x10, 0, 4, 8);
-                    surface.GameView.AddTouch(g, 3, 0x5b, 0x33, 80, 0x26, 0x70000);
-                    surface.GameView.AddTouch(g, 3, 0x92, 0x33, 80, 0x26, 0x70001);
-                    surface.GameView.AddTouch(g, 0x15, 0x68, 0x5e, 0x10, 0x10, 0x150000 | ((((GameForm.SoundVolume[0] - 1) + 6) % 6)), new bririlin.unity.surface.TouchOption().Margin(40, 6, 9, 7));
-                    surface.GameView.AddTouch(g, 20, 180, 0x5e, 0x10, 0x10, 0x150000 | ((((GameForm.SoundVolume[0] + 1) + 6) % 6)), new bririlin.unity.surface.TouchOption().Margin(6, 50, 9, 7));
-                    surface.GameView.AddTouch(g, 0x15, 0x68, 0x7e, 0x10, 0x10, 0x160000 | ((((GameForm.SoundVolume[1] - 1) + 6) % 6)), new bririlin.unity.surface.TouchOption().Margin(40, 6, 9, 0x11));
-                    surface.GameView.AddTouch(g, 20, 180, 0x7e, 0x10, 0x10, 0x160000 | ((((GameForm.SoundVolume[1] + 1) + 6) % 6)), new bririlin.unity.surface.TouchOption().Margin(6, 50, 9, 0x11));
-                    g.DrawImage(GameForm.imgMain, (float)((0x5e - ((GameForm.KeyAnimeT / 2) % 3)) - 2), 160f, 20, 0, 4, 8);
-                    g.DrawImage(GameForm.imgMain, (float)((210 + ((GameForm.KeyAnimeT / 2) % 3)) - 2), 160f, 0x10, 0, 4, 8);
-                    surface.GameView.AddTouch(g, 3, 0x51, 0x97, 80, 0x26, 0x170001);
-                    surface.GameView.AddTouch(g, 3, 0x88, 0x97, 80, 0x26, 0x170000);
+                    g.SetColor(Graphics.GetColorOfRGB(25, 25, 120));
+                    g.DrawImage(GameForm.imgMain, 111 - GameForm.KeyAnimeT / 2 % 3 - 2, 64, 20, 0, 4, 8);
+                    g.DrawImage(GameForm.imgMain, 198 + GameForm.KeyAnimeT / 2 % 3 - 2, 64, 16, 0, 4, 8);
+                    surface.GameView.AddTouch(g, 3, 91, 51, 80, 38, TYPE_GAME_SPEED);
+                    surface.GameView.AddTouch(g, 3, 146, 51, 80, 38, TYPE_GAME_SPEED | 1);
+                    surface.GameView.AddTouch(g, 21, 104, 94, 16, 16, TYPE_MENU_VOL_BGM | ((GameForm.SoundVolume[0] - 1 + 6) % 6), new bririlin.unity.surface.TouchOption().Margin(40, 6, 9, 7));
+                    surface.GameView.AddTouch(g, 20, 180, 94, 16, 16, TYPE_MENU_VOL_BGM | ((GameForm.SoundVolume[0] + 1 + 6) % 6), new bririlin.unity.surface.TouchOption().Margin(6, 50, 9, 7));
+                    surface.GameView.AddTouch(g, 21, 104, 126, 16, 16, TYPE_MENU_VOL_SE | ((GameForm.SoundVolume[1] - 1 + 6) % 6), new bririlin.unity.surface.TouchOption().Margin(40, 6, 9, 17));
+                    surface.GameView.AddTouch(g, 20, 180, 126, 16, 16, TYPE_MENU_VOL_SE | ((GameForm.SoundVolume[1] + 1 + 6) % 6), new bririlin.unity.surface.TouchOption().Margin(6, 50, 9, 17));
+                    g.DrawImage(GameForm.imgMain, 94 - GameForm.KeyAnimeT / 2 % 3 - 2, 160, 20, 0, 4, 8);
+                    g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 2 % 3 - 2, 160, 16, 0, 4, 8);
+                    surface.GameView.AddTouch(g, 3, 81, 151, 80, 38, TYPE_MENU_PIXELIZE | 1);
+                    surface.GameView.AddTouch(g, 3, 136, 151, 80, 38, TYPE_MENU_PIXELIZE);
                     if (GameForm.StatusY == 0)
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5ad], 0x27, 0xc6);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5ae], 0x27, 0xd5);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1453], 39, 198);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1454], 39, 213);
                     }
                     else if ((GameForm.StatusY == 1) || (GameForm.StatusY == 2))
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5af], 0x27, 0xc6);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x5b0], 0x27, 0xd5);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1455], 39, 198);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1456], 39, 213);
                     }
                     else if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, "速度優先にすると一部の演出", 0x27, 0xc6);
-                        apdat_.frmGame_.DrawString(g, "や表示が削除されます", 0x27, 0xd5);
+                        apdat_.frmGame_.DrawString(g, "速度優先にすると一部の演出", 39, 198);
+                        apdat_.frmGame_.DrawString(g, "や表示が削除されます", 39, 213);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawStringS(g, "速度優先にすると一部の演出", 0x27, 0xc6);
-                        apdat_.frmGame_.DrawStringS(g, "や表示が削除されます", 0x27, 0xd5);
+                        apdat_.frmGame_.DrawStringS(g, "速度優先にすると一部の演出", 39, 198);
+                        apdat_.frmGame_.DrawStringS(g, "や表示が削除されます", 39, 213);
                     }
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 0xb6, 0xbf, 0xbd, 0, 0x1b, 0x15);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 182, 191, 189, 0, 27, 21);
                 }
                 if (GameForm.ModeForm == 11)
                 {
-                    DrawWindow(g, 0xdc, 170, 11, StringUtil.Replace(GameForm.TextFile[0x425], java.lang.JString.ValueOf(GameForm.FormX + 1)));
-                    surface.GameView.AddTouch(g, 0x17, 30 - ((GameForm.KeyAnimeT / 2) % 3), 0x31, 4, 8, 0x10, new bririlin.unity.surface.TouchOption().Margin(0x23, 0x23, 30, 30));
-                    surface.GameView.AddTouch(g, 1, 210 + ((GameForm.KeyAnimeT / 2) % 3), 0x31, 4, 8, 0x12, new bririlin.unity.surface.TouchOption().Margin(0x23, 0x23, 30, 30));
-                    this.DrawBox(g, 0x11, 0x55, 0xdb, 0xc3);
-                    surface.GameView.AddTouch(g, 12, 0xdb, 0x56, 3, 0x6b, 0x100000, bririlin.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6 }));
-                    g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
+                    DrawWindow(g, 220, 170, 11, StringUtil.Replace(GameForm.TextFile[1061], java.lang.JString.ValueOf(GameForm.FormX + 1)));
+                    surface.GameView.AddTouch(g, 23, 30 - GameForm.KeyAnimeT / 2 % 3, 49, 4, 8, 16, new bririlin.unity.surface.TouchOption().Margin(35, 35, 30, 30));
+                    surface.GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 2 % 3, 49, 4, 8, 18, new bririlin.unity.surface.TouchOption().Margin(35, 35, 30, 30));
+                    DrawBox(g, 17, 85, 219, 195);
+                    surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, TYPE_ON_FORM, bririlin.unity.surface.TouchOption.Create(new int[] { GameForm.ListMax, 6 }));
+                    g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.FillRect(g, 0x1b, (0x6a + (0x10 * GameForm.StatusY)) - 13, 0xba, 14);
+                        apdat_.frmGame_.FillRect(g, 27, 106 + 16 * GameForm.StatusY - 13, 186, 14);
                     }
                     else
                     {
-                        apdat_.frmGame_.FillRect(g, 0x16, (0x6a + (0x10 * GameForm.StatusY)) - 13, 0xbf, 14);
+                        apdat_.frmGame_.FillRect(g, 22, 106 + 16 * GameForm.StatusY - 13, 191, 14);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x43d], 0x2f, 0x52);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1085], 47, 82);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x43d], 0x25, 0x52);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1085], 37, 82);
                     }
                     int[] nums = new int[5];
                     for (int j = 0; j < GameForm.ListMax; j++)
@@ -286,50 +285,50 @@ namespace form
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x43e], 0x1b, 210);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1086], 27, 210);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x43e], 0x15, 210);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1086], 21, 210);
                     }
                     if (GameForm.FormX == 0)
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x43f], 0x53, 0x52);
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 0x97, 0x48, 0x49, 0x54, 13, 10);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1087], 83, 82);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 151, 72, 73, 84, 13, 10);
                         if (Language.Japanese())
                         {
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x440], 0xbd, 0x52);
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1088], 189, 82);
                         }
                         else
                         {
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x440], 0xb0, 0x52);
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1088], 176, 82);
                         }
                         g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                         if (Language.Japanese())
                         {
-                            apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[0x41c], java.lang.JString.ValueOf(GameForm.ListMax)), 0x4b, 210, 1);
+                            apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1052], java.lang.JString.ValueOf(GameForm.ListMax)), 75, 210, 1);
                         }
                         else
                         {
-                            apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[0x41c], java.lang.JString.ValueOf(GameForm.ListMax)), 0x67, 210, 1);
+                            apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1052], java.lang.JString.ValueOf(GameForm.ListMax)), 103, 210, 1);
                         }
-                        apdat_.frmGame_.DrawString(g, YEN("万", (long)nums[4]), 0xd5, 210, 1);
+                        apdat_.frmGame_.DrawString(g, YEN("万", nums[4]), 213, 210, 1);
                     }
                     else
                     {
                         if (Language.Japanese())
                         {
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x441], 0xbd, 0x52);
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1089], 189, 82);
                         }
                         else
                         {
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x441], 0xb8, 0x52);
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1089], 184, 82);
                         }
                         for (int j = 0; j < 4; j++)
                         {
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (0x53 + (0x1c * j)) - 2, 70, 0x36 + (15 * j), 0x5f, 14, 14);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 83 + 28 * j - 2, 70, 54 + 15 * j, 95, 14, 14);
                             g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
-                            apdat_.frmGame_.DrawString(g, nums[j] + string.Empty, 0x5f + (0x1c * j), 210, 1);
+                            apdat_.frmGame_.DrawString(g, nums[j] + string.Empty, 95 + 28 * j, 210, 1);
                         }
                     }
                     if (Language.Japanese())
@@ -346,94 +345,94 @@ namespace form
                     {
                         if ((GameForm.FormY + j) < GameForm.ListMax)
                         {
-                            g.SetClip((float)(0x1b + x), (float)((((0x5e + (0x10 * j)) - 13) + 12) - 2), 15f, 16f);
-                            apdat_.frmGame_.DrawHuman(g, 0x1b + x, (((0x5e + (0x10 * j)) - 13) + 12) - 2, GameForm.SyainFaceG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]], GameForm.SyainBodyG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]], 8);
-                            g.SetClip(0f, 0f, 240f, 240f);
+                            g.SetClip(27 + x, 94 + 16 * j - 13 + 12 - 2, 15, 16);
+                            apdat_.frmGame_.DrawHuman(g, 27 + x, 94 + 16 * j - 13 + 12 - 2, GameForm.SyainFaceG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]], GameForm.SyainBodyG[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]], 8);
+                            g.SetClip(0, 0, 240, 240);
                             g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
-                            apdat_.frmGame_.DrawString(g, GameForm.SyainMiniName[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]], 0x2f + y, 0x6a + (0x10 * j));
+                            apdat_.frmGame_.DrawString(g, GameForm.SyainMiniName[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]], 47 + y, 106 + 16 * j);
                             if (GameForm.FormX == 0)
                             {
-                                apdat_.frmGame_.DrawString(g, GameForm.JobTypeName[GameForm.SyainJobType[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]], 0x53, 0x6a + (0x10 * j));
-                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 0x98, ((0x6a + (0x10 * j)) - 12) + 1, 10 * GameForm.SyainJobLevel[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]][GameForm.SyainJobType[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]], 0x8b - ((GameForm.SyainJobLevel[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]][GameForm.SyainJobType[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]] / 5) * 11), 10, 11);
+                                apdat_.frmGame_.DrawString(g, GameForm.JobTypeName[GameForm.SyainJobType[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]], 83, 106 + 16 * j);
+                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 152, 106 + 16 * j - 12 + 1, 10 * GameForm.SyainJobLevel[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]][GameForm.SyainJobType[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]], 139 - GameForm.SyainJobLevel[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]][GameForm.SyainJobType[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]] / 5 * 11, 10, 11);
                                 g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
-                                apdat_.frmGame_.DrawString(g, YEN("万", (long)GameForm.SyainKyuryo[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]), 0xd5, 0x6a + (0x10 * j), 1);
+                                apdat_.frmGame_.DrawString(g, YEN("万", GameForm.SyainKyuryo[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]), 213, 106 + 16 * j, 1);
                             }
                             else
                             {
-                                num18 = (GameForm.HumanTairyoku[GameForm.SyainHuman[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]] * 100) / GameForm.SyainTaikyu[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]];
-                                if (num18 <= 20)
+                                tairyokuPercent = (GameForm.HumanTairyoku[GameForm.SyainHuman[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]]] * 100) / GameForm.SyainTaikyu[GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]]];
+                                if (tairyokuPercent <= 20)
                                 {
-                                    g.SetColor(Graphics.GetColorOfRGB(0xff, 30, 30));
+                                    g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
                                 }
                                 else
                                 {
                                     g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
                                 }
-                                apdat_.frmGame_.DrawString(g, num18 + "%", 0xd5, 0x6a + (0x10 * j), 1);
+                                apdat_.frmGame_.DrawString(g, tairyokuPercent + "%", 213, 106 + 16 * j, 1);
                                 g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
-                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 0) + string.Empty, 0x5f, 0x6a + (0x10 * j), 1);
-                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 1) + string.Empty, 0x7b, 0x6a + (0x10 * j), 1);
-                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 2) + string.Empty, 0x97, 0x6a + (0x10 * j), 1);
-                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 3) + string.Empty, 0xb3, 0x6a + (0x10 * j), 1);
+                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 0) + string.Empty, 95, 106 + 16 * j, 1);
+                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 1) + string.Empty, 123, 106 + 16 * j, 1);
+                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 2) + string.Empty, 151, 106 + 16 * j, 1);
+                                apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.ZisyaSyain[GameForm.List[GameForm.FormY + j]], 3) + string.Empty, 179, 106 + 16 * j, 1);
                             }
                         }
-                        surface.GameView.AddTouch(g, 11, 0x1b, (0x6a + (0x10 * j)) - 13, 0xba, 14, 0xe0000 | j, ((GameForm.FormY + j) < GameForm.ListMax) ? bririlin.unity.surface.TouchOption.Create(0x10).Margin(0x1b, 0, 3, 2) : null);
+                        surface.GameView.AddTouch(g, 11, 27, 106 + 16 * j - 13, 186, 14, TYPE_STATUS_Y | j, (GameForm.FormY + j < GameForm.ListMax) ? bririlin.unity.surface.TouchOption.Create(16).Margin(27, 0, 3, 2) : null);
                     }
                 }
                 if (GameForm.ModeForm == 13)
                 {
-                    DrawWindow(g, 0xda, 170, 11, GameForm.TextFile[0x769]);
-                    int num5 = 0;
-                    num5 += GameForm.HardKaihatuhi[GameForm.KikakuHard];
-                    num5 += GameForm.ZyanruHiyou[GameForm.KikakuZyanru] * (GameForm.HardHiyouKeisu[GameForm.KikakuHard] / 100);
-                    num5 += (GameForm.NaiyoHiyou[GameForm.KikakuNaiyo] + (GameForm.NaiyoNinkiNow[GameForm.KikakuNaiyo] * 5)) * (GameForm.HardHiyouKeisu[GameForm.KikakuHard] / 100);
-                    num5 = (num5 * (100 + GameForm.HousinHiyou[GameForm.KikakuHousin])) / 100;
-                    g.SetColor(Graphics.GetColorOfRGB(0xff, 0xf8, 0xf8));
-                    apdat_.frmGame_.FillRect(g, 20, 0x56, 200, 50);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 0x13, 0x56, 0, 0, 0xc9, 0x6d);
-                    g.SetClip(20f, 87f, 199f, 107f);
-                    apdat_.frmGame_.DrawHuman(g, 0x22, 0xac, 10, 15, 4);
-                    apdat_.frmGame_.DrawHuman(g, 0x34, 0xac, GameForm.SyainFaceG[0], GameForm.SyainBodyG[0], 4);
+                    DrawWindow(g, 218, 170, 11, GameForm.TextFile[1897]);
+                    int cost = 0;
+                    cost += GameForm.HardKaihatuhi[GameForm.KikakuHard];
+                    cost += GameForm.ZyanruHiyou[GameForm.KikakuZyanru] * (GameForm.HardHiyouKeisu[GameForm.KikakuHard] / 100);
+                    cost += (GameForm.NaiyoHiyou[GameForm.KikakuNaiyo] + (GameForm.NaiyoNinkiNow[GameForm.KikakuNaiyo] * 5)) * (GameForm.HardHiyouKeisu[GameForm.KikakuHard] / 100);
+                    cost = (cost * (100 + GameForm.HousinHiyou[GameForm.KikakuHousin])) / 100;
+                    g.SetColor(Graphics.GetColorOfRGB(255, 248, 248));
+                    apdat_.frmGame_.FillRect(g, 20, 86, 200, 50);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 19, 86, 0, 0, 201, 109);
+                    g.SetClip(20, 87, 199, 107);
+                    apdat_.frmGame_.DrawHuman(g, 34, 172, 10, 15, 4);
+                    apdat_.frmGame_.DrawHuman(g, 52, 172, GameForm.SyainFaceG[0], GameForm.SyainBodyG[0], 4);
                     x = 0;
                     for (int k = 1; k < GameForm.KaishaZisyaMax; k++)
                     {
                         if (GameForm.ZisyaSyain[k] >= 0)
                         {
-                            apdat_.frmGame_.DrawHuman(g, 0xbf - (0x10 * x), 0xac, GameForm.SyainFaceG[GameForm.ZisyaSyain[k]], GameForm.SyainBodyG[GameForm.ZisyaSyain[k]], 8);
+                            apdat_.frmGame_.DrawHuman(g, 191 - 16 * x, 172, GameForm.SyainFaceG[GameForm.ZisyaSyain[k]], GameForm.SyainBodyG[GameForm.ZisyaSyain[k]], 8);
                             x++;
                         }
                     }
-                    g.SetClip(0f, 0f, 240f, 240f);
+                    g.SetClip(0, 0, 240, 240);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    if (GameForm.Shikin > num5)
+                    if (GameForm.Shikin > cost)
                     {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     }
                     else
                     {
-                        g.SetColor(Graphics.GetColorOfRGB(0xff, 30, 30));
+                        g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
                     }
                     if (Language.Japanese())
                     {
                         y = 0;
-                        apdat_.frmGame_.DrawString(g, YEN("万", (long)num5), 0xd0, 0x52, 1);
+                        apdat_.frmGame_.DrawString(g, YEN("万", cost), 208, 82, 1);
                     }
                     else
                     {
                         y = -20;
-                        apdat_.frmGame_.DrawString(g, YEN("万", (long)num5), 0xd6, 0x52, 1);
+                        apdat_.frmGame_.DrawString(g, YEN("万", cost), 214, 82, 1);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x442], 0x72 + y, 0x52);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 0x5b, 0, 0x6d, 0xa5, 0x12);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 110, 0, 0x6d, 0xa5, 0x12);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 0x81, 0, 0x6d, 0xa5, 0x12);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 0x94, 0, 0x6d, 0xa5, 0x12);
-                    surface.GameView.AddTouch(g, 3, 30, 0x51, 0xb9, 0x26, 0xe0000);
-                    surface.GameView.AddTouch(g, 3, 30, 100, 0xb9, 0x26, 0xe0001);
-                    surface.GameView.AddTouch(g, 3, 30, 0x77, 0xb9, 0x26, 0xe0002);
-                    surface.GameView.AddTouch(g, 3, 30, 0x8a, 0xb9, 0x26, 0xe0003);
-                    g.SetColor(Graphics.GetColorOfRGB(0xe4, 0xed, 0xfc));
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1090], 114 + y, 82);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 91, 0, 109, 165, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 110, 0, 109, 165, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 129, 0, 109, 165, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 148, 0, 109, 165, 18);
+                    surface.GameView.AddTouch(g, 3, 30, 81, 185, 38, TYPE_STATUS_Y);
+                    surface.GameView.AddTouch(g, 3, 30, 100, 185, 38, TYPE_STATUS_Y | 1);
+                    surface.GameView.AddTouch(g, 3, 30, 119, 185, 38, TYPE_STATUS_Y | 2);
+                    surface.GameView.AddTouch(g, 3, 30, 138, 185, 38, TYPE_STATUS_Y | 3);
+                    g.SetColor(Graphics.GetColorOfRGB(228, 237, 252));
                     if (Language.Japanese())
                     {
                         y = 0;
@@ -442,44 +441,44 @@ namespace form
                     {
                         y = -12;
                     }
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x443], 0x38 + y, 0x69);
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x790], 0x38 + y, 0x7c);
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x791], 0x38 + y, 0x8f);
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x444], 0x38 + y, 0xa2);
-                    g.SetColor(Graphics.GetColorOfRGB(0x9f, 0xbd, 0xff));
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1091], 56 + y, 105);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1936], 56 + y, 124);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1937], 56 + y, 143);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1092], 56 + y, 162);
+                    g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                     if (GameForm.StatusY < 4)
                     {
-                        apdat_.frmGame_.FillRect(g, 0x7c, (0x69 + (0x13 * GameForm.StatusY)) - 12, 0x4c, 14);
+                        apdat_.frmGame_.FillRect(g, 124, 105 + 19 * GameForm.StatusY - 12, 76, 14);
                     }
                     else if (GameForm.StatusY == 4)
                     {
-                        apdat_.frmGame_.FillRect(g, 0x58, 0xc5, 70, 14);
+                        apdat_.frmGame_.FillRect(g, 88, 197, 70, 14);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.SetClip(0f, 0f, 197f, 240f);
-                    apdat_.frmGame_.DrawString(g, GameForm.HardName[GameForm.KikakuHard], 0x7e, 0x69);
-                    g.SetClip(0f, 0f, 240f, 240f);
-                    apdat_.frmGame_.DrawString(g, GameForm.ZyanruName[GameForm.KikakuZyanru], 0x7e, 0x7c);
-                    apdat_.frmGame_.DrawString(g, GameForm.NaiyoName[GameForm.KikakuNaiyo], 0x7e, 0x8f);
-                    apdat_.frmGame_.DrawString(g, GameForm.HousinNameOLD[GameForm.KikakuHousin], 0x7e, 0xa2);
+                    g.SetClip(0, 0, 197, 240);
+                    apdat_.frmGame_.DrawString(g, GameForm.HardName[GameForm.KikakuHard], 126, 105);
+                    g.SetClip(0, 0, 240, 240);
+                    apdat_.frmGame_.DrawString(g, GameForm.ZyanruName[GameForm.KikakuZyanru], 126, 124);
+                    apdat_.frmGame_.DrawString(g, GameForm.NaiyoName[GameForm.KikakuNaiyo], 126, 143);
+                    apdat_.frmGame_.DrawString(g, GameForm.HousinNameOLD[GameForm.KikakuHousin], 126, 162);
                     if (GameForm.StatusY <= 3)
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 0xc0 + ((GameForm.KeyAnimeT / 3) % 2), ((0x69 + (0x13 * GameForm.StatusY)) - 12) + 2, 0x42, 0, 0x10, 10);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 192 + GameForm.KeyAnimeT / 3 % 2, 105 + 19 * GameForm.StatusY - 12 + 2, 66, 0, 16, 10);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 0x98 + ((GameForm.KeyAnimeT / 3) % 2), 200, 0x42, 0, 0x10, 10);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 152 + GameForm.KeyAnimeT / 3 % 2, 200, 66, 0, 16, 10);
                     }
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 0x66, 0x70, 70, 0x45, 14, 14);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 0x66, 0x83, 0x54, 0x45, 14, 14);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 102, 112, 70, 69, 14, 14);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 102, 131, 84, 69, 14, 14);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[0x445], 120, 210, -1);
-                    surface.GameView.AddTouch(g, 2, 0x58, 0xc5, 0x40, 14, 0xe0004);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1093], 120, 210, -1);
+                    surface.GameView.AddTouch(g, 2, 88, 197, 64, 14, TYPE_STATUS_Y | 4);
                 }
-                this._draw3(g);
-                this._draw4(g);
-                this._draw5(g);
-                this._draw6(g);
+                DrawTalkForms(g);
+                DrawDetailForms(g);
+                DrawCompanyForms(g);
+                DrawDevelopmentForms(g);
                 GameForm.ModeFormZenkai = GameForm.ModeForm;
                 GameForm.MainModeZenkai = GameForm.MainMode;
             }

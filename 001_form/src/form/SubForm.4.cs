@@ -6,7 +6,7 @@ using surface;
 
 namespace form {
 	public partial class SubForm : MyFormBase {
-		public void _draw3(Graphics g) {
+		public void DrawTalkForms(Graphics g) {
 			int gx, gy;
 			string s = "";
 
@@ -27,33 +27,33 @@ namespace form {
 					apdat_.frmGame_.DrawImage(g,GameForm.imgMain,182,161,189,0,27,21);
 				}
 				apdat_.frmGame_.DrawImage(g,GameForm.imgMain,170,155,115,0,7,6);
-				int[] K = new int[4];
+				int[] shown = new int[4];
 				if(GameForm.KaiwaTime <= StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4])){
-					K[0]=GameForm.KaiwaTime;
+					shown[0]=GameForm.KaiwaTime;
 				}
 				else if(GameForm.KaiwaTime <= StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]) + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1])){
-					K[0]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
-					K[1]=GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
+					shown[0]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
+					shown[1]=GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
 				}
 				else if(GameForm.KaiwaTime <= StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]) + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]) + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+2])){
-					K[0]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
-					K[1]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]);
-					K[2]=GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]);
+					shown[0]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
+					shown[1]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]);
+					shown[2]=GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]);
 				}
 				else{
-					K[0]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
-					K[1]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]);
-					K[2]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+2]);
-					K[3]=GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+2]);
+					shown[0]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]);
+					shown[1]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]);
+					shown[2]=StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+2]);
+					shown[3]=GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+2]);
 				}
 				g.SetColor(Graphics.GetColorOfRGB(30,70,170));
 				if(Language.Japanese()){
 					for(int i=0;i<=3;i++){
-				 		apdat_.frmGame_.DrawString(g,GameForm.KaiwaLine[GameForm.KaiwaPage*4 + i].SubstringJ(0,K[i]),36,102+16*i);
+				 		apdat_.frmGame_.DrawString(g,GameForm.KaiwaLine[GameForm.KaiwaPage*4 + i].SubstringJ(0,shown[i]),36,102+16*i);
 					}
 				}else{
 					for(int i=0;i<=3;i++){
-				 		apdat_.frmGame_.DrawStringS(g,GameForm.KaiwaLine[GameForm.KaiwaPage*4 + i].SubstringJ(0,K[i]),36,102+16*i);
+				 		apdat_.frmGame_.DrawStringS(g,GameForm.KaiwaLine[GameForm.KaiwaPage*4 + i].SubstringJ(0,shown[i]),36,102+16*i);
 					}
 				}
 				if(StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4] + GameForm.KaiwaLine[GameForm.KaiwaPage*4+1] + GameForm.KaiwaLine[GameForm.KaiwaPage*4+2] + GameForm.KaiwaLine[GameForm.KaiwaPage*4+3]) <= GameForm.KaiwaTime){
@@ -81,8 +81,8 @@ namespace form {
 				if (GameForm.ModeCaption == 201) { apdat_.frmGame_.DrawString(g,GameForm.TextFile[1095].Replace(GameForm.HardName[GameForm.HardIndex]),120,117,-1); apdat_.frmGame_.DrawString(g,GameForm.TextFile[2016],120,133,-1); }
 				if (GameForm.ModeCaption < 150) { g.SetColor(Graphics.GetColorOfRGB(175,175,255)); apdat_.frmGame_.FillRect(g,101,155,38,14); g.SetColor(Graphics.GetColorOfRGB(0,0,0)); apdat_.frmGame_.DrawString(g,GameForm.TextFile[1916],120,168,-1); GameView.AddTouch(g,2,0,0,240,view_.GetGameHeight()); }
 				else { g.SetColor(Graphics.GetColorOfRGB(175,175,255)); apdat_.frmGame_.FillRect(g,88+GameForm.YesNoX*64-25,155,50,14); g.SetColor(Graphics.GetColorOfRGB(0,0,0)); apdat_.frmGame_.DrawString(g,GameForm.TextFile[1917],88,168,-1); apdat_.frmGame_.DrawString(g,GameForm.TextFile[1918],152,168,-1);
-					GameView.AddTouch(g,3,56,147,64,32,0+12*65536);
-					GameView.AddTouch(g,3,120,147,64,32,1+12*65536);
+					GameView.AddTouch(g,3,56,147,64,32,TYPE_YES_NO);
+					GameView.AddTouch(g,3,120,147,64,32,TYPE_YES_NO | 1);
 				}
 			}
 
@@ -177,7 +177,7 @@ namespace form {
 				if (Language.Japanese()) { ux = 0; } else { ux = 6; }
 				g.SetColor(Graphics.GetColorOfRGB(30,30,30));
 				for (int i = 0; i < 6; i++) {
-					GameView.AddTouch(g,10,27,106+16*i-13,184,14,917504+i,GameForm.FormX*6+i < GameForm.ListMax ? TouchOption.Create(16): null);
+					GameView.AddTouch(g,10,27,106+16*i-13,184,14,TYPE_STATUS_Y | i,GameForm.FormX*6+i < GameForm.ListMax ? TouchOption.Create(16): null);
 					int j = 0;
 					if (GameForm.FormX * 6 + i < GameForm.ListMax) {
 						j = GameForm.List[GameForm.FormX * 6 + i];
@@ -223,10 +223,10 @@ namespace form {
 								}
 							}
 							if (Language.Japanese()) {
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)(GameForm.ZyanruHiyou [j] * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100))), 210, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", GameForm.ZyanruHiyou [j] * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100)), 210, 106 + 16 * i, 1);
 							}
 							else {
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)(GameForm.ZyanruHiyou [j] * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100))), 215, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", GameForm.ZyanruHiyou [j] * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100)), 215, 106 + 16 * i, 1);
 							}
 						}
 						else if (GameForm.FormPageNow == 3) {
@@ -270,19 +270,19 @@ namespace form {
 								}
 							}
 							if (Language.Japanese()) {
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)((GameForm.NaiyoHiyou [j] + GameForm.NaiyoNinkiNow [j] * 5) * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100))), 210, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", (GameForm.NaiyoHiyou [j] + GameForm.NaiyoNinkiNow [j] * 5) * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100)), 210, 106 + 16 * i, 1);
 							}
 							else {
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)((GameForm.NaiyoHiyou [j] + GameForm.NaiyoNinkiNow [j] * 5) * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100))), 215, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", (GameForm.NaiyoHiyou [j] + GameForm.NaiyoNinkiNow [j] * 5) * (GameForm.HardHiyouKeisu [GameForm.KikakuHard] / 100)), 215, 106 + 16 * i, 1);
 							}
 						}
 						else if (GameForm.FormPageNow == 4) {
 							apdat_.frmGame_.DrawString (g, GameForm.KikakuSigotoNow * 100 / GameForm.KikakuSigotoMax + "%", 210, 106 + 16 * i, 1);
 						}
 						else if (GameForm.FormPageNow == 5) {
-							g.SetClip (0f, 0f, 132f, 240f);
+							g.SetClip (0, 0, 132, 240);
 							apdat_.frmGame_.DrawString (g, GameForm.GameTitle [j], 32, 106 + 16 * i);
-							g.SetClip (0f, 0f, 240f, 240f);
+							g.SetClip (0, 0, 240, 240);
 							if (Language.Japanese()) {
 							apdat_.frmGame_.DrawString (g, GameForm.JG_hon (GameForm.GameSyukka [j]), 208, 106 + 16 * i, 1);
 							}
@@ -292,23 +292,23 @@ namespace form {
 						}
 						else if (GameForm.FormPageNow == 6) {
 							apdat_.frmGame_.DrawString (g, GameForm.BosyuName [j], 32, 106 + 16 * i);
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)GameForm.BosyuHiyou [j]), 208, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", GameForm.BosyuHiyou [j]), 208, 106 + 16 * i, 1);
 						}
 						else if (GameForm.FormPageNow == 7) {
 							apdat_.frmGame_.DrawString (g, GameForm.SendenName [j], 32, 106 + 16 * i);
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)GameForm.SendenHiyou [j]), 208 + ux, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", GameForm.SendenHiyou [j]), 208 + ux, 106 + 16 * i, 1);
 						}
 						else if (GameForm.FormPageNow == 8) {
 							apdat_.frmGame_.DrawString (g, GameForm.CPUName [j], 32, 106 + 16 * i);
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)GameForm.CPUHiyou [j]), 208, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", GameForm.CPUHiyou [j]), 208, 106 + 16 * i, 1);
 						}
 						else if (GameForm.FormPageNow == 9) {
 							apdat_.frmGame_.DrawString (g, GameForm.MediaName [j], 32, 106 + 16 * i);
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)GameForm.MediaHiyou [j]), 208, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", GameForm.MediaHiyou [j]), 208, 106 + 16 * i, 1);
 						}
 						else if (GameForm.FormPageNow == 10) {
 							apdat_.frmGame_.DrawString (g, GameForm.KeitaiName [j], 32, 106 + 16 * i);
-							apdat_.frmGame_.DrawString (g, YEN ("万", (long)GameForm.KeitaiHiyou [j]), 208, 106 + 16 * i, 1);
+							apdat_.frmGame_.DrawString (g, YEN ("万", GameForm.KeitaiHiyou [j]), 208, 106 + 16 * i, 1);
 						}
 					}
 				}
@@ -350,8 +350,8 @@ namespace form {
 					g.SetColor (Graphics.GetColorOfRGB (30, 30, 30));
 					apdat_.frmGame_.DrawString (g, GameForm.TextFile[1111], 84, 210, -1);
 					apdat_.frmGame_.DrawString (g, GameForm.TextFile[1893], 156, 210, -1);
-					GameView.AddTouch(g,3,52,191,64,26,0+13*65536);
-					GameView.AddTouch(g,3,124,191,64,26,1+13*65536);
+					GameView.AddTouch(g,3,52,191,64,26,TYPE_STATUS_X);
+					GameView.AddTouch(g,3,124,191,64,26,TYPE_STATUS_X | 1);
 					g.SetColor (Graphics.GetColorOfRGB (30, 30, 30));
 					apdat_.frmGame_.DrawString (g, GameForm.HardName [GameForm.KikakuHard] + " " + GameForm.GameTitle[GameForm.GameIndex], 120, 82, -1);
 					apdat_.frmGame_.DrawImage(g,GameForm.imgMain,120+72*GameForm.StatusX-6-GameForm.KeyAnimeT/3%2+ux,200,66,0,16,10);
@@ -365,8 +365,8 @@ namespace form {
 					apdat_.frmGame_.DrawString (g, GameForm.TextFile[1892], 84, 210, -1);
 					g.SetColor (Graphics.GetColorOfRGB (30, 30, 30));
 					apdat_.frmGame_.DrawString (g, GameForm.TextFile[1893], 156, 210, -1);
-					GameView.AddTouch(g,3,52,191,64,26,0+13*65536);
-					GameView.AddTouch(g,3,124,191,64,26,1+13*65536);
+					GameView.AddTouch(g,3,52,191,64,26,TYPE_STATUS_X);
+					GameView.AddTouch(g,3,124,191,64,26,TYPE_STATUS_X | 1);
 					g.SetColor (Graphics.GetColorOfRGB (30, 30, 30));
 					if (GameForm.KikakuSeries == -1) {
 						apdat_.frmGame_.DrawString (g, GameForm.HardName [GameForm.KikakuHard] + GameForm.TextFile[1891], 120, 82, -1);
@@ -383,33 +383,33 @@ namespace form {
 					apdat_.frmGame_.DrawString (g, GameForm.TextFile[1890].Replace(""+GameForm.ZyuchuSimekiri[GameForm.KikakuZyuchu]), 120, 188, -1);
 					int gx1 = 108;
 					gy = 100;
-					int i2 = 0;
+					int row = 0;
 					for (int i = 0; i < 4; i++) {
 						if (GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] > 0) {
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1, gy + 2 + 34 * i2 + 17, 109, 116, 11, 11);
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1, gy + 2 + 34 * row + 17, 109, 116, 11, 11);
 							g.SetColor(Graphics.GetColorOfRGB(60,100,200));
-							apdat_.frmGame_.DrawString (g, GameForm.TextFile[1889], 98, gy + 2 + 34 * i2 + 12 - 1);
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10, gy + 2 + 34 * i2 + 17, GameForm.KikakuPara [i] % 10 * 10, 139, 10, 11);
+							apdat_.frmGame_.DrawString (g, GameForm.TextFile[1889], 98, gy + 2 + 34 * row + 12 - 1);
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10, gy + 2 + 34 * row + 17, GameForm.KikakuPara [i] % 10 * 10, 139, 10, 11);
 							if (GameForm.KikakuPara [i] >= 10)
-								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10 - 9, gy + 2 + 34 * i2 + 17, GameForm.KikakuPara [i] / 10 % 10 * 10, 139, 10, 11);
+								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10 - 9, gy + 2 + 34 * row + 17, GameForm.KikakuPara [i] / 10 % 10 * 10, 139, 10, 11);
 							if (GameForm.KikakuPara [i] >= 100)
-								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10 - 18, gy + 2 + 34 * i2 + 17, GameForm.KikakuPara [i] / 100 % 10 * 10, 139, 10, 11);
+								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10 - 18, gy + 2 + 34 * row + 17, GameForm.KikakuPara [i] / 100 % 10 * 10, 139, 10, 11);
 							if (GameForm.KikakuPara [i] >= 1000)
-								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10 - 27, gy + 2 + 34 * i2 + 17, GameForm.KikakuPara [i] / 1000 % 10 * 10, 139, 10, 11);
-							int thw = (""+ GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i]).Length;
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 + 29 - 27 + 9 * thw, gy + 2 + 34 * i2 + 17, GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] % 10 * 10, 139, 10, 11);
+								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 - 10 - 27, gy + 2 + 34 * row + 17, GameForm.KikakuPara [i] / 1000 % 10 * 10, 139, 10, 11);
+							int digits = (""+ GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i]).Length;
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 + 29 - 27 + 9 * digits, gy + 2 + 34 * row + 17, GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] % 10 * 10, 139, 10, 11);
 							if (GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] >= 10)
-								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 + 29 - 27 + 9 * thw - 9, gy + 2 + 34 * i2 + 17, GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] / 10 % 10 * 10, 139, 10, 11);
+								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 + 29 - 27 + 9 * digits - 9, gy + 2 + 34 * row + 17, GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] / 10 % 10 * 10, 139, 10, 11);
 							if (GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] >= 100)
-								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 + 29 - 27 + 9 * thw - 18, gy + 2 + 34 * i2 + 17, GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] / 100 % 10 * 10, 139, 10, 11);
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, 26, gy - 3 + 34 * i2, 132 + 18 * i, 111, 18, 18);
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, 48, gy - 3 + 34 * i2 + 5, 120, 50 + 11 * i, 48, 11);
+								apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx1 + 29 - 27 + 9 * digits - 18, gy + 2 + 34 * row + 17, GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i] / 100 % 10 * 10, 139, 10, 11);
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, 26, gy - 3 + 34 * row, 132 + 18 * i, 111, 18, 18);
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, 48, gy - 3 + 34 * row + 5, 120, 50 + 11 * i, 48, 11);
 
-							int sm = System.Math.Min(100, GameForm.KikakuPara [i] * 100 / GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i]);
+							int percent = System.Math.Min(100, GameForm.KikakuPara [i] * 100 / GameForm.ZyuchuPara [GameForm.KikakuZyuchu] [i]);
 							int haba = 52;
-							apdat_.frmGame_.DrawImage (g,GameForm.imgMain, gx1+50, gy+34*i2+3+17, 134, 148, 52, 8);
-							apdat_.frmGame_.DrawImage (g,GameForm.imgMain, gx1+50+1, gy+34*i2+3+17, 135, 156, (haba-2)*sm/100, 8);
-							i2++;
+							apdat_.frmGame_.DrawImage (g,GameForm.imgMain, gx1+50, gy+34*row+3+17, 134, 148, 52, 8);
+							apdat_.frmGame_.DrawImage (g,GameForm.imgMain, gx1+50+1, gy+34*row+3+17, 135, 156, (haba-2)*percent/100, 8);
+							row++;
 						}
 					}
 					g.SetColor(Graphics.GetColorOfRGB(60,100,200));
@@ -421,16 +421,16 @@ namespace form {
 						g.SetColor(Graphics.GetColorOfRGB(60,100,200));
 						apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx, 95 + 19 * i, 132 + 18 * i, 111, 18, 18);
 						apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx + 22, 99 + 19 * i + 1, 120, 50 + 11 * i, 48, 11);
-						int nx = 0;
-						if (i == 4) { g.SetColor (Graphics.GetColorOfRGB (255, 30, 30)); nx = 1; } 
+						int digitRow = 0;
+						if (i == 4) { g.SetColor (Graphics.GetColorOfRGB (255, 30, 30)); digitRow = 1; } 
 						 else { g.SetColor(Graphics.GetColorOfRGB(30,30,30)); }
-						apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108, 100 + 19 * i, GameForm.KikakuPara [i] % 10 * 10, 139 + nx * 11, 10, 11);
+						apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108, 100 + 19 * i, GameForm.KikakuPara [i] % 10 * 10, 139 + digitRow * 11, 10, 11);
 						if (GameForm.KikakuPara [i] >= 10)
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108 - 9, 100 + 19 * i, GameForm.KikakuPara [i] / 10 % 10 * 10, 139 + nx * 11, 10, 11);
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108 - 9, 100 + 19 * i, GameForm.KikakuPara [i] / 10 % 10 * 10, 139 + digitRow * 11, 10, 11);
 						if (GameForm.KikakuPara [i] >= 100)
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108 - 18, 100 + 19 * i, GameForm.KikakuPara [i] / 100 % 10 * 10, 139 + nx * 11, 10, 11);
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108 - 18, 100 + 19 * i, GameForm.KikakuPara [i] / 100 % 10 * 10, 139 + digitRow * 11, 10, 11);
 						if (GameForm.KikakuPara [i] >= 1000)
-							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108 - 27, 100 + 19 * i, GameForm.KikakuPara [i] / 1000 % 10 * 10, 139 + nx * 11, 10, 11);
+							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx - 24 + 108 - 27, 100 + 19 * i, GameForm.KikakuPara [i] / 1000 % 10 * 10, 139 + digitRow * 11, 10, 11);
 						if (GameForm.KikakuMode == 2 && GameForm.NewParaBest [i] == 1 && GameForm.KeyAnimeT / 10 % 2 == 0)
 							apdat_.frmGame_.DrawImage (g, GameForm.imgMain, gx + 22, 99 + 19 * i, 0, 125, 49, 12);
 					}
@@ -443,8 +443,8 @@ namespace form {
 			}
 			//追加メニュー
 			if (GameForm.ModeForm == 18) {
-				string[] K={GameForm.TextFile[1560],GameForm.TextFile[1561],GameForm.TextFile[1562],GameForm.TextFile[1563]};
-				DrawMenu(g,K,84,25+GameForm.MenuSubY*25,GameForm.StatusY,75);
+				string[] menus={GameForm.TextFile[1560],GameForm.TextFile[1561],GameForm.TextFile[1562],GameForm.TextFile[1563]};
+				DrawMenu(g,menus,84,25+GameForm.MenuSubY*25,GameForm.StatusY,75);
 			}
 		}
 

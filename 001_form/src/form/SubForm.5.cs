@@ -10,7 +10,7 @@ namespace form
 {
     public partial class SubForm : MyFormBase
     {
-        public void _draw4(Graphics g)
+        public void DrawDetailForms(Graphics g)
         {
             int i, j, k, x, y;
             String t = String.Empty;
@@ -63,7 +63,7 @@ namespace form
                     DrawWindow(g, 220, 170, 11, GameForm.TextFile[1888] + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
                 }
 
-                surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 1048576, bririlin.unity.surface.TouchOption.Create(2, 1));
+                surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, TYPE_ON_FORM, bririlin.unity.surface.TouchOption.Create(2, 1));
 
                 DrawBox(g, 17, 85, 219, 195);
 
@@ -176,7 +176,7 @@ namespace form
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     for (i = 0; i < 4; i++)
                     {
-                        apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i) + "", 208, 98 + 16 * (1 + i), 1);
+                        apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i), 208, 98 + 16 * (1 + i), 1);
                     }
 
                     g.SetColor(Graphics.GetColorOfRGB(255, 245, 255));
@@ -266,7 +266,7 @@ namespace form
                         apdat_.frmGame_.DrawString(g, GameForm.TextFile[1542], 142, 186);
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 200, 176, 66, 0, 16, 10);
 
-                        surface.GameView.AddTouch(g, 2, 130, (90 + 16 * (6 + GameForm.StatusY) - 12), 76, 14);
+                        surface.GameView.AddTouch(g, 2, 130, 90 + 16 * (6 + GameForm.StatusY) - 12, 76, 14);
                     }
                     else if (GameForm.FormPageNow == 3)
                     {
@@ -317,7 +317,7 @@ namespace form
                         apdat_.frmGame_.DrawString(g, GameForm.TextFile[1116], 142, 186);
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 200, 176, 66, 0, 16, 10);
 
-                        surface.GameView.AddTouch(g, 2, 130, (90 + 16 * (6 + GameForm.StatusY) - 12), 76, 14);
+                        surface.GameView.AddTouch(g, 2, 130, 90 + 16 * (6 + GameForm.StatusY) - 12, 76, 14);
                     }
                     else if (GameForm.FormPageNow == 8)
                     {
@@ -328,8 +328,8 @@ namespace form
                 }
                 else if (GameForm.FormY == 1)
                 {
-                    g.SetClip(0, (66), (240), 18);
-                    apdat_.frmGame_.DrawHuman(g, (34), (66), GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 4, 0);
+                    g.SetClip(0, 66, 240, 18);
+                    apdat_.frmGame_.DrawHuman(g, 34, 66, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 4, 0);
                     g.SetClip(0, 0, 240, 240);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     if (bririlin.unity.util.Language.Japanese()) {
@@ -475,12 +475,12 @@ namespace form
                             g.SetColor(Graphics.GetColorOfRGB(220, 220, 255));
                             apdat_.frmGame_.FillRect(g, 24, 64 + 15 * i + 4 + mup, 192, 1);
                             g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
-                            apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1062], JString.ValueOf((i + 1))), 45, 64 + 15 * i + 4 + mup, 1);
+                            apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1062], JString.ValueOf(i + 1)), 45, 64 + 15 * i + 4 + mup, 1);
                             g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                             if (bririlin.unity.util.Language.Japanese()) {
-                                g.SetClip(0, (0), (136), (240));
+                                g.SetClip(0, 0, 136, 240);
                             } else {
-                                g.SetClip(0, (0), (144), (240));
+                                g.SetClip(0, 0, 144, 240);
                             }
                             apdat_.frmGame_.DrawString(g, GameForm.KaishaBestName[sort[i]], 48, 64 + 15 * i + 4 + mup);
                             g.SetClip(0, 0, 240, 240);
@@ -505,13 +505,13 @@ namespace form
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1180 + GameForm.FormY], 28 + 6 * (2 + GameForm.FormY), 75);
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1121], 118, 75);
-                    int s;
+                    int ux;
                     if (bririlin.unity.util.Language.Japanese()) {
                         apdat_.frmGame_.DrawString(g, GameForm.TextFile[1122], 175, 75);
-                        s = 0;
+                        ux = 0;
                     } else {
                         apdat_.frmGame_.DrawString(g, GameForm.TextFile[1122], 170, 75);
-                        s = 5;
+                        ux = 5;
                     }
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1086], 52, 215);
 
@@ -525,7 +525,7 @@ namespace form
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 230));
                         apdat_.frmGame_.DrawString(g, YEN("万", GameForm.SyusiList[j][0][2 - GameForm.FormY], false), 154, 101 + 15 * j, 1);
                         g.SetColor(Graphics.GetColorOfRGB(230, 30, 30));
-                        apdat_.frmGame_.DrawString(g, YEN("万", GameForm.SyusiList[j][1][2 - GameForm.FormY], false), 211 + s, 101 + 15 * j, 1);
+                        apdat_.frmGame_.DrawString(g, YEN("万", GameForm.SyusiList[j][1][2 - GameForm.FormY], false), 211 + ux, 101 + 15 * j, 1);
                     }
 
                     j = 0;
@@ -592,12 +592,12 @@ namespace form
                     apdat_.frmGame_.DrawString(g, UNI("万台", GameForm.HardSyukka[GameForm.HardIndex] / 10000), 210, 122, 1);
                 }
 
-                int t_ = 0;
+                int totalSyukka = 0;
                 for (i = 0; i < GameForm.HardMax; i++)
                 {
                     if (GameForm.HardEnabled[i] == 2)
                     {
-                        t_ += GameForm.HardSyukka[i];
+                        totalSyukka += GameForm.HardSyukka[i];
                     }
                 }
 
@@ -676,7 +676,7 @@ namespace form
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1130], 128, 138);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1131], 128, 154);
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                apdat_.frmGame_.DrawString(g, (GameForm.HardSyukka[GameForm.HardIndex] * 100L / t_) + "%", 210, 138, 1);
+                apdat_.frmGame_.DrawString(g, (GameForm.HardSyukka[GameForm.HardIndex] * 100L / totalSyukka) + "%", 210, 138, 1);
                 string date = ((GameForm.HardDay[GameForm.HardIndex] / 48) + 1) + "\t" + ((GameForm.HardDay[GameForm.HardIndex] / 4 - (GameForm.HardDay[GameForm.HardIndex] / 48) * 12) + 1) + "\t" + ((GameForm.HardDay[GameForm.HardIndex] % 4) + 1);
                 apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1053], date), 210, 170, 1);
 
@@ -744,7 +744,7 @@ namespace form
 
                     }
 
-                    g.SetClip(24, (113 + 24 * i - 12 - 6), 16, 20);
+                    g.SetClip(24, 113 + 24 * i - 12 - 6, 16, 20);
                     if (i == 0)
                     {
                         apdat_.frmGame_.DrawHuman(g, 24, 113 + 24 * i - 12 - 6, 4, 0, 4);
@@ -781,7 +781,7 @@ namespace form
                         apdat_.frmGame_.SoundPlay(1, 0);
                     }
 
-                    int mv = 0;
+                    int slideY = 0;
                     GameForm.FormTime2++;
 
                     if (GameForm.FormTime2 > 6)
@@ -789,14 +789,14 @@ namespace form
                         GameForm.FormTime2 = 6;
                     }
 
-                    mv = 12 * GameForm.FormTime2 / 6;
+                    slideY = 12 * GameForm.FormTime2 / 6;
 
-                    g.SetClip(97, (199), 20, 11);
+                    g.SetClip(97, 199, 20, 11);
                     if (GameForm.GameCrossTen[GameForm.GameIndex] / 10 > 0)
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 97, 187 + mv, 131 + GameForm.GameCrossTen[GameForm.GameIndex] / 10 * 10, 30, 10, 11);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 97, 187 + slideY, 131 + GameForm.GameCrossTen[GameForm.GameIndex] / 10 * 10, 30, 10, 11);
                     }
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 107, 187 + mv, 131 + GameForm.GameCrossTen[GameForm.GameIndex] % 10 * 10, 30, 10, 11);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 107, 187 + slideY, 131 + GameForm.GameCrossTen[GameForm.GameIndex] % 10 * 10, 30, 10, 11);
                     g.SetClip(0, 0, 240, 240);
 
                     if (bririlin.unity.util.Language.Japanese()) {
@@ -805,7 +805,7 @@ namespace form
                         apdat_.frmGame_.DrawString(g, GameForm.TextFile[2063], 113, 210, -1);
                     }
 
-                    if (GameForm.GameCrossTen[GameForm.GameIndex] >= 32)
+                    if (GameForm.GameCrossTen[GameForm.GameIndex] >= GameForm.CrossDendo)
                     {
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 162, 75, 67, 161, 54, 14);
 
@@ -851,7 +851,7 @@ namespace form
                     apdat_.frmGame_.SetImage_Hardware(GameForm.imgHard[GameForm.GameHardGraph[GameForm.GameIndex]], GameForm.GameHardGraph[GameForm.GameIndex]);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgHard[GameForm.GameHardGraph[GameForm.GameIndex]], 28, 106, 0, 0, GameForm.imgHard[GameForm.GameHardGraph[GameForm.GameIndex]].GetWidth(), GameForm.imgHard[GameForm.GameHardGraph[GameForm.GameIndex]].GetHeight());
 
-                    if (GameForm.GameCrossTen[GameForm.GameIndex] >= 32)
+                    if (GameForm.GameCrossTen[GameForm.GameIndex] >= GameForm.CrossDendo)
                     {
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 41, 96, 67, 161, 54, 14);
 
@@ -867,14 +867,14 @@ namespace form
 
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     if (bririlin.unity.util.Language.Japanese()) {
-                        g.SetClip(0f, 0f, 136, 240);
+                        g.SetClip(0, 0, 136, 240);
                         apdat_.frmGame_.DrawString(g, GameForm.GameTitle[GameForm.GameIndex], 30, 82);
-                        g.SetClip(0f, 0f, 240, 240);
+                        g.SetClip(0, 0, 240, 240);
                         apdat_.frmGame_.DrawString(g, GameForm.JG_hon(GameForm.GameSyukka[GameForm.GameIndex]), 210, 82, 1);
                     } else {
-                        g.SetClip(0f, 0f, 120, 240);
+                        g.SetClip(0, 0, 120, 240);
                         apdat_.frmGame_.DrawString(g, GameForm.GameTitle[GameForm.GameIndex], 20 , 82);
-                        g.SetClip(0f, 0f, 240, 240);
+                        g.SetClip(0, 0, 240, 240);
                         apdat_.frmGame_.DrawString(g, GameForm.JG_hon(GameForm.GameSyukka[GameForm.GameIndex]), 222, 82, 1);
                     }
 
@@ -903,7 +903,7 @@ namespace form
                     {
                         t = GameForm.TextFile[1067];
                     }
-                    else if (GameForm.GameTopChart[GameForm.GameIndex] == (31))
+                    else if (GameForm.GameTopChart[GameForm.GameIndex] == 31)
                     {
                         t = GameForm.TextFile[1068];
                     }
@@ -912,13 +912,13 @@ namespace form
                         t = bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1062], JString.ValueOf(GameForm.GameTopChart[GameForm.GameIndex]));
                     }
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    int ts;
+                    int ux;
                     if (bririlin.unity.util.Language.Japanese()) {
-                        ts = 0;
+                        ux = 0;
                     } else {
-                        ts = 6;
+                        ux = 6;
                     }
-                    apdat_.frmGame_.DrawString(g, t, (210 + ts), 210, 1);
+                    apdat_.frmGame_.DrawString(g, t, 210 + ux, 210, 1);
                     apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1065], JString.ValueOf(GameForm.GameCrossTen[GameForm.GameIndex])), 210, 145, 1);
 
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 120, 95, 70, 69, 14, 14);
@@ -944,7 +944,7 @@ namespace form
                     GameForm.EventTextTime += 49;
                 }
 
-                g.SetColor(Graphics.GetColorOfRGB((255), (255), (255)));
+                g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
                 apdat_.frmGame_.FillRect(g, 20, 158, 200, 49);
 
                 GameForm.EventTextTime++;
@@ -953,9 +953,9 @@ namespace form
                 {
                     k = 49;
                 }
-                g.SetClip(20, 158f, 200f, (float)k);
+                g.SetClip(20, 158, 200, k);
 
-                int fon = GameForm.font.GetSize();
+                int fontSize = GameForm.font.GetSize();
 
                 if (bririlin.unity.util.Language.Japanese()) {
                 } else {
@@ -967,17 +967,17 @@ namespace form
 
                 if (GameForm.EventStringCenter == 0)
                 {
-                    int tt = 0;
+                    int maxWidth = 0;
 
                     for (i = 0; i < 3; i++)
                     {
-                        if (tt < GameForm.font.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i]))
+                        if (maxWidth < GameForm.font.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i]))
                         {
-                            tt = GameForm.font.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i]);
+                            maxWidth = GameForm.font.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i]);
                         }
                     }
 
-                    px = 120 - tt / 2;
+                    px = 120 - maxWidth / 2;
                     if (px < 22)
                     {
                         px = 22;
@@ -988,9 +988,9 @@ namespace form
                         g.SetColor(Graphics.GetColorOfRGB(220, 240, 255));
 
                         if (bririlin.unity.util.Language.Japanese()) {
-                            apdat_.frmGame_.DrawString(g, GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120 - tt / 2, 108 + 16 * (4 + i) + 1);
+                            apdat_.frmGame_.DrawString(g, GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120 - maxWidth / 2, 108 + 16 * (4 + i) + 1);
                             g.SetColor(Graphics.GetColorOfRGB(30, 70, 170));
-                            apdat_.frmGame_.DrawString(g, GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120 - tt / 2, 108 + 16 * (4 + i));
+                            apdat_.frmGame_.DrawString(g, GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], 120 - maxWidth / 2, 108 + 16 * (4 + i));
                         } else {
                             apdat_.frmGame_.DrawStringS(g, GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + i], px, 108 + 16 * (4 + i) + 1);
                             g.SetColor(Graphics.GetColorOfRGB(30, 70, 170));
@@ -1018,14 +1018,14 @@ namespace form
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1917], 88, 204, -1);
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1918], 152, 204, -1);
-                    surface.GameView.AddTouch(g, 3, 56, 183, 64, 32, 1114112);
-                    surface.GameView.AddTouch(g, 3, 120, 183, 64, 32, 1114113);
+                    surface.GameView.AddTouch(g, 3, 56, 183, 64, 32, TYPE_EVENT_YESNO);
+                    surface.GameView.AddTouch(g, 3, 120, 183, 64, 32, TYPE_EVENT_YESNO | 1);
                 }
                 else
                 {
                     if (GameForm.EventTextTime >= 17 && GameForm.KeyAnimeT / 3 % 2 == 0)
                     {
-                        if ((((px <= 22) && (px + GameForm.font.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2]) >= 208))))
+                        if (px <= 22 && px + GameForm.font.StringWidth(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2]) >= 208)
                         {
                             g.SetClip(208, 209, 214, 212);
                             apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 208, 209, 60, 0, 6, 3);
@@ -1039,7 +1039,7 @@ namespace form
 
                 if (bririlin.unity.util.Language.Japanese()) {
                 } else {
-                    GameForm.font.SetSize(fon);
+                    GameForm.font.SetSize(fontSize);
                     g.SetFont(GameForm.font);
                 }
                 g.SetClip(0, 0, 240, 240);
@@ -1053,8 +1053,8 @@ namespace form
             {
                 DrawWindow(g, 220, 170, 11, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1140], GameForm.SyainName[GameForm.SyainIndex]));
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                string sql = GameForm.JobTypeName[GameForm.SyainJobType[GameForm.SyainIndex]] + "\t" + GameForm.SyainJobLevel[GameForm.SyainIndex][GameForm.SyainJobType[GameForm.SyainIndex]];
-                apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1141], sql), 120, 82, -1);
+                string args = GameForm.JobTypeName[GameForm.SyainJobType[GameForm.SyainIndex]] + "\t" + GameForm.SyainJobLevel[GameForm.SyainIndex][GameForm.SyainJobType[GameForm.SyainIndex]];
+                apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1141], args), 120, 82, -1);
 
                 x = 140;
                 y = 106;
@@ -1068,10 +1068,10 @@ namespace form
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 for (i = 0; i < 4; i++)
                 {
-                    apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i) + "", x + 2 + 84 - 46 + 3, y + 16 * (1 + i), 1);
+                    apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i), x + 2 + 84 - 46 + 3, y + 16 * (1 + i), 1);
                     if (GameForm.FormY + GameForm.StatusY < GameForm.JobListMax)
                     {
-                        apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i, GameForm.JobList[GameForm.FormY + GameForm.StatusY]) + "", x + 2 + 84 - 46 + 3 + 5 + 24, y + 16 * (1 + i), 1);
+                        apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i, GameForm.JobList[GameForm.FormY + GameForm.StatusY]), x + 2 + 84 - 46 + 3 + 5 + 24, y + 16 * (1 + i), 1);
 
                         if (apdat_.frmGame_.ParaData(GameForm.SyainIndex, i) < apdat_.frmGame_.ParaData(GameForm.SyainIndex, i, GameForm.JobList[GameForm.FormY + GameForm.StatusY]))
                         {
@@ -1089,13 +1089,13 @@ namespace form
                 }
 
                 g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
-                int my;
+                int ux;
                 if (bririlin.unity.util.Language.Japanese()) {
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1143], 154, 100);
-                    my = 0;
+                    ux = 0;
                 } else {
                     apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[1143], 178, 100, -1);
-                    my = 3;
+                    ux = 3;
                 }
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1144], 27, 100);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 95, 89, 73, 84, 13, 10);
@@ -1103,11 +1103,11 @@ namespace form
                 x = 27;
                 y = 122;
                 DrawBox(g, x - 27 + 5 + 12, y - 94 + 73, x - 27 + 216 - 12 - 5 + 12 + 8 - 96, y - 122 + 183 + 12 + 16);
-                surface.GameView.AddTouch(g, 12, 123, 102, 3, 107, 1048576, bririlin.unity.surface.TouchOption.Create(GameForm.JobListMax, 6));
+                surface.GameView.AddTouch(g, 12, 123, 102, 3, 107, TYPE_ON_FORM, bririlin.unity.surface.TouchOption.Create(GameForm.JobListMax, 6));
 
                 g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                 apdat_.frmGame_.FillRect(g, x, y + 16 * GameForm.StatusY - 13, 90, 14);
-                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 82 + GameForm.KeyAnimeT / 3 % 2 + my, y + 16 * GameForm.StatusY - 13 + 2, 66, 0, 16, 10);
+                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 82 + GameForm.KeyAnimeT / 3 % 2 + ux, y + 16 * GameForm.StatusY - 13 + 2, 66, 0, 16, 10);
 
                 for (i = 0; i < 6; i++)
                 {
@@ -1130,7 +1130,7 @@ namespace form
                         }
                     }
 
-                    surface.GameView.AddTouch(g, 11, x, y + 16 * i - 13, 90, 14, 917504 | i, GameForm.FormY + i < GameForm.JobListMax ? bririlin.unity.surface.TouchOption.Create(16).Margin(27, 0, 3, 2) : null);
+                    surface.GameView.AddTouch(g, 11, x, y + 16 * i - 13, 90, 14, TYPE_STATUS_Y | i, GameForm.FormY + i < GameForm.JobListMax ? bririlin.unity.surface.TouchOption.Create(16).Margin(27, 0, 3, 2) : null);
                 }
 
                 apdat_.frmGame_.DrawHuman(g, 202, 180, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 8 + GameForm.KeyAnimeT / 3 % 2, 0);
@@ -1145,7 +1145,7 @@ namespace form
             }
             if (GameForm.ModeForm == 27)
             {
-                int tfc = -1;
+                int fuki = -1;
 
                 if (GameForm.FormTime > 0)
                 {
@@ -1182,21 +1182,21 @@ namespace form
                 }
                 else
                 {
-                    int tz;
+                    int bannerH;
 
-                    tz = (GameForm.FormTime - 1) * 2;
-                    if (tz > 12)
+                    bannerH = (GameForm.FormTime - 1) * 2;
+                    if (bannerH > 12)
                     {
-                        tz = 12;
+                        bannerH = 12;
                     }
 
                     if (GameForm.FormUnload == 1)
                     {
-                        tfc = 21;
+                        fuki = 21;
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 36, 112 - tz / 2, 15, 161, 52, tz);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 36, 112 - bannerH / 2, 15, 161, 52, bannerH);
                     }
 
                     g.SetColor(Graphics.GetColorOfRGB(241, 248, 240));
@@ -1217,11 +1217,11 @@ namespace form
                     {
                         if (GameForm.FormTime > i * 20 + 30)
                         {
-                            apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i, GameForm.SyainJobType[GameForm.SyainIndex], GameForm.LevelUpData[i]) + "", 184, 97 + 16 * (1 + i), 1);
+                            apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i, GameForm.SyainJobType[GameForm.SyainIndex], GameForm.LevelUpData[i]), 184, 97 + 16 * (1 + i), 1);
                         }
                         else
                         {
-                            apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i) + "", 184, 97 + 16 * (1 + i), 1);
+                            apdat_.frmGame_.DrawString(g, "" + apdat_.frmGame_.ParaData(GameForm.SyainIndex, i), 184, 97 + 16 * (1 + i), 1);
                         }
                     }
 
@@ -1265,7 +1265,7 @@ namespace form
                             {
                                 k = 12;
                             }
-                            g.SetClip(20, (97 + 16 * (1 + i) - 12 - 2), 200, 15);
+                            g.SetClip(20, 97 + 16 * (1 + i) - 12 - 2, 200, 15);
                             apdat_.frmGame_.DrawString(g, t, 190, 97 + 16 * (1 + i) - 12 + k);
                             g.SetClip(0, 0, 240, 240);
                         }
@@ -1279,12 +1279,12 @@ namespace form
 
                 if (GameForm.FormTime > 100)
                 {
-                    int qg;
+                    int slideY;
 
-                    qg = (GameForm.FormTime - 100 - 1) * 2;
-                    if (qg > 12)
+                    slideY = (GameForm.FormTime - 100 - 1) * 2;
+                    if (slideY > 12)
                     {
-                        qg = 12;
+                        slideY = 12;
                     }
 
                     if (GameForm.FormTime > 100 + 18)
@@ -1298,10 +1298,10 @@ namespace form
                         surface.GameView.AddTouch(g, 2, 0, 0, 240, view_.GetGameHeight());
                     }
 
-                    g.SetClip(20, (172), 200, 15);
+                    g.SetClip(20, 172, 200, 15);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     t = YEN("万", GameForm.SyainKyuryo[GameForm.SyainIndex] * 100 / 100) + "\t" + YEN("万", GameForm.SyainKyuryo[GameForm.SyainIndex] * 120 / 100);
-                    apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1145], t), 120, (174 + qg), -1);
+                    apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1145], t), 120, 174 + slideY, -1);
                     g.SetClip(0, 0, 240, 240);
                 }
                 else if (GameForm.FormTime > 1)
@@ -1311,11 +1311,11 @@ namespace form
                     apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1142], t), 120, 186, -1);
                 }
 
-                if (tfc >= 0)
+                if (fuki >= 0)
                 {
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 62 - (GameForm.FukiWX[tfc] + 24) / 2, 103, 0, 195, (GameForm.FukiWX[tfc] + 24) / 2 + 1, 18);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 62 - (GameForm.FukiWX[tfc] + 24) / 2 + (GameForm.FukiWX[tfc] + 24) - (GameForm.FukiWX[tfc] + 24) / 2, 103, 72 - (GameForm.FukiWX[tfc] + 24) / 2, 195, (GameForm.FukiWX[tfc] + 24) / 2, 18);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgFukidasi, 62 - (GameForm.FukiWX[tfc] + 24) / 2 + 12, 107, GameForm.FukiCX[tfc], GameForm.FukiCY[tfc], GameForm.FukiWX[tfc], 10);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 62 - (GameForm.FukiWX[fuki] + 24) / 2, 103, 0, 195, (GameForm.FukiWX[fuki] + 24) / 2 + 1, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 62 - (GameForm.FukiWX[fuki] + 24) / 2 + (GameForm.FukiWX[fuki] + 24) - (GameForm.FukiWX[fuki] + 24) / 2, 103, 72 - (GameForm.FukiWX[fuki] + 24) / 2, 195, (GameForm.FukiWX[fuki] + 24) / 2, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgFukidasi, 62 - (GameForm.FukiWX[fuki] + 24) / 2 + 12, 107, GameForm.FukiCX[fuki], GameForm.FukiCY[fuki], GameForm.FukiWX[fuki], 10);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 60, 119, 95, 0, 5, 4);
                 }
             }
@@ -1325,7 +1325,7 @@ namespace form
 
                 DrawBox(g, 18, 85, 220, 179);
 
-                surface.GameView.AddTouch(g, 12, 220, 86, 3, 91, 1048576, bririlin.unity.surface.TouchOption.Create(GameForm.ListMax, 5));
+                surface.GameView.AddTouch(g, 12, 220, 86, 3, 91, TYPE_ON_FORM, bririlin.unity.surface.TouchOption.Create(GameForm.ListMax, 5));
 
                 g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                 apdat_.frmGame_.FillRect(g, 27, 106 + 16 * GameForm.StatusY - 13, 186, 14);
@@ -1343,7 +1343,7 @@ namespace form
                         apdat_.frmGame_.DrawString(g, YEN("万", GameForm.ZyuchuHousyu[GameForm.List[GameForm.FormY + i]]), 209, 106 + 16 * i, 1);
                     }
 
-                    surface.GameView.AddTouch(g, 11, 27, 106 + 16 * i - 13, 186, 14, 917504 | i, GameForm.FormY + i < GameForm.ListMax ? bririlin.unity.surface.TouchOption.Create(16).Margin(27, 0, 3, 2) : null);
+                    surface.GameView.AddTouch(g, 11, 27, 106 + 16 * i - 13, 186, 14, TYPE_STATUS_Y | i, GameForm.FormY + i < GameForm.ListMax ? bririlin.unity.surface.TouchOption.Create(16).Margin(27, 0, 3, 2) : null);
                 }
 
                 if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax)
@@ -1352,26 +1352,26 @@ namespace form
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1077], 29, 194);
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[1147], 29, 211);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1055], JString.ValueOf((GameForm.ZyuchuSimekiri[GameForm.List[GameForm.FormY + GameForm.StatusY]]))), 101, 194, 1);
+                    apdat_.frmGame_.DrawString(g, bririlin.unity.util.StringUtil.Replace(GameForm.TextFile[1055], JString.ValueOf(GameForm.ZyuchuSimekiri[GameForm.List[GameForm.FormY + GameForm.StatusY]])), 101, 194, 1);
                     apdat_.frmGame_.DrawString(g, YEN("万", GameForm.ZyuchuHousyu[GameForm.List[GameForm.FormY + GameForm.StatusY]]), 101, 211, 1);
 
-                    int qr = 0;
+                    int row = 0;
                     for (j = 0; j < 4; j++)
                     {
                         if (GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] > 0)
                         {
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110, 179 + 17 * qr, 132 + 18 * j, 111, 18, 18);
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 132, 182 + 17 * qr + 1, 120, 50 + 11 * j, 48, 11);
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 200, 183 + 17 * qr, GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] % 10 * 10, 139, 10, 11);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110, 179 + 17 * row, 132 + 18 * j, 111, 18, 18);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 132, 182 + 17 * row + 1, 120, 50 + 11 * j, 48, 11);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 200, 183 + 17 * row, GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] % 10 * 10, 139, 10, 11);
                             if (GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] >= 10)
                             {
-                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 191, 183 + 17 * qr, GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] / 10 % 10 * 10, 139, 10, 11);
+                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 191, 183 + 17 * row, GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] / 10 % 10 * 10, 139, 10, 11);
                             }
                             if (GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] >= 100)
                             {
-                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 182, 183 + 17 * qr, GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] / 100 % 10 * 10, 139, 10, 11);
+                                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 182, 183 + 17 * row, GameForm.ZyuchuPara[GameForm.List[GameForm.FormY + GameForm.StatusY]][j] / 100 % 10 * 10, 139, 10, 11);
                             }
-                            qr += 1;
+                            row += 1;
                         }
                     }
                 }

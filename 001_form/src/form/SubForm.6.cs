@@ -10,13 +10,12 @@ namespace form {
     /// </summary>
     public partial class SubForm : MyFormBase {
 
-        public void _draw5(Graphics g) {
+        public void DrawCompanyForms(Graphics g) {
             int i;
             int j;
             int k;
             int x;
             int y;
-            string bb = string.Empty;
             if (GameForm.ModeForm == 30) {
                 g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
                 apdat_.frmGame_.FillRect(g, 10, 10, 220, 220);
@@ -59,22 +58,22 @@ namespace form {
                         g.SetColor(Graphics.GetColorOfRGB(230, 230, 230));
                         apdat_.frmGame_.FillRect(g, x, y, 16, 32);
                     }
-                    apdat_.frmGame_.DrawHuman(g, x = 30, y = 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0);
-                    apdat_.frmGame_.DrawHuman(g, x = 48, y = 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 1);
-                    apdat_.frmGame_.DrawHuman(g, x = 66, y = 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 2);
-                    apdat_.frmGame_.DrawHuman(g, x = 84, y = 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 3);
-                    apdat_.frmGame_.DrawHuman(g, x = 30, y = 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 4);
-                    apdat_.frmGame_.DrawHuman(g, x = 48, y = 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 5);
-                    apdat_.frmGame_.DrawHuman(g, x = 66, y = 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 6);
-                    apdat_.frmGame_.DrawHuman(g, x = 84, y = 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 7);
-                    apdat_.frmGame_.DrawHuman(g, x = 30, y = 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 8);
-                    apdat_.frmGame_.DrawHuman(g, x = 48, y = 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 9);
-                    apdat_.frmGame_.DrawHuman(g, x = 66, y = 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 10);
-                    apdat_.frmGame_.DrawHuman(g, x = 84, y = 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 11);
-                    apdat_.frmGame_.DrawHuman(g, x = 30, y = 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 12);
-                    apdat_.frmGame_.DrawHuman(g, x = 48, y = 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 13);
-                    apdat_.frmGame_.DrawHuman(g, x = 66, y = 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 14);
-                    apdat_.frmGame_.DrawHuman(g, x = 84, y = 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 15);
+                    apdat_.frmGame_.DrawHuman(g, 30, 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 0);
+                    apdat_.frmGame_.DrawHuman(g, 48, 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 1);
+                    apdat_.frmGame_.DrawHuman(g, 66, 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 2);
+                    apdat_.frmGame_.DrawHuman(g, 84, 20, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 3);
+                    apdat_.frmGame_.DrawHuman(g, 30, 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 4);
+                    apdat_.frmGame_.DrawHuman(g, 48, 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 5);
+                    apdat_.frmGame_.DrawHuman(g, 66, 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 6);
+                    apdat_.frmGame_.DrawHuman(g, 84, 54, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 7);
+                    apdat_.frmGame_.DrawHuman(g, 30, 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 8);
+                    apdat_.frmGame_.DrawHuman(g, 48, 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 9);
+                    apdat_.frmGame_.DrawHuman(g, 66, 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 10);
+                    apdat_.frmGame_.DrawHuman(g, 84, 88, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 11);
+                    apdat_.frmGame_.DrawHuman(g, 30, 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 12);
+                    apdat_.frmGame_.DrawHuman(g, 48, 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 13);
+                    apdat_.frmGame_.DrawHuman(g, 66, 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 14);
+                    apdat_.frmGame_.DrawHuman(g, 84, 122, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 15);
                     x = 30;
                     y = 20;
                     if (GameForm.DebugVisSyurui == 0) {
@@ -127,28 +126,28 @@ namespace form {
                 else if (GameForm.DebugHumanMode == 1) {
                     x = 30 - GameForm.StatusX * 18;
                     y = 20 - GameForm.StatusY * 34;
-                    for (i = 0; i < 25; i++) {
-                        for (j = 0; j < 48; j++) {
+                    for (i = 0; i < GameForm.DebugBodyMax; i++) {
+                        for (j = 0; j < GameForm.DebugFaceMax; j++) {
                             apdat_.frmGame_.DrawHuman(g, x + i * 18, y + j * 32, j, i, GameForm.DebugHumanDirec * 4 + GameForm.KeyAnimeT / 6 % 2);
                         }
                     }
-                    for (i = 0; i < 25; i++) {
+                    for (i = 0; i < GameForm.DebugBodyMax; i++) {
                         g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-                        apdat_.frmGame_.DrawString(g, i + (bb), x + i * 18 + 4 - 1, 14);
-                        apdat_.frmGame_.DrawString(g, i + (bb), x + i * 18 + 4 + 1, 14);
-                        apdat_.frmGame_.DrawString(g, i + (bb), x + i * 18 + 4, 13);
-                        apdat_.frmGame_.DrawString(g, i + (bb), x + i * 18 + 4, 15);
+                        apdat_.frmGame_.DrawString(g, i + "", x + i * 18 + 4 - 1, 14);
+                        apdat_.frmGame_.DrawString(g, i + "", x + i * 18 + 4 + 1, 14);
+                        apdat_.frmGame_.DrawString(g, i + "", x + i * 18 + 4, 13);
+                        apdat_.frmGame_.DrawString(g, i + "", x + i * 18 + 4, 15);
                         g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
-                        apdat_.frmGame_.DrawString(g, i + (bb), x + i * 18 + 4, 14);
+                        apdat_.frmGame_.DrawString(g, i + "", x + i * 18 + 4, 14);
                     }
-                    for (i = 0; i < 48; i++) {
+                    for (i = 0; i < GameForm.DebugFaceMax; i++) {
                         g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-                        apdat_.frmGame_.DrawString(g, i + (bb), 3, y + i * 32 + 12 + 8);
-                        apdat_.frmGame_.DrawString(g, i + (bb), 5, y + i * 32 + 12 + 8);
-                        apdat_.frmGame_.DrawString(g, i + (bb), 4, y + i * 32 + 12 + 8 - 1);
-                        apdat_.frmGame_.DrawString(g, i + (bb), 4, y + i * 32 + 12 + 8 + 1);
+                        apdat_.frmGame_.DrawString(g, i + "", 3, y + i * 32 + 12 + 8);
+                        apdat_.frmGame_.DrawString(g, i + "", 5, y + i * 32 + 12 + 8);
+                        apdat_.frmGame_.DrawString(g, i + "", 4, y + i * 32 + 12 + 8 - 1);
+                        apdat_.frmGame_.DrawString(g, i + "", 4, y + i * 32 + 12 + 8 + 1);
                         g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
-                        apdat_.frmGame_.DrawString(g, i + (bb), 4, y + i * 32 + 12 + 8);
+                        apdat_.frmGame_.DrawString(g, i + "", 4, y + i * 32 + 12 + 8);
                     }
                 }
             }
@@ -157,16 +156,16 @@ namespace form {
                 DrawBox(g, 18, 85, 219, 195);
                 surface.GameView.AddTouch(g, 23, 30 - GameForm.KeyAnimeT / 2 % 3, 50, 4, 8, 16, new TouchOption().Margin(35, 35, 30, 30));
                 surface.GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 2 % 3, 50, 4, 8, 18, new TouchOption().Margin(35, 35, 30, 30));
-                int[] ush = new int[10];
+                int[] bestOrder = new int[10];
                 for (i = 0; i < GameForm.BestListMax; i++) {
-                    ush[i] = i;
+                    bestOrder[i] = i;
                 }
                 for (i = 0; i < GameForm.BestListMax; i++) {
                     for (j = i; j > 0; j--) {
-                        if (GameForm.KaishaBestHonsu[ush[j]] > GameForm.KaishaBestHonsu[ush[j - 1]]) {
-                            k = ush[j - 1];
-                            ush[j - 1] = ush[j];
-                            ush[j] = k;
+                        if (GameForm.KaishaBestHonsu[bestOrder[j]] > GameForm.KaishaBestHonsu[bestOrder[j - 1]]) {
+                            k = bestOrder[j - 1];
+                            bestOrder[j - 1] = bestOrder[j];
+                            bestOrder[j] = k;
                         }
                         else {
                             break;
@@ -219,8 +218,8 @@ namespace form {
                         else {
                             apdat_.frmGame_.DrawStringS(g, StringUtil.Replace(GameForm.TextFile[1052], UNI("人", GameForm.GameDexSaiko)), 218, 210, 1);
                         }
-                        apdat_.frmGame_.DrawString(g, GameForm.KaishaFanMax + (bb), 208, 108, 1);
-                        apdat_.frmGame_.DrawString(g, GameForm.KaishaNinki + (bb), 120, 108, 1);
+                        apdat_.frmGame_.DrawString(g, GameForm.KaishaFanMax + "", 208, 108, 1);
+                        apdat_.frmGame_.DrawString(g, GameForm.KaishaNinki + "", 120, 108, 1);
                         if (Language.Japanese()) {
                             apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1190], JString.ValueOf(GameForm.GameMax)), 120, 127, 1);
                             apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1190], JString.ValueOf(GameForm.KaishaDendou)), 120, 146, 1);
@@ -231,10 +230,10 @@ namespace form {
                         }
                         apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1070], JString.ValueOf(zyanru)), 208, 127, 1);
                         apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1070], JString.ValueOf(naiyo)), 208, 146, 1);
-                        int uh = 0;
+                        int syusi = 0;
                         for (j = 0; j < GameForm.SyusiList.Length; j++) {
-                            uh += GameForm.SyusiList[j][0][0];
-                            uh -= GameForm.SyusiList[j][1][0];
+                            syusi += GameForm.SyusiList[j][0][0];
+                            syusi -= GameForm.SyusiList[j][1][0];
                         }
                         g.SetColor(Graphics.GetColorOfRGB(180, 200, 255));
                         if (Language.Japanese()) {
@@ -244,22 +243,22 @@ namespace form {
                             apdat_.frmGame_.FillRect(g, 119, 108 + 19 * (3 + GameForm.StatusY) - 12 - 1, 91, 14);
                         }
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                        apdat_.frmGame_.DrawString(g, GameForm.JG_hon(GameForm.KaishaBestHonsu[ush[0]]), 208, 165, 1);
+                        apdat_.frmGame_.DrawString(g, GameForm.JG_hon(GameForm.KaishaBestHonsu[bestOrder[0]]), 208, 165, 1);
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                        if (uh < 0) {
+                        if (syusi < 0) {
                             g.SetColor(Graphics.GetColorOfRGB(255, 0, 0));
                         }
-                        apdat_.frmGame_.DrawString(g, YEN("万", uh), 208, 184, 1);
+                        apdat_.frmGame_.DrawString(g, YEN("万", syusi), 208, 184, 1);
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 210 - GameForm.KeyAnimeT / 2 % 3, 108 + 19 * (3 + GameForm.StatusY) - 12 + 2, 66, 0, 16, 10);
                     }
-                    surface.GameView.AddTouch(g, 3, 104, 147, 106, 24, 917504);
-                    surface.GameView.AddTouch(g, 3, 104, 166, 106, 24, 917505);
+                    surface.GameView.AddTouch(g, 3, 104, 147, 106, 24, TYPE_STATUS_Y);
+                    surface.GameView.AddTouch(g, 3, 104, 166, 106, 24, TYPE_STATUS_Y | 1);
                 }
                 else if (GameForm.FormX == 1) {
                     // レベル表示
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    string uy = GameForm.KaishaName + "\t" + UNI(string.Empty, GameForm.KaishaFanMax);
-                    apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[2060], uy), 120, 82, -1);
+                    string args = GameForm.KaishaName + "\t" + UNI(string.Empty, GameForm.KaishaFanMax);
+                    apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[2060], args), 120, 82, -1);
                     DrawFan(g);
                     if (Language.Japanese()) {
                         apdat_.frmGame_.DrawString(g, GameForm.TextFile[2022], 30, 210);
@@ -267,11 +266,11 @@ namespace form {
                     else {
                         apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[2022], 30, 210);
                     }
-                    int yo = 0;
+                    int rate = 0;
                     if (GameForm.GameKakoZinko > 0) {
-                        yo = GameForm.KaishaFanMax * 100 / GameForm.GameKakoZinko - 100;
+                        rate = GameForm.KaishaFanMax * 100 / GameForm.GameKakoZinko - 100;
                     }
-                    if (yo > 0 && GameForm.GameKakoZinko > 0) {
+                    if (rate > 0 && GameForm.GameKakoZinko > 0) {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 255));
                         if (Language.Japanese()) {
                             apdat_.frmGame_.DrawString(g, "+ " + (GameForm.KaishaFanMax * 100 / GameForm.GameKakoZinko - 100) + "%", 204, 210, 1);
@@ -280,7 +279,7 @@ namespace form {
                             apdat_.frmGame_.DrawStringS(g, "+ " + (GameForm.KaishaFanMax * 100 / GameForm.GameKakoZinko - 100) + "%", 204, 210, 1);
                         }
                     }
-                    else if (yo < 0 && GameForm.GameKakoZinko > 0) {
+                    else if (rate < 0 && GameForm.GameKakoZinko > 0) {
                         g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
                         if (Language.Japanese()) {
                             apdat_.frmGame_.DrawString(g, "- " + -(GameForm.KaishaFanMax * 100 / GameForm.GameKakoZinko - 100) + "%", 204, 210, 1);
@@ -289,7 +288,7 @@ namespace form {
                             apdat_.frmGame_.DrawStringS(g, "- " + -(GameForm.KaishaFanMax * 100 / GameForm.GameKakoZinko - 100) + "%", 204, 210, 1);
                         }
                     }
-                    else if (yo == 0) {
+                    else if (rate == 0) {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                         if (GameForm.GameKakoZinko == 0) {
                             if (Language.Japanese()) {
@@ -310,70 +309,70 @@ namespace form {
                     }
                     for (i = 0; i < 10; i++) {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                        apdat_.frmGame_.DrawString(g, GameForm.GameZinko[i % 5][i / 5] + (bb), 32 + 6 * (11 + 11 * (i / 5)), 106 + 17 * (i % 5) + 6 + 7, 1);
-                        int uml = 0;
+                        apdat_.frmGame_.DrawString(g, GameForm.GameZinko[i % 5][i / 5] + "", 32 + 6 * (11 + 11 * (i / 5)), 106 + 17 * (i % 5) + 6 + 7, 1);
+                        int barLength = 0;
                         if (GameForm.GameZinko[i % 5][i / 5] < 300) {
-                            uml = 24 * GameForm.GameZinko[i % 5][i / 5] / 300;
+                            barLength = 24 * GameForm.GameZinko[i % 5][i / 5] / 300;
                         }
                         else if (GameForm.GameZinko[i % 5][i / 5] < 500) {
-                            uml = 24 + 6 * (GameForm.GameZinko[i % 5][i / 5] - 300) / 200;
+                            barLength = 24 + 6 * (GameForm.GameZinko[i % 5][i / 5] - 300) / 200;
                         }
                         else {
-                            uml = 30 + 8 * (GameForm.GameZinko[i % 5][i / 5] - 500) / 499;
+                            barLength = 30 + 8 * (GameForm.GameZinko[i % 5][i / 5] - 500) / 499;
                         }
-                        if (uml == 0 && GameForm.GameZinko[i % 5][i / 5] > 0) {
-                            uml = 1;
+                        if (barLength == 0 && GameForm.GameZinko[i % 5][i / 5] > 0) {
+                            barLength = 1;
                         }
-                        if (uml > 0) {
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 35 + 6 * (11 + 11 * (i / 5)), 110 + 17 * (i % 5), 134, 148, uml, 8);
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 35 + 6 * (11 + 11 * (i / 5)), 110 + 17 * (i % 5), 134, 156, uml, 8);
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 35 + 6 * (11 + 11 * (i / 5)) + uml, 110 + 17 * (i % 5), 185, 148, 1, 8);
+                        if (barLength > 0) {
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 35 + 6 * (11 + 11 * (i / 5)), 110 + 17 * (i % 5), 134, 148, barLength, 8);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 35 + 6 * (11 + 11 * (i / 5)), 110 + 17 * (i % 5), 134, 156, barLength, 8);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 35 + 6 * (11 + 11 * (i / 5)) + barLength, 110 + 17 * (i % 5), 185, 148, 1, 8);
                         }
                     }
                 }
                 else if (GameForm.FormX == 2) {
                     // 開発リスト
-                    surface.GameView.AddTouch(g, 12, 219, 86, 3, 108, 1048576, TouchOption.Create(GameForm.HardListMax, 6));
+                    surface.GameView.AddTouch(g, 12, 219, 86, 3, 108, TYPE_ON_FORM, TouchOption.Create(GameForm.HardListMax, 6));
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     apdat_.frmGame_.DrawString(g, GameForm.TextFile[2057], 120, 82, -1);
-                    int wl = 0;
-                    int xl = 0;
+                    int syukkaTotal = 0;
+                    int syukkaMax = 0;
                     for (i = 0; i < GameForm.HardListMax; i++) {
-                        wl += GameForm.HardSyukka[GameForm.HardList[i]];
-                        if (xl < GameForm.HardSyukka[GameForm.HardList[i]]) {
-                            xl = GameForm.HardSyukka[GameForm.HardList[i]];
+                        syukkaTotal += GameForm.HardSyukka[GameForm.HardList[i]];
+                        if (syukkaMax < GameForm.HardSyukka[GameForm.HardList[i]]) {
+                            syukkaMax = GameForm.HardSyukka[GameForm.HardList[i]];
                         }
                     }
                     g.SetColor(Graphics.GetColorOfRGB(180, 200, 255));
                     apdat_.frmGame_.FillRect(g, 25, 106 + 16 * GameForm.StatusY - 13, 187, 14);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     for (i = 0; i < 6; i++) {
-                        int zl = 0;
+                        int hardId = 0;
 
                         if (GameForm.FormY + i < GameForm.HardListMax) {
-                            zl = GameForm.HardList[GameForm.FormY + i];
+                            hardId = GameForm.HardList[GameForm.FormY + i];
                             g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
                             g.SetClip(1, 0, 95, 240);
-                            apdat_.frmGame_.DrawString(g, GameForm.HardName[zl], 26, 106 + 16 * i);
+                            apdat_.frmGame_.DrawString(g, GameForm.HardName[hardId], 26, 106 + 16 * i);
                             g.SetClip(0, 0, 240, 240);
                             if (Jp()) {
-                                apdat_.frmGame_.DrawString(g, YEN("万", GameForm.HardSyukka[zl] / 10000, false), 143, 106 + 16 * i, 1);
+                                apdat_.frmGame_.DrawString(g, YEN("万", GameForm.HardSyukka[hardId] / 10000, false), 143, 106 + 16 * i, 1);
                             }
                             else {
-                                apdat_.frmGame_.DrawString(g, YEN("K", GameForm.HardSyukka[zl] / 10000, false), 143, 106 + 16 * i, 1);
+                                apdat_.frmGame_.DrawString(g, YEN("K", GameForm.HardSyukka[hardId] / 10000, false), 143, 106 + 16 * i, 1);
                             }
                             g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                            apdat_.frmGame_.DrawString(g, GameForm.HardSyukka[zl] * 100L / wl + "%", 210, 106 + 16 * i, 1);
-                            int amn = (int)(GameForm.HardSyukka[zl] * 38L) / xl;
-                            if (amn < 3) {
-                                amn = 3;
+                            apdat_.frmGame_.DrawString(g, GameForm.HardSyukka[hardId] * 100L / syukkaTotal + "%", 210, 106 + 16 * i, 1);
+                            int barLength = (int)(GameForm.HardSyukka[hardId] * 38L) / syukkaMax;
+                            if (barLength < 3) {
+                                barLength = 3;
                             }
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 143, 96 + 16 * i, 134, 148, amn, 8);
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 143, 96 + 16 * i, 134, 156, amn, 8);
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 143 + amn, 96 + 16 * i, 185, 148, 1, 8);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 143, 96 + 16 * i, 134, 148, barLength, 8);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 143, 96 + 16 * i, 134, 156, barLength, 8);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 143 + barLength, 96 + 16 * i, 185, 148, 1, 8);
                         }
 
-                        surface.GameView.AddTouch(g, 11, 25, 106 + 16 * i - 13, 187, 14, 917504 | i,
+                        surface.GameView.AddTouch(g, 11, 25, 106 + 16 * i - 13, 187, 14, TYPE_STATUS_Y | i,
                             GameForm.FormY + i < GameForm.HardListMax ? TouchOption.Create(16).Margin(25, 0, 3, 2) : null
                         );
 
@@ -386,11 +385,11 @@ namespace form {
                 }
             }
             if (GameForm.ModeForm == 33) {
-                int[][] cof = new int[][]{ new int[]{0,111,40,133,62, 0,0,0,0}, new int[]{0,97,26,119,48,169,98, 0,0}, new int[]{0,71,0, 93,22,147,76,169,98}}; 
-                int[][] cjf = new int[][] { new int[] { 0, 66, 79, 103, 116, 0, 0, 0, 0 }, new int[] { 0, 40, 53, 77, 90, 128, 141, 0, 0 }, new int[] { 0, 26, 39, 63, 76, 114, 127, 151, 164 } };
+                int[][] deskX = new int[][]{ new int[]{0,111,40,133,62, 0,0,0,0}, new int[]{0,97,26,119,48,169,98, 0,0}, new int[]{0,71,0, 93,22,147,76,169,98}}; 
+                int[][] deskY = new int[][] { new int[] { 0, 66, 79, 103, 116, 0, 0, 0, 0 }, new int[] { 0, 40, 53, 77, 90, 128, 141, 0, 0 }, new int[] { 0, 26, 39, 63, 76, 114, 127, 151, 164 } };
                 for (i = 1; i < GameForm.KaishaZisyaMax; i++) {
-                    x = cof[GameForm.KaishaOffice][i];
-                    y = cjf[GameForm.KaishaOffice][i];
+                    x = deskX[GameForm.KaishaOffice][i];
+                    y = deskY[GameForm.KaishaOffice][i];
                     if (GameForm.FormTime == 1 && GameForm.DeskMoto == i - 1)
                     {
                         y -= 2;
@@ -400,7 +399,7 @@ namespace form {
                         g.DrawRect(x + 1, y + 1, 67, 31);
                         g.DrawRect(x + 1, y + 1, 67, 32);
                         g.DrawRect(x + 1, y + 1, 67, 33);
-                        surface.GameView.AddTouch(g, 3, x, y, 70, 36, 983040 | (i % 2) << 8 | ((i - 1) / 2) % ((GameForm.KaishaZisyaMax - 1) / 2));
+                        surface.GameView.AddTouch(g, 3, x, y, 70, 36, TYPE_INPUT_STATUS | (i % 2) << 8 | ((i - 1) / 2) % ((GameForm.KaishaZisyaMax - 1) / 2));
                     }
                     else
                     {
@@ -408,7 +407,7 @@ namespace form {
                         g.DrawRect(x, y, 69, 33);
                         g.SetColor(Graphics.GetColorOfRGB(64, 64, 255));
                         g.DrawRect(x + 1, y + 1, 67, 31);
-                        surface.GameView.AddTouch(g, 3, x, y, 69, 33, 983040 | (i % 2) << 8 | ((i - 1) / 2) % ((GameForm.KaishaZisyaMax - 1) / 2));
+                        surface.GameView.AddTouch(g, 3, x, y, 69, 33, TYPE_INPUT_STATUS | (i % 2) << 8 | ((i - 1) / 2) % ((GameForm.KaishaZisyaMax - 1) / 2));
                     }
                     if (1 - GameForm.StatusX + GameForm.StatusY * 2 == i - 1)
                     {
@@ -452,8 +451,8 @@ namespace form {
                 }
                 g.SetOrigin((view_.GetGameWidth() - 240) / 2, view_.GetGameHeight() - 240);
                 g.ClearClip();
-                int new1 = 1 - GameForm.StatusX + GameForm.StatusY * 2 + 1;
-                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, cof[GameForm.KaishaOffice][new1] + 64 + GameForm.KeyAnimeT / 3 % 2, cjf[GameForm.KaishaOffice][new1] + 18, 66, 0, 16, 10);
+                int cursorDesk = 1 - GameForm.StatusX + GameForm.StatusY * 2 + 1;
+                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, deskX[GameForm.KaishaOffice][cursorDesk] + 64 + GameForm.KeyAnimeT / 3 % 2, deskY[GameForm.KaishaOffice][cursorDesk] + 18, 66, 0, 16, 10);
 
                 apdat_.frmGame_.DrawImage(g, GameForm.imgInterface, 0, 199, 0, 22, 240, 41);
                 if (Language.Japanese())
@@ -479,7 +478,7 @@ namespace form {
                         apdat_.frmGame_.DrawString(g, GameForm.TextFile[1187], 108, 226, -1);
                         if (GameForm.KeyAnimeT % 2 == 0)
                         {
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, cof[GameForm.KaishaOffice][GameForm.DeskMoto + 1] + 64, cjf[GameForm.KaishaOffice][GameForm.DeskMoto + 1] + 18 - 12, 66, 0, 16, 10);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, deskX[GameForm.KaishaOffice][GameForm.DeskMoto + 1] + 64, deskY[GameForm.KaishaOffice][GameForm.DeskMoto + 1] + 18 - 12, 66, 0, 16, 10);
                         }
                     }
                 }
@@ -540,15 +539,15 @@ namespace form {
                 g.SetClip(0, 0, 240, 240);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 58, 141, 0, 82, 160, 13);
                 GameForm.EventTextTime++;
-                int ast = GameForm.EventTextTime * 3;
-                if (ast >= 49)
+                int revealHeight = GameForm.EventTextTime * 3;
+                if (revealHeight >= 49)
                 {
-                    ast = 49;
+                    revealHeight = 49;
                     GameForm.FormUnload = 1;
                 }
                 g.SetColor(Graphics.GetColorOfRGB(231, 248, 255));
                 apdat_.frmGame_.DrawString(g, GameForm.KaiwaLine[0], 120, 90, -1);
-                g.SetClip(28, 154, 182, (float)ast);
+                g.SetClip(28, 154, 182, revealHeight);
                 y = 169;
                 if (GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == string.Empty)
                 {
@@ -605,7 +604,7 @@ namespace form {
                         {
                             g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                         }
-                        apdat_.frmGame_.DrawString(g, apdat_.frmGame_.CallItemData(GameForm.List[GameForm.StatusX]) + (bb), 204, 170, 1);
+                        apdat_.frmGame_.DrawString(g, apdat_.frmGame_.CallItemData(GameForm.List[GameForm.StatusX]) + "", 204, 170, 1);
                     }
                     else
                     {
@@ -622,43 +621,43 @@ namespace form {
                         apdat_.frmGame_.DrawString(g, YEN("万円", apdat_.frmGame_.CallItemHiyou(GameForm.List[GameForm.StatusX])), 132, 170);
                     }
                 }
-                bool vfn = true;
+                bool showHaveLabel = true;
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 if (GameForm.ItemHave[GameForm.List[GameForm.StatusX]] == 0)
                 {
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1] + (bb), 83, 170, 1);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1] + "", 83, 170, 1);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawString(g, JString.ValueOf(0) + (bb), 83, 170, 1);
+                        apdat_.frmGame_.DrawString(g, JString.ValueOf(0) + "", 83, 170, 1);
                     }
                 }
                 else if (GameForm.ItemHeruka[GameForm.List[GameForm.StatusX]] == 1)
                 {
-                    apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1070], JString.ValueOf(GameForm.ItemHave[GameForm.List[GameForm.StatusX]])) + (bb), 83, 170, 1);
+                    apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1070], JString.ValueOf(GameForm.ItemHave[GameForm.List[GameForm.StatusX]])) + "", 83, 170, 1);
                 }
                 else
                 {
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1574] + (bb), 83, 170, 1);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1574] + "", 83, 170, 1);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1574] + (bb), 59, 170, -1);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1574] + "", 59, 170, -1);
                     }
-                    vfn = false;
+                    showHaveLabel = false;
                 }
                 g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                 if (Language.Japanese())
                 {
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1575] + (bb), 35, 170);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1575] + "", 35, 170);
                 }
-                else if (vfn)
+                else if (showHaveLabel)
                 {
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1575] + (bb), 33, 170);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1575] + "", 33, 170);
                 }
                 g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                 apdat_.frmGame_.AddKaiwa(GameForm.ItemMemo[GameForm.List[GameForm.StatusX]], 0, 0, 15, 2);
@@ -670,11 +669,11 @@ namespace form {
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 if (GameForm.FormPageNow == 0)
                 {
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1115] + (bb), 120, 194, -1);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1115] + "", 120, 194, -1);
                 }
                 else if (GameForm.FormPageNow == 1)
                 {
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1576] + (bb), 120, 194, -1);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1576] + "", 120, 194, -1);
                 }
                 surface.GameView.AddTouch(g, 2, 94, 181, 52, 14);
             }
@@ -690,16 +689,16 @@ namespace form {
                 apdat_.frmGame_.FillRect(g, 27, 93 + 16 * GameForm.StatusY, 184, 14);
                 for (i = 0; i < 5; i++)
                 {
-                    surface.GameView.AddTouch(g, 10, 27, 93 + 16 * i, 184, 14, 917504 | i,
+                    surface.GameView.AddTouch(g, 10, 27, 93 + 16 * i, 184, 14, TYPE_STATUS_Y | i,
                         GameForm.FormX * 5 + i < GameForm.ListMax ? TouchOption.Create(16) : null
                     );
-                    int yjm = 0;
+                    int housinId = 0;
                     if (GameForm.FormX * 5 + i < GameForm.ListMax)
                     {
-                        yjm = GameForm.List[GameForm.FormX * 5 + i];
+                        housinId = GameForm.List[GameForm.FormX * 5 + i];
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                        apdat_.frmGame_.DrawString(g, GameForm.HousinNameOLD[yjm], 31, 106 + 16 * i);
-                        apdat_.frmGame_.DrawString(g, "+" + GameForm.HousinHiyou[yjm] + "％", 210, 106 + 16 * i, 1);
+                        apdat_.frmGame_.DrawString(g, GameForm.HousinNameOLD[housinId], 31, 106 + 16 * i);
+                        apdat_.frmGame_.DrawString(g, "+" + GameForm.HousinHiyou[housinId] + "％", 210, 106 + 16 * i, 1);
 
                     }
                 }
@@ -742,36 +741,36 @@ namespace form {
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1055], JString.ValueOf(GameForm.ZyuchuSimekiri[GameForm.List[GameForm.StatusX]])), 101, 172, 1);
                 apdat_.frmGame_.DrawString(g, YEN("万", GameForm.ZyuchuHousyu[GameForm.List[GameForm.StatusX]]), 101, 189, 1);
-                int ktj = 0;
+                int row = 0;
                 for (i = 0; i < 4; i++)
                 {
                     if (GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] > 0)
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110, 179 + 17 * ktj - 16 - 6, 132 + 18 * i, 111, 18, 18);
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 132, 182 + 17 * ktj - 16 - 6 + 1, 120, 50 + 11 * i, 48, 11);
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 200, 183 + 17 * ktj - 16 - 6, GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] % 10 * 10, 139, 10, 11);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110, 179 + 17 * row - 16 - 6, 132 + 18 * i, 111, 18, 18);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 132, 182 + 17 * row - 16 - 6 + 1, 120, 50 + 11 * i, 48, 11);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 200, 183 + 17 * row - 16 - 6, GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] % 10 * 10, 139, 10, 11);
                         if (GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] >= 10)
                         {
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 191, 183 + 17 * ktj - 16 - 6, GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] / 10 % 10 * 10, 139, 10, 11);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 191, 183 + 17 * row - 16 - 6, GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] / 10 % 10 * 10, 139, 10, 11);
                         }
                         if (GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] >= 100)
                         {
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 182, 183 + 17 * ktj - 16 - 6, GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] / 100 % 10 * 10, 139, 10, 11);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 182, 183 + 17 * row - 16 - 6, GameForm.ZyuchuPara[GameForm.List[GameForm.StatusX]][i] / 100 % 10 * 10, 139, 10, 11);
                         }
-                        ktj++;
+                        row++;
                     }
                 }
                 g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                 apdat_.frmGame_.FillRect(g, 88, 196, 64, 14);
                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                apdat_.frmGame_.DrawString(g, GameForm.TextFile[1578] + (bb), 120, 209, -1);
+                apdat_.frmGame_.DrawString(g, GameForm.TextFile[1578] + "", 120, 209, -1);
                 surface.GameView.AddTouch(g, 2, 88, 196, 64, 14);
             }
             if (GameForm.ModeForm == 43)
             {
                 // 会社内相談
                 DrawWindow(g, 220, 151, 1, StringUtil.Replace(GameForm.TextFile[1069], GameForm.SyainName[GameForm.SyainIndex]));
-                int ltw = -1;
+                int fukiIndex = -1;
                 DrawBox(g, 17, 85, 222, 172);
                 g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                 if (GameForm.FormPageNow <= 2 || GameForm.FormPageNow == 4)
@@ -786,12 +785,12 @@ namespace form {
                     }
                     else
                     {
-                        string ysw = StringUtil.Replace(GameForm.TextFile[1580], GameForm.ItemName[GameForm.ItemIndex]);
+                        string itemText = StringUtil.Replace(GameForm.TextFile[1580], GameForm.ItemName[GameForm.ItemIndex]);
                         if (GameForm.ChosenMode >= 0 && GameForm.ChosenMode <= 3)
                         {
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 120 - GameForm.font.StringWidth(ysw) / 2 - 22 + 6, 67, 132 + 18 * GameForm.ChosenMode, 111, 18, 18);
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 120 - GameForm.font.StringWidth(itemText) / 2 - 22 + 6, 67, 132 + 18 * GameForm.ChosenMode, 111, 18, 18);
                         }
-                        apdat_.frmGame_.DrawString(g, ysw, 126, 82, -1);
+                        apdat_.frmGame_.DrawString(g, itemText, 126, 82, -1);
                     }
                 }
                 else if (GameForm.FormPageNow == 3)
@@ -802,24 +801,24 @@ namespace form {
                 x = 42;
                 y = 118;
 
-                int hfm = 0;
+                int deskOffsetY = 0;
 
                 // 机の位置調整用
                 if (GameForm.KaishaOffice == 0)
                 {
-                    hfm = 7;
+                    deskOffsetY = 7;
                 }
                 else if (GameForm.KaishaOffice == 1)
                 {
-                    hfm = 9;
+                    deskOffsetY = 9;
                 } else if (GameForm.KaishaOffice == 2)
                 {
-                    hfm = 9;
+                    deskOffsetY = 9;
                 }
 
                 if (GameForm.FormTime > 0)
                 {
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgBihin_[2], x, y - hfm, GameForm.DeskImgData[GameForm.KaishaDesk][1], GameForm.DeskImgData[GameForm.KaishaDesk][0], GameForm.DeskImgData[GameForm.KaishaDesk][3], GameForm.DeskImgData[GameForm.KaishaDesk][2]);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgBihin_[2], x, y - deskOffsetY, GameForm.DeskImgData[GameForm.KaishaDesk][1], GameForm.DeskImgData[GameForm.KaishaDesk][0], GameForm.DeskImgData[GameForm.KaishaDesk][3], GameForm.DeskImgData[GameForm.KaishaDesk][2]);
                 }
                 if (GameForm.ChosenBomb > 0)
                 {
@@ -841,7 +840,7 @@ namespace form {
                 {
                     if (GameForm.FormTime > 0 && GameForm.FormTime <= 26)
                     {
-                        ltw = 22;
+                        fukiIndex = 22;
                     }
                     if (GameForm.FormTime > 0 && GameForm.FormTime <= 52)
                     {
@@ -856,12 +855,12 @@ namespace form {
                 if (GameForm.FormTime > 0)
                 {
                     apdat_.frmGame_.DrawImage(g, GameForm.imgBihin_[1], x + GameForm.ChairImgData[GameForm.KaishaChair][12], y + GameForm.ChairImgData[GameForm.KaishaChair][13], 0, GameForm.ChairImgData[GameForm.KaishaChair][0], GameForm.ChairImgData[GameForm.KaishaChair][1], GameForm.ChairImgData[GameForm.KaishaChair][2]);
-                    int ltf = 0;
+                    int typeFrame = 0;
                     if (GameForm.FormPageNow <= 2 && GameForm.FormTime <= 52 || GameForm.FormPageNow == 3 && GameForm.KikakuUpTime > 0)
                     {
-                        ltf = GameForm.FormTime / 2 % 2;
+                        typeFrame = GameForm.FormTime / 2 % 2;
                     }
-                    apdat_.frmGame_.DrawHuman(g, x + 24, y + 2, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 25 + ltf);
+                    apdat_.frmGame_.DrawHuman(g, x + 24, y + 2, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 25 + typeFrame);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgBihin_[1], x + GameForm.ChairImgData[GameForm.KaishaChair][12] + GameForm.ChairImgData[GameForm.KaishaChair][6], y + GameForm.ChairImgData[GameForm.KaishaChair][13] + GameForm.ChairImgData[GameForm.KaishaChair][7], GameForm.ChairImgData[GameForm.KaishaChair][1] + GameForm.ChairImgData[GameForm.KaishaChair][3] * 2, GameForm.ChairImgData[GameForm.KaishaChair][0], GameForm.ChairImgData[GameForm.KaishaChair][4], GameForm.ChairImgData[GameForm.KaishaChair][5]);
                 }
                 if (GameForm.FormPageNow <= 1 && GameForm.FormTime == 0)
@@ -869,15 +868,15 @@ namespace form {
                     g.SetColor(Graphics.GetColorOfRGB(255, 245, 255));
                     apdat_.frmGame_.FillRect(g, x - 16, y - 20, 92, 15);
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1581] + (bb), x - 14, y - 6);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1581] + "", x - 14, y - 6);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     if (Jp())
                     {
-                        apdat_.frmGame_.DrawString(g, UNI("万", GameForm.ChosenHiyou, false) + (bb), x + 74, y - 6, 1);
+                        apdat_.frmGame_.DrawString(g, UNI("万", GameForm.ChosenHiyou, false) + "", x + 74, y - 6, 1);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawString(g, YEN("万", GameForm.ChosenHiyou) + (bb), x + 74, y - 6, 1);
+                        apdat_.frmGame_.DrawString(g, YEN("万", GameForm.ChosenHiyou) + "", x + 74, y - 6, 1);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(255, 245, 255));
                     apdat_.frmGame_.FillRect(g, x - 16, y + 38, 92, 6);
@@ -900,25 +899,25 @@ namespace form {
                             apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110 + GameForm.GaichuUpPara[i] * 26, 116 + GameForm.GaichuUpY[i], 132 + 18 * GameForm.GaichuUpPara[i], 111, 18, 18);
                         }
                     }
-                    int lth = 0;
-                    int[] ltm = new int[] { 0, 1, 2, 3, 3, 2, 1, 0 };
+                    int bounce = 0;
+                    int[] bounceTable = new int[] { 0, 1, 2, 3, 3, 2, 1, 0 };
                     for (i = 0; i < 4; i++)
                     {
-                        lth = 0;
+                        bounce = 0;
                         if (GameForm.GaichuParaTime[i] > 0)
                         {
-                            lth = ltm[GameForm.GaichuParaTime[i] - 1];
+                            bounce = bounceTable[GameForm.GaichuParaTime[i] - 1];
                             GameForm.GaichuParaTime[i]++;
                             if (GameForm.GaichuParaTime[i] == 4)
                             {
                                 GameForm.GaichuParaPlus[i]++;
                             }
-                            if (GameForm.GaichuParaTime[i] > ltm.Length)
+                            if (GameForm.GaichuParaTime[i] > bounceTable.Length)
                             {
                                 GameForm.GaichuParaTime[i] = 0;
                             }
                         }
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110 + i * 26, 124 + lth, 132 + 18 * i, 111, 18, 18);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 110 + i * 26, 124 + bounce, 132 + 18 * i, 111, 18, 18);
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 119 + 26 * i, 144, GameForm.GaichuParaPlus[i] % 10 * 10, 139, 10, 11);
                         if (GameForm.GaichuParaPlus[i] >= 10)
                         {
@@ -927,25 +926,25 @@ namespace form {
                     }
                     g.SetClip(0, 0, 240, 240);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    apdat_.frmGame_.DrawString(g, GameForm.GaichuComment + (bb), 120, 189, -1);
+                    apdat_.frmGame_.DrawString(g, GameForm.GaichuComment + "", 120, 189, -1);
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                     if (GameForm.FormUnload == 1)
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1582] + (bb), 160, 116, -1);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1582] + "", 160, 116, -1);
                     }
                     else if (GameForm.KikakuUpKaisu >= 2)
                     {
-                        apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1583], JString.ValueOf(GameForm.KikakuUpKaisu)) + (bb), 160, 116, -1);
+                        apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1583], JString.ValueOf(GameForm.KikakuUpKaisu)) + "", 160, 116, -1);
                     }
                 }
                 if (GameForm.FormPageNow == 4)
                 {
-                    ltw = GameForm.GaichuFuki;
+                    fukiIndex = GameForm.GaichuFuki;
                     g.SetClip(0, 87, 240, 83);
-                    int ltr = 0;
+                    int digitRow = 0;
                     if (GameForm.KikakuUpPara == 4)
                     {
-                        ltr = 1;
+                        digitRow = 1;
                     }
                     for (i = 0; i < GameForm.GaichuUpY.Length; i++)
                     {
@@ -958,27 +957,27 @@ namespace form {
                             apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 150, 116 + GameForm.GaichuUpY[i], 132 + 18 * GameForm.GaichuUpPara[i], 111, 18, 18);
                         }
                     }
-                    int lts = 0;
-                    int[] ltt = new int[] { 0, 1, 2, 3, 3, 2, 1, 0 };
-                    lts = 0;
+                    int bounce = 0;
+                    int[] bounceTable = new int[] { 0, 1, 2, 3, 3, 2, 1, 0 };
+                    bounce = 0;
                     if (GameForm.GaichuParaTime[GameForm.KikakuUpPara] > 0)
                     {
-                        lts = ltt[GameForm.GaichuParaTime[GameForm.KikakuUpPara] - 1];
+                        bounce = bounceTable[GameForm.GaichuParaTime[GameForm.KikakuUpPara] - 1];
                         GameForm.GaichuParaTime[GameForm.KikakuUpPara]++;
                         if (GameForm.GaichuParaTime[GameForm.KikakuUpPara] == 4)
                         {
                             GameForm.GaichuParaPlus[GameForm.KikakuUpPara]++;
                         }
-                        if (GameForm.GaichuParaTime[GameForm.KikakuUpPara] > ltt.Length)
+                        if (GameForm.GaichuParaTime[GameForm.KikakuUpPara] > bounceTable.Length)
                         {
                             GameForm.GaichuParaTime[GameForm.KikakuUpPara] = 0;
                         }
                     }
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 150, 124 + lts, 132 + 18 * GameForm.KikakuUpPara, 111, 18, 18);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 159, 144, GameForm.GaichuParaPlus[GameForm.KikakuUpPara] % 10 * 10, 139 + ltr * 11, 10, 11);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 150, 124 + bounce, 132 + 18 * GameForm.KikakuUpPara, 111, 18, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 159, 144, GameForm.GaichuParaPlus[GameForm.KikakuUpPara] % 10 * 10, 139 + digitRow * 11, 10, 11);
                     if (GameForm.GaichuParaPlus[GameForm.KikakuUpPara] >= 10)
                     {
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 150, 144, GameForm.GaichuParaPlus[GameForm.KikakuUpPara] / 10 % 10 * 10, 139 + ltr * 11, 10, 11);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 150, 144, GameForm.GaichuParaPlus[GameForm.KikakuUpPara] / 10 % 10 * 10, 139 + digitRow * 11, 10, 11);
                     }
                     g.SetClip(0, 0, 240, 240);
                     if (GameForm.GaichuColorRed == 1)
@@ -991,7 +990,7 @@ namespace form {
                     }
                     if (GameForm.FormUnload == 1)
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.GaichuComment + (bb), 120, 189, -1);
+                        apdat_.frmGame_.DrawString(g, GameForm.GaichuComment + "", 120, 189, -1);
                     }
                 }
                 if (GameForm.FormPageNow == 0)
@@ -1007,29 +1006,29 @@ namespace form {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     for (i = 0; i < 4; i++)
                     {
-                        apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.SyainIndex, i) + (bb), 208, 98 + 16 * (1 + i), 1);
+                        apdat_.frmGame_.DrawString(g, apdat_.frmGame_.ParaData(GameForm.SyainIndex, i) + "", 208, 98 + 16 * (1 + i), 1);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                     apdat_.frmGame_.FillRect(g, 88 + GameForm.StatusX * 64 - 25, 177, 50, 14);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 108 + 60 * GameForm.StatusX - 1 + GameForm.KeyAnimeT / 6 % 2, 180, 66, 0, 16, 10);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1917] + (bb), 88, 190, -1);
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1918] + (bb), 152, 190, -1);
-                    surface.GameView.AddTouch(g, 3, 56, 163, 64, 32, 851968);
-                    surface.GameView.AddTouch(g, 3, 120, 163, 64, 32, 851969);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1917] + "", 88, 190, -1);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[1918] + "", 152, 190, -1);
+                    surface.GameView.AddTouch(g, 3, 56, 163, 64, 32, TYPE_STATUS_X);
+                    surface.GameView.AddTouch(g, 3, 120, 163, 64, 32, TYPE_STATUS_X | 1);
                 }
                 else if (GameForm.FormPageNow == 1 && GameForm.FormTime == 0)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                     if (Language.Japanese())
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[2048] + (bb), 130, 160);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1584] + (bb), 130, 112);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[2048] + "", 130, 160);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1584] + "", 130, 112);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[2048] + (bb), 114, 160);
-                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1584] + (bb), 130, 112);
+                        apdat_.frmGame_.DrawStringS(g, GameForm.TextFile[2048] + "", 114, 160);
+                        apdat_.frmGame_.DrawString(g, GameForm.TextFile[1584] + "", 130, 112);
                     }
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     if (GameForm.ChosenSuccessPer <= 20)
@@ -1040,7 +1039,7 @@ namespace form {
                     {
                         g.SetColor(Graphics.GetColorOfRGB(30, 30, 255));
                     }
-                    apdat_.frmGame_.DrawString(g, GameForm.ChosenSuccessPer + "%" + (bb), 208, 112, 1);
+                    apdat_.frmGame_.DrawString(g, GameForm.ChosenSuccessPer + "%" + "", 208, 112, 1);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 145, 121, 132, 129, 18, 18);
                     g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                     g.DrawRect(138, 120, 60, 20);
@@ -1051,39 +1050,39 @@ namespace form {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                     if (GameForm.ChosenData / 100 % 100 > 0)
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.ChosenData / 100 % 10 + "" + bb, x, y);
+                        apdat_.frmGame_.DrawString(g, GameForm.ChosenData / 100 % 10 + "", x, y);
                     }
                     if (GameForm.ChosenData / 10 % 100 > 0)
                     {
-                        apdat_.frmGame_.DrawString(g, GameForm.ChosenData / 10 % 10 + "" + bb, x + 8, y);
+                        apdat_.frmGame_.DrawString(g, GameForm.ChosenData / 10 % 10 + "", x + 8, y);
                     }
-                    apdat_.frmGame_.DrawString(g, GameForm.ChosenData / 1 % 10 + "" + bb, x + 16, y);
+                    apdat_.frmGame_.DrawString(g, GameForm.ChosenData / 1 % 10 + "", x + 16, y);
                     g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                     apdat_.frmGame_.FillRect(g, 70, 177, 100, 14);
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[2046] + (bb), 120, 190, -1);
+                    apdat_.frmGame_.DrawString(g, GameForm.TextFile[2046] + "", 120, 190, -1);
                     surface.GameView.AddTouch(g, 2, 76, 177, 88, 14);
                 }
                 else
                 {
-                    int ltu = 0;
-                    int ltv = 0;
-                    ltv = GameForm.FormTime - 1;
-                    ltu = ltv * 2;
-                    if (ltu < 0)
+                    int progress = 0;
+                    int elapsed = 0;
+                    elapsed = GameForm.FormTime - 1;
+                    progress = elapsed * 2;
+                    if (progress < 0)
                     {
-                        ltu = 0;
+                        progress = 0;
                     }
-                    if (ltu > 100)
+                    if (progress > 100)
                     {
-                        ltu = 100;
+                        progress = 100;
                     }
-                    int ltw2 = 52;
+                    int barWidth = 52;
                     // 判定メーター
                     if (GameForm.FormPageNow <= 2)
                     {
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 138, 114, 134, 148, 52, 8);
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 139, 114, 135, 156, (ltw2 - 2) * ltu / 100, 8);
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 139, 114, 135, 156, (barWidth - 2) * progress / 100, 8);
                     }
                     if (GameForm.FormPageNow <= 1)
                     {
@@ -1098,7 +1097,7 @@ namespace form {
                                     GameForm.ChosenBomb = 1;
                                 }
                                 g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
-                                apdat_.frmGame_.DrawString(g, GameForm.TextFile[1585] + (bb), 164, 140, -1);
+                                apdat_.frmGame_.DrawString(g, GameForm.TextFile[1585] + "", 164, 140, -1);
                             }
                             else
                             {
@@ -1107,19 +1106,19 @@ namespace form {
                                     apdat_.frmGame_.SoundPlay(1, 0);
                                 }
                                 g.SetColor(Graphics.GetColorOfRGB(30, 30, 255));
-                                apdat_.frmGame_.DrawString(g, GameForm.TextFile[1586] + (bb), 164, 140, -1);
+                                apdat_.frmGame_.DrawString(g, GameForm.TextFile[1586] + "", 164, 140, -1);
                             }
                         }
                         else
                         {
                             g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1587] + (bb), 120, 190, -1);
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1587] + "", 120, 190, -1);
                         }
                         if (GameForm.FormTime - 51 >= 31)
                         {
                             if (GameForm.ChosenSuccessOK == 1)
                             {
-                                ltw = 21;
+                                fukiIndex = 21;
                             }
                             GameForm.FormUnload = 1;
                         }
@@ -1129,7 +1128,7 @@ namespace form {
                         if (GameForm.FormTime - 51 >= 21)
                         {
                             g.SetColor(Graphics.GetColorOfRGB(30, 30, 255));
-                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1588] + (bb), 164, 144, -1);
+                            apdat_.frmGame_.DrawString(g, GameForm.TextFile[1588] + "", 164, 144, -1);
                         }
                         if (GameForm.FormTime - 51 >= 31)
                         {
@@ -1142,11 +1141,11 @@ namespace form {
                     }
                     surface.GameView.AddTouch(g, 4, 0, 0, 240, view_.GetGameHeight());
                 }
-                if (ltw >= 0)
+                if (fukiIndex >= 0)
                 {
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 24 + 10 - (GameForm.FukiWX[ltw] + 24) / 2, y - 1 - 21, 0, 195, (GameForm.FukiWX[ltw] + 24) / 2 + 1, 18);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 24 + 10 - (GameForm.FukiWX[ltw] + 24) / 2 + (GameForm.FukiWX[ltw] + 24) - (GameForm.FukiWX[ltw] + 24) / 2, y - 1 - 21, 72 - (GameForm.FukiWX[ltw] + 24) / 2, 195, (GameForm.FukiWX[ltw] + 24) / 2, 18);
-                    apdat_.frmGame_.DrawImage(g, GameForm.imgFukidasi, x + 24 + 10 - (GameForm.FukiWX[ltw] + 24) / 2 + 12, y - 1 - 21 + 4, GameForm.FukiCX[ltw], GameForm.FukiCY[ltw], GameForm.FukiWX[ltw], 10);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 24 + 10 - (GameForm.FukiWX[fukiIndex] + 24) / 2, y - 1 - 21, 0, 195, (GameForm.FukiWX[fukiIndex] + 24) / 2 + 1, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 24 + 10 - (GameForm.FukiWX[fukiIndex] + 24) / 2 + (GameForm.FukiWX[fukiIndex] + 24) - (GameForm.FukiWX[fukiIndex] + 24) / 2, y - 1 - 21, 72 - (GameForm.FukiWX[fukiIndex] + 24) / 2, 195, (GameForm.FukiWX[fukiIndex] + 24) / 2, 18);
+                    apdat_.frmGame_.DrawImage(g, GameForm.imgFukidasi, x + 24 + 10 - (GameForm.FukiWX[fukiIndex] + 24) / 2 + 12, y - 1 - 21 + 4, GameForm.FukiCX[fukiIndex], GameForm.FukiCY[fukiIndex], GameForm.FukiWX[fukiIndex], 10);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, x + 24 + 10 - 2, y - 1 - 21 + 16, 95, 0, 5, 4);
                 }
             }
@@ -1159,7 +1158,7 @@ namespace form {
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[2044], 31, 82);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1098], 178, 82);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[2043], 24, 194);
-                apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1052], UNI(string.Empty, GameForm.GameDexSaiko)) + (bb), 132, 210, 1);
+                apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[1052], UNI(string.Empty, GameForm.GameDexSaiko)) + "", 132, 210, 1);
                 g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                 apdat_.frmGame_.FillRect(g, 27, 106 + 16 * GameForm.StatusY - 13, 184, 14);
                 for (i = 0; i < 5; i++)
@@ -1170,7 +1169,7 @@ namespace form {
                     {
                         apdat_.frmGame_.DrawString(g, YEN("万", GameForm.DexHiyou[i]), 210, 106 + 16 * i, 1);
                     }
-                    surface.GameView.AddTouch(g, 10, 27, 106 + 16 * i - 13, 184, 14, 917504 | i,
+                    surface.GameView.AddTouch(g, 10, 27, 106 + 16 * i - 13, 184, 14, TYPE_STATUS_Y | i,
                         GameForm.FormY * i < 5 ? TouchOption.Create(16) : null
                     );
                 }

@@ -5,7 +5,7 @@ using bririlin.unity.util;
 
 namespace form {
 	public partial class SubForm : MyFormBase {
-        public void _draw6(Graphics g) {
+        public void DrawDevelopmentForms(Graphics g) {
 			System.String str = System.String.Empty;
             if (GameForm.ModeForm == 45) {
                 DrawWindow(g, 218, 170, 11, GameForm.TextFile[2042]);
@@ -19,12 +19,12 @@ namespace form {
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 19, 86, 0, 0, 201, 109);
                 g.SetClip(20, 87, 199, 107);
                 apdat_.frmGame_.DrawHuman(g, 34, 172, 10, 15, 4);
-                apdat_.frmGame_.DrawHuman(g, 52, 172, (int) GameForm.SyainFaceG[0], (int) GameForm.SyainBodyG[0], 4);
+                apdat_.frmGame_.DrawHuman(g, 52, 172, GameForm.SyainFaceG[0], GameForm.SyainBodyG[0], 4);
 				int j = 0;
                 int k = 1;
                 for (; k < GameForm.KaishaZisyaMax; k++) {
                     if (GameForm.ZisyaSyain[k] >= 0) {
-                        apdat_.frmGame_.DrawHuman(g, 191 - 16 * j, 172, (int) GameForm.SyainFaceG[GameForm.ZisyaSyain[k]], (int) GameForm.SyainBodyG[GameForm.ZisyaSyain[k]], 8);
+                        apdat_.frmGame_.DrawHuman(g, 191 - 16 * j, 172, GameForm.SyainFaceG[GameForm.ZisyaSyain[k]], GameForm.SyainBodyG[GameForm.ZisyaSyain[k]], 8);
 						j++;
 					}
 				}
@@ -37,7 +37,7 @@ namespace form {
                 if (GameForm.KikakuSeries == -1)
 					apdat_.frmGame_.DrawString(g, GameForm.TextFile[1589], 208, 82, 1);
 				else
-					apdat_.frmGame_.DrawString(g, YEN("万", (long)cost), 208, 82, 1);
+					apdat_.frmGame_.DrawString(g, YEN("万", cost), 208, 82, 1);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 94, 0, 109, 165, 18);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 117, 0, 109, 165, 18);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 140, 0, 109, 165, 18);
@@ -56,10 +56,10 @@ namespace form {
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1091], 56 + offset, 108);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1590], 56 + offset, 131);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1092], 56 + offset, 154);
-                surface.GameView.AddTouch(g, 2, 88, 197, 64, 14, 917507);
-                surface.GameView.AddTouch(g, 3, 30, 86, 185, 38, 917504);
-                surface.GameView.AddTouch(g, 3, 30, 105, 185, 38, 917505);
-                surface.GameView.AddTouch(g, 3, 30, 124, 185, 38, 917506);
+                surface.GameView.AddTouch(g, 2, 88, 197, 64, 14, TYPE_STATUS_Y | 3);
+                surface.GameView.AddTouch(g, 3, 30, 86, 185, 38, TYPE_STATUS_Y);
+                surface.GameView.AddTouch(g, 3, 30, 105, 185, 38, TYPE_STATUS_Y | 1);
+                surface.GameView.AddTouch(g, 3, 30, 124, 185, 38, TYPE_STATUS_Y | 2);
 				g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                 if (GameForm.StatusY < 3)
 					apdat_.frmGame_.FillRect(g, 106, 108 + 23 * GameForm.StatusY - 12, 88, 14);
@@ -124,11 +124,11 @@ namespace form {
 							}
 						}
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain, paraX + 45, paraY + 96 - 12, 110, 87, 7, 7);
-                        int j = GameForm.EduPlus[GameForm.List[GameForm.FormX * 6 + GameForm.StatusY]][4];
-                        int digitOffset = GameForm.font.StringWidth((j / 10) + "") / 6 * 7;
-                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, paraX + 46 + digitOffset, paraY + 96 - 13, 168 + j / 10 % 10 * 7, 101, 7, 10);
-                        if (j / 10 >= 10)
-                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (paraX + 46) - 7 + digitOffset, paraY + 96 - 13, 168 + j / 10 / 10 % 10 * 7, 101, 7, 10);
+                        int tairyokuCost = GameForm.EduPlus[GameForm.List[GameForm.FormX * 6 + GameForm.StatusY]][4];
+                        int digitOffset = GameForm.font.StringWidth((tairyokuCost / 10) + "") / 6 * 7;
+                        apdat_.frmGame_.DrawImage(g, GameForm.imgMain, paraX + 46 + digitOffset, paraY + 96 - 13, 168 + tairyokuCost / 10 % 10 * 7, 101, 7, 10);
+                        if (tairyokuCost / 10 >= 10)
+                            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (paraX + 46) - 7 + digitOffset, paraY + 96 - 13, 168 + tairyokuCost / 10 / 10 % 10 * 7, 101, 7, 10);
 					}
 					g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
 					apdat_.frmGame_.FillRect(g, 22, 106 + 16 * GameForm.StatusY - 13, 113, 14);
@@ -140,15 +140,15 @@ namespace form {
 							g.SetColor(Graphics.GetColorOfRGB(70, 50, 90));
 							if (Language.Japanese()) {
                                 apdat_.frmGame_.DrawString(g, GameForm.EduName[eduId], 27, 106 + 16 * i);
-                                apdat_.frmGame_.DrawString(g, YEN("万", (long)GameForm.EduHiyou[eduId]), 131, 106 + 16 * i, 1);
+                                apdat_.frmGame_.DrawString(g, YEN("万", GameForm.EduHiyou[eduId]), 131, 106 + 16 * i, 1);
 							} else {
                                 apdat_.frmGame_.DrawString(g, GameForm.EduName[eduId], 23, 106 + 16 * i);
-                                apdat_.frmGame_.DrawString(g, YEN("万", (long)GameForm.EduHiyou[eduId]), 136, 106 + 16 * i, 1);
+                                apdat_.frmGame_.DrawString(g, YEN("万", GameForm.EduHiyou[eduId]), 136, 106 + 16 * i, 1);
 							}
 						}
-                        surface.GameView.AddTouch(g, 10, 22, 106 + 16 * i - 13, 113, 14, 917504 | i, GameForm.FormY + i < GameForm.ListMax ? bririlin.unity.surface.TouchOption.Create(16) : null);
+                        surface.GameView.AddTouch(g, 10, 22, 106 + 16 * i - 13, 113, 14, TYPE_STATUS_Y | i, GameForm.FormY + i < GameForm.ListMax ? bririlin.unity.surface.TouchOption.Create(16) : null);
                     }
-                    apdat_.frmGame_.DrawHuman(g, paraX + 1, 164, (int) GameForm.SyainFaceG[GameForm.SyainIndex], (int) GameForm.SyainBodyG[GameForm.SyainIndex], 4 + GameForm.KeyAnimeT / 3 % 2, 0);
+                    apdat_.frmGame_.DrawHuman(g, paraX + 1, 164, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 4 + GameForm.KeyAnimeT / 3 % 2, 0);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 171, 175, 0, 109, 24, 5);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 171, 182, 0, 115, 1 + 2 * (GameForm.SyainTaikyu[GameForm.SyainIndex] / 10), 5);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain, 171 + 2 * (GameForm.SyainTaikyu[GameForm.SyainIndex] / 10), 182, 65, 115, 1, 5);
@@ -268,11 +268,11 @@ namespace form {
 						g.SetClip(0, 0, 240, 240);
 					}
                     if (fukiIndex == 9 || fukiIndex == 34) {
-                        apdat_.frmGame_.DrawHuman(g, 52, 128, (int) GameForm.SyainFaceG[GameForm.SyainIndex], (int) GameForm.SyainBodyG[GameForm.SyainIndex], 17, 0);
+                        apdat_.frmGame_.DrawHuman(g, 52, 128, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 17, 0);
                     } else if (fukiIndex == 23) {
-                        apdat_.frmGame_.DrawHuman(g, 52, 128, (int) GameForm.SyainFaceG[GameForm.SyainIndex], (int) GameForm.SyainBodyG[GameForm.SyainIndex], 18, 0);
+                        apdat_.frmGame_.DrawHuman(g, 52, 128, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 18, 0);
                     } else {
-                        apdat_.frmGame_.DrawHuman(g, 52, 128, (int) GameForm.SyainFaceG[GameForm.SyainIndex], (int) GameForm.SyainBodyG[GameForm.SyainIndex], 8 + GameForm.KeyAnimeT / 6 % 2, 0);
+                        apdat_.frmGame_.DrawHuman(g, 52, 128, GameForm.SyainFaceG[GameForm.SyainIndex], GameForm.SyainBodyG[GameForm.SyainIndex], 8 + GameForm.KeyAnimeT / 6 % 2, 0);
                     }
                     if (GameForm.FormTime < 48)
                         apdat_.frmGame_.DrawImage(g, GameForm.imgMain2, 48, 128, 0 + 24 * (GameForm.FormTime / 4 % 4), 0, 24, 32);
@@ -313,7 +313,7 @@ namespace form {
                         fanTotal += GameForm.GameZinko[l % 5][l / 5];
 					else
                         fanTotal += GameForm.GameZinko[l % 5][l / 5] + GameForm.ZinkoHenka[l % 5][l / 5];
-				string args = GameForm.KaishaName + "\t" + UNI(System.String.Empty, (long)fanTotal);
+				string args = GameForm.KaishaName + "\t" + UNI(System.String.Empty, fanTotal);
                 apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[2060], args), 120, 82, -1);
                 DrawFan(g);
                 if (Language.Japanese())
@@ -466,8 +466,8 @@ namespace form {
                     apdat_.frmGame_.DrawString(g, GameForm.HoukouName[i], 24 + 112 * (i / 4), 82 + 32 * (i % 4));
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain2, 36 + 112 * (i / 4), 94 + 32 * (i % 4) - 9, 60, 11, 114, 234, 60, 15);
                     apdat_.frmGame_.DrawImage(g, GameForm.imgMain2, 36 + 112 * (i / 4), 94 + 32 * (i % 4) - 9, 6 * GameForm.HoukouPoint[i], 11, 114, 219, 6 * GameForm.HoukouPoint[i], 15);
-                    if (!view_.CheckFirstTouch(31) || view_.CheckFirstTouch(31, 917504 | i))
-                        surface.GameView.AddTouch(g, 31, 36 + 112 * (i / 4), 94 + 32 * (i % 4) - 9, 60, 11, 917504 | i, bririlin.unity.surface.TouchOption.Drag(8, 0));
+                    if (!view_.CheckFirstTouch(31) || view_.CheckFirstTouch(31, TYPE_STATUS_Y | i))
+                        surface.GameView.AddTouch(g, 31, 36 + 112 * (i / 4), 94 + 32 * (i % 4) - 9, 60, 11, TYPE_STATUS_Y | i, bririlin.unity.surface.TouchOption.Drag(8, 0));
 				}
                 if (GameForm.StatusY <= 7) {
                     int[][] margins = (GameForm.StatusY / 4) == 0 ? new int[][] {new int[]{30, 8, 12, 12}, new int[]{10, 16, 12, 12}} : new int[][] {new int[]{12, 10, 12, 12}, new int[]{10, 30, 12, 12}};
@@ -534,7 +534,7 @@ namespace form {
 				g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1093], 184, 227, -1);
 				if (!view_.CheckFirstTouch(31)) {
-                    surface.GameView.AddTouch(g, 2, 158, 214, 52, 14, 917512);
+                    surface.GameView.AddTouch(g, 2, 158, 214, 52, 14, TYPE_STATUS_Y | 8);
 				}
 			}
             if (GameForm.ModeForm == 52) {
@@ -543,13 +543,13 @@ namespace form {
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 20, 82, 0, 0, 201, 1);
                 g.SetClip(20, 83, 199, 77);
                 apdat_.frmGame_.DrawHuman(g, 58, 138, 10, 15, 4 + GameForm.KeyAnimeT / 3 % 2);
-                apdat_.frmGame_.DrawHuman(g, 82, 138, (int) GameForm.SyainFaceG[0], (int) GameForm.SyainBodyG[0], 5 - GameForm.KeyAnimeT / 3 % 2);
+                apdat_.frmGame_.DrawHuman(g, 82, 138, GameForm.SyainFaceG[0], GameForm.SyainBodyG[0], 5 - GameForm.KeyAnimeT / 3 % 2);
                 apdat_.frmGame_.DrawHuman(g, 143, 138, GameForm.AnkenFace[GameForm.ZyuchuAnken[GameForm.KikakuZyuchu]], GameForm.AnkenBody[GameForm.ZyuchuAnken[GameForm.KikakuZyuchu]], 8 + GameForm.KeyAnimeT / 3 % 2);
                 g.SetClip(0, 0, 240, 240);
 				g.SetColor(Graphics.GetColorOfRGB(0, 0, 128));
                 apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[2026], JString.ValueOf(GameForm.FormTime)), 120, 178, -1);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 92, 0, 109, 165, 18);
-                apdat_.frmGame_.DrawString(g, "+" + YEN("万円", (long)GameForm.ZyuchuHousyu[GameForm.KikakuZyuchu]), 192, 107, 1);
+                apdat_.frmGame_.DrawString(g, "+" + YEN("万円", GameForm.ZyuchuHousyu[GameForm.KikakuZyuchu]), 192, 107, 1);
 				g.SetColor(Graphics.GetColorOfRGB(228, 237, 252));
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1147], 69, 107, -1);
 				g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
@@ -571,7 +571,7 @@ namespace form {
                 if (GameForm.FormTime < 32)
                     apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[2024], GameForm.KaishaName), 120, 82, -1);
 				else {
-					string args = GameForm.KaishaName + "\t" + UNI(System.String.Empty, (long)fanTotal);
+					string args = GameForm.KaishaName + "\t" + UNI(System.String.Empty, fanTotal);
                     apdat_.frmGame_.DrawString(g, StringUtil.Replace(GameForm.TextFile[2060], args), 120, 82, -1);
 				}
 				g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
@@ -654,12 +654,12 @@ namespace form {
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 19, 86, 0, 0, 201, 109);
                 g.SetClip(20, 87, 199, 107);
                 apdat_.frmGame_.DrawHuman(g, 34, 172, 10, 15, 4);
-                apdat_.frmGame_.DrawHuman(g, 52, 172, (int) GameForm.SyainFaceG[0], (int) GameForm.SyainBodyG[0], 4);
+                apdat_.frmGame_.DrawHuman(g, 52, 172, GameForm.SyainFaceG[0], GameForm.SyainBodyG[0], 4);
                 int j = 0;
                 int k = 1;
                 for (; k < GameForm.KaishaZisyaMax; k++) {
                     if (GameForm.ZisyaSyain[k] >= 0) {
-                        apdat_.frmGame_.DrawHuman(g, 191 - 16 * j, 172, (int) GameForm.SyainFaceG[GameForm.ZisyaSyain[k]], (int) GameForm.SyainBodyG[GameForm.ZisyaSyain[k]], 8);
+                        apdat_.frmGame_.DrawHuman(g, 191 - 16 * j, 172, GameForm.SyainFaceG[GameForm.ZisyaSyain[k]], GameForm.SyainBodyG[GameForm.ZisyaSyain[k]], 8);
                         j++;
                     }
                 }
@@ -669,7 +669,7 @@ namespace form {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 else
                     g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
-                apdat_.frmGame_.DrawString(g, YEN("万", (long) GameForm.KikakuHiyou), 214, 82, 1);
+                apdat_.frmGame_.DrawString(g, YEN("万", GameForm.KikakuHiyou), 214, 82, 1);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 94, 0, 109, 165, 18);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 117, 0, 109, 165, 18);
                 apdat_.frmGame_.DrawImage(g, GameForm.imgEvent, 40, 140, 0, 109, 165, 18);
@@ -684,10 +684,10 @@ namespace form {
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1765], 56, 108);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1766], 56, 131);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1767], 56, 154);
-                surface.GameView.AddTouch(g, 3, 30, 88, 185, 28, 917504);
-                surface.GameView.AddTouch(g, 3, 30, 111, 185, 28, 917505);
-                surface.GameView.AddTouch(g, 3, 30, 134, 185, 28, 917506);
-                surface.GameView.AddTouch(g, 2, 88, 197, 64, 14, 917507);
+                surface.GameView.AddTouch(g, 3, 30, 88, 185, 28, TYPE_STATUS_Y);
+                surface.GameView.AddTouch(g, 3, 30, 111, 185, 28, TYPE_STATUS_Y | 1);
+                surface.GameView.AddTouch(g, 3, 30, 134, 185, 28, TYPE_STATUS_Y | 2);
+                surface.GameView.AddTouch(g, 2, 88, 197, 64, 14, TYPE_STATUS_Y | 3);
                 g.SetColor(Graphics.GetColorOfRGB(159, 189, 255));
                 if (GameForm.StatusY == 0)
                     apdat_.frmGame_.FillRect(g, 112, 108 + 23 * GameForm.StatusY - 12, GameForm.font.StringWidth(GameForm.CPUName[GameForm.KikakuCPU]) + 4, 14);
@@ -757,8 +757,8 @@ namespace form {
 				g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1768], 84, 210, -1);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1893], 156, 210, -1);
-                surface.GameView.AddTouch(g, 2, 58, 197, 52, 14, 851968);
-                surface.GameView.AddTouch(g, 2, 130, 197, 52, 14, 851969);
+                surface.GameView.AddTouch(g, 2, 58, 197, 52, 14, TYPE_STATUS_X);
+                surface.GameView.AddTouch(g, 2, 130, 197, 52, 14, TYPE_STATUS_X | 1);
 				g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1765], 128, 106);
                 apdat_.frmGame_.DrawString(g, GameForm.TextFile[1766], 128, 138);
@@ -802,10 +802,10 @@ namespace form {
                     }
                 }
                 else if (Language.Japanese()) {
-                    apdat_.frmGame_.DrawString(g, YEN("万円", (long)GameForm.KirokuSuzi[GameForm.StatusX]), 180, 164, 1);
+                    apdat_.frmGame_.DrawString(g, YEN("万円", GameForm.KirokuSuzi[GameForm.StatusX]), 180, 164, 1);
                 }
                 else {
-                    apdat_.frmGame_.DrawString(g, YEN("万円", (long)GameForm.KirokuSuzi[GameForm.StatusX]), 180, 170, 1);
+                    apdat_.frmGame_.DrawString(g, YEN("万円", GameForm.KirokuSuzi[GameForm.StatusX]), 180, 170, 1);
                 }
                 g.SetColor(Graphics.GetColorOfRGB(60, 100, 200));
                 if (Language.Japanese()) {
@@ -835,7 +835,7 @@ namespace form {
                 int i = 0;
                 for (; i < 2; i++) {
                     int rowY = 100 + 50 * i + 23;
-                    surface.GameView.AddTouch(g, 10, 80, 100 + 50 * i + 10, 96, 14, 851968 | i, bririlin.unity.surface.TouchOption.Create(16).Margin(240, 240, 10, 35));
+                    surface.GameView.AddTouch(g, 10, 80, 100 + 50 * i + 10, 96, 14, TYPE_STATUS_X | i, bririlin.unity.surface.TouchOption.Create(16).Margin(240, 240, 10, 35));
                     System.String text = i == 0 ? GameForm.KirokuLoadAutoName : GameForm.KirokuLoadGameName;
                     long day = i == 0 ? GameForm.KirokuLoadAutoDay : GameForm.KirokuLoadGameDay;
                     long money = i == 0 ? GameForm.KirokuLoadAutoMoney : GameForm.KirokuLoadGameMoney;
@@ -976,7 +976,7 @@ namespace form {
 						}
 					}
 					g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-                    g.DrawRect((float) (GameForm.DebugKumiX * 5), (float) (GameForm.DebugKumiY * 5), 5, 5);
+                    g.DrawRect(GameForm.DebugKumiX * 5, GameForm.DebugKumiY * 5, 5, 5);
                     apdat_.frmGame_.DrawString(g, GameForm.DebugKumiX + " " + GameForm.ZyanruName[GameForm.ZyanruPointIndex[GameForm.DebugKumiX]], 120, 14);
                     apdat_.frmGame_.DrawString(g, (GameForm.DebugKumiY + GameForm.DebugKumiFormY) + " " + GameForm.NaiyoName[GameForm.NaiyoPointIndex[GameForm.DebugKumiY + GameForm.DebugKumiFormY]], 120, 29);
                     apdat_.frmGame_.DrawString(g, GameForm.KumiZyanruNaiyo[GameForm.DebugKumiX][GameForm.DebugKumiY + GameForm.DebugKumiFormY] + " " + GameForm.TextFile[1360 + GameForm.KumiZyanruNaiyo[GameForm.DebugKumiX][GameForm.DebugKumiY + GameForm.DebugKumiFormY]], 120, 44);

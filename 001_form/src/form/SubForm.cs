@@ -45,10 +45,10 @@ namespace form {
         const int TYPE_TAP_MODE_FOR = 0x120000;
         const int TYPE_MENU_SUB_Y = 0x130000;
         const int TYPE_SCROLL_MODE = 0x140000;
-        const int TYPE_MENU_VOL_SE = 0x150000;
-        const int TYPE_MENU_VOL_BGM = 0x160000;
+        const int TYPE_MENU_VOL_BGM = 0x150000;
+        const int TYPE_MENU_VOL_SE = 0x160000;
         const int TYPE_MENU_PIXELIZE = 0x170000;
-        const int TYPE_MEDIA_VOL = 0x190000;
+        const int TYPE_MAIN_MENU = 0x190000;
 
         // DrawWindow の枠の添字 (上, 右, 下)
         const int WNDRET_BOX_TOP = 1;
@@ -323,7 +323,7 @@ namespace form {
                 return;
             }
 
-            Font tmp = g.GetFont(null);
+            Font font = g.GetFont(null);
             
             if ( type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU)
             {
@@ -336,7 +336,7 @@ namespace form {
                 // text
                 TextLayout.Draw(g, text_, 26, 105, 187, 32, Graphics.GetColorOfRGB(37, 35, 54),
                     6,
-                    34
+                    Graphics.HCENTER | Graphics.VCENTER
                 );
 
                 // ボタンの表示
@@ -345,7 +345,7 @@ namespace form {
                 float maxButtonWidth = 0;
                 for( int i = 0; i < selectButtons_.Length; i++ )
                 {
-                    float w = tmp.StringWidthF(selectButtons_[i]);
+                    float w = font.StringWidthF(selectButtons_[i]);
                     if( maxButtonWidth < w )maxButtonWidth = w;
                 }
                 // 前後に１pxづつ余白
@@ -372,7 +372,7 @@ namespace form {
                     g.SetColor(Graphics.GetColorOfRGB(37, 35, 54));
                     g.DrawString(selectButtons_[i], sx,
                         155,
-                        2);
+                        Graphics.HCENTER);
 
 
                     if (selectButtons_.Length == 1)
@@ -392,7 +392,7 @@ namespace form {
             }
             else if (type_ == TYPE_FORMS )
             {
-                _draw2(g);
+                DrawForms(g);
             }
         }
         
@@ -523,7 +523,7 @@ namespace form {
                 if (Config.DEBUG && canvas_.CheckKeyState(KEY_ENTER) ) {
                     multiLoop = 8;
                 }
-                for (int hoge = 0; hoge < multiLoop; hoge++) {
+                for (int loop = 0; loop < multiLoop; loop++) {
                     MainProcess();
                 }
 
@@ -642,7 +642,7 @@ namespace form {
                 int height = main.AppData.ClampMax(startValue * 4 / dspValue, 4);
                 if (height > 0) {
                     g.SetColor(Graphics.GetColorOfRGB(64, 255, 128));
-                    g.FillRect(offset, y + 4 + (4) - height, 1, height);
+                    g.FillRect(offset, y + 4 + 4 - height, 1, height);
                 }
                 startValue -= dspValue;
                 if (rev) {
@@ -660,7 +660,7 @@ namespace form {
         public override int GetTouchValue(int type, int index) {
             type = (int)(type & TYPE_MASK);
             switch (type) {
-                case TYPE_MEDIA_VOL:
+                case TYPE_MAIN_MENU:
                     return GameForm.MenuSubY;
                 case TYPE_iLIST_SELECT:// 汎用リストビューの選択肢
                     return select_;
@@ -684,9 +684,9 @@ namespace form {
                     return apdat_.frmGame_.bottomBarScrollMode_ ? 1 : 0;
                 case TYPE_GAME_SPEED:
                     return GameForm.GameSpeed;
-                case TYPE_MENU_VOL_SE:
-                    return GameForm.SoundVolume[0];
                 case TYPE_MENU_VOL_BGM:
+                    return GameForm.SoundVolume[0];
+                case TYPE_MENU_VOL_SE:
                     return GameForm.SoundVolume[1];
                 case TYPE_MENU_PIXELIZE:
                     return apdat_.sysSave_.ints[14];
@@ -700,7 +700,7 @@ namespace form {
         public override void SetTouchValue(int type, int value) {
             type = (int)(type & TYPE_MASK);
             switch (type) {
-                case TYPE_MEDIA_VOL:
+                case TYPE_MAIN_MENU:
                     GameForm.MenuSubY = value;
                     GameForm.MenuSubTime = 0;
                     break;
@@ -738,18 +738,18 @@ namespace form {
                 case TYPE_GAME_SPEED:
                     GameForm.GameSpeed = value;
                     break;
-                case TYPE_MENU_VOL_SE:
+                case TYPE_MENU_VOL_BGM:
                     if (GameForm.SoundVolume[0] != value) {
                         GameForm.SoundVolume[0] = value;
-                        bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(0, (GameForm.SoundVolume[0]) * 51);
+                        bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(0, GameForm.SoundVolume[0] * 51);
                         bririlin.unity.ui.SoundPlayer.GetInstance().SetMute(0, GameForm.SoundVolume[0] == 0);
                         bririlin.unity.ui.SoundPlayer.GetInstance().ReflectVolumeAndMute();
                     }
                     break;
-                case TYPE_MENU_VOL_BGM:
+                case TYPE_MENU_VOL_SE:
                     if (GameForm.SoundVolume[1] != value) {
                         GameForm.SoundVolume[1] = value;
-                        bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(1, (GameForm.SoundVolume[1]) * 51);
+                        bririlin.unity.ui.SoundPlayer.GetInstance().SetVolume(1, GameForm.SoundVolume[1] * 51);
                         bririlin.unity.ui.SoundPlayer.GetInstance().SetMute(1, GameForm.SoundVolume[1] == 0);
                         bririlin.unity.ui.SoundPlayer.GetInstance().ReflectVolumeAndMute();
                         apdat_.frmGame_.SoundPlay(1, 3);
@@ -776,8 +776,8 @@ namespace form {
 
 
         public bool CheckHitPointRect(int x, int y, int rcx, int rcy, int rcw, int rch) {
-            return ((rcx < (x)) && ((x) < (rcx + rcw))
-                        && (rcy < (y)) && ((y) < (rcy + rch)));
+            return rcx < x && x < rcx + rcw
+                        && rcy < y && y < rcy + rch;
         }
 
         public void DrawMenu(Graphics g, string[] T_Menu, int tx, int ty, int TStatusY, int width)
@@ -788,8 +788,8 @@ namespace form {
             {
                 for (int i = 0; i < 5; i++)
                 {
-                    bool flag_3 = CheckHitPointRect(view_.lastTouchX, view_.lastTouchY, CursorX + 1, CursorY + 1 + 25 * (i), 76 * (GameForm.MenuTime[0]) / 3, 26 * (GameForm.MenuTime[0]) / 3);
-                    if (flag_3)
+                    bool onMainMenu = CheckHitPointRect(view_.lastTouchX, view_.lastTouchY, CursorX + 1, CursorY + 1 + 25 * i, 76 * GameForm.MenuTime[0] / 3, 26 * GameForm.MenuTime[0] / 3);
+                    if (onMainMenu)
                     {
                         if (canvas_.CheckKeyRepeat(KEY_LEFT))//←効かなくする
                         {
@@ -804,46 +804,46 @@ namespace form {
             if (GameForm.MenuSubTime > 3) GameForm.MenuSubTime = 3;
 
 
-            int i1 = 3 + T_Menu.Length * 25;
+            int menuHeight = 3 + T_Menu.Length * 25;
             
             g.ClearClip();
             g.SetColor(72, 76, 79);
-            g.DrawRect(tx, ty, (int)(width * GameForm.MenuTime[0]) / 3 - 1, (int)(i1 * GameForm.MenuSubTime) / 3 - 1);
+            g.DrawRect(tx, ty, width * GameForm.MenuTime[0] / 3 - 1, menuHeight * GameForm.MenuSubTime / 3 - 1);
             g.SetColor(135, 147, 156);
-            g.DrawRect(tx + 1, ty + 1, (int)((width - 2) * GameForm.MenuTime[0]) / 3 - 1, (int)((i1 - 2) * GameForm.MenuSubTime) / 3 - 1);
+            g.DrawRect(tx + 1, ty + 1, (width - 2) * GameForm.MenuTime[0] / 3 - 1, (menuHeight - 2) * GameForm.MenuSubTime / 3 - 1);
             
-            for (int TMenuNum_2 = 0; TMenuNum_2 < T_Menu.Length; TMenuNum_2++)
+            for (int row = 0; row < T_Menu.Length; row++)
             {
-                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, tx + 1, ty + 1 + TMenuNum_2 * 25, (int)((width - 2) * GameForm.MenuSubTime) / 3, (int)(26 * GameForm.MenuSubTime) / 3, 58, 10, (int)(73 * GameForm.MenuSubTime) / 3, (int)(20 * GameForm.MenuSubTime) / 3);
+                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, tx + 1, ty + 1 + row * 25, (width - 2) * GameForm.MenuSubTime / 3, 26 * GameForm.MenuSubTime / 3, 58, 10, 73 * GameForm.MenuSubTime / 3, 20 * GameForm.MenuSubTime / 3);
                 g.ClearClip();
                 surface.GameView.AddTouch(g, 9,
-                    tx + 1, ty + 1 + TMenuNum_2 * 25,
+                    tx + 1, ty + 1 + row * 25,
                     (width - 2) * GameForm.MenuSubTime / 3,
                     26 * GameForm.MenuSubTime / 3,
-                    TYPE_STATUS_Y | TMenuNum_2, TouchOption.Create(8));
+                    TYPE_STATUS_Y | row, TouchOption.Create(8));
             }
 
 
             g.SetColor(159, 189, 255);
             apdat_.frmGame_.DrawImage(g, GameForm.imgMain, tx + 1, ty + 1 + 25 * TStatusY, width - 2, 26, 58, 30, 73, 20);
             g.SetColor(23, 40, 91);
-            for (int TMenuNum_2 = 0; TMenuNum_2 < T_Menu.Length; TMenuNum_2++)
+            for (int row = 0; row < T_Menu.Length; row++)
             {
                 if (Language.Japanese())
                 {
-                    apdat_.frmGame_.DrawString(g, T_Menu[TMenuNum_2], tx + 10, ty + 20 - 19 + 3 + 25 * TMenuNum_2 + 12 + 4);
+                    apdat_.frmGame_.DrawString(g, T_Menu[row], tx + 10, ty + 20 - 19 + 3 + 25 * row + 12 + 4);
                 }
                 else
                 {
-                    if (T_Menu[TMenuNum_2] == GameForm.TextFile[1774]
-                    || T_Menu[TMenuNum_2] == GameForm.TextFile[1566]
-                        || T_Menu[TMenuNum_2] == GameForm.TextFile[1567])
+                    if (T_Menu[row] == GameForm.TextFile[1774]
+                    || T_Menu[row] == GameForm.TextFile[1566]
+                        || T_Menu[row] == GameForm.TextFile[1567])
                     {
-                        apdat_.frmGame_.DrawStringS(g, T_Menu[TMenuNum_2], tx + 39 - 2, ty + 20 - 19 + 3 + 25 * TMenuNum_2 + 12 + 4, -1);
+                        apdat_.frmGame_.DrawStringS(g, T_Menu[row], tx + 39 - 2, ty + 20 - 19 + 3 + 25 * row + 12 + 4, -1);
                     }
                     else
                     {
-                        apdat_.frmGame_.DrawString(g, T_Menu[TMenuNum_2], tx + 39 - 2, ty + 20 - 19 + 3 + 25 * TMenuNum_2 + 12 + 4, -1);
+                        apdat_.frmGame_.DrawString(g, T_Menu[row], tx + 39 - 2, ty + 20 - 19 + 3 + 25 * row + 12 + 4, -1);
                     }
                 }
             }
@@ -905,8 +905,8 @@ namespace form {
             DrawBox(g, 18, 85, 18 + 202, 85 + 110);
 
             g.SetClip(0, 88, 240, 17);
-            apdat_.frmGame_.DrawHuman(g, 82, 88, (int)(23), 8, 4);
-            apdat_.frmGame_.DrawHuman(g, 148, 88, (int)(10), 2, 4);
+            apdat_.frmGame_.DrawHuman(g, 82, 88, 23, 8, 4);
+            apdat_.frmGame_.DrawHuman(g, 148, 88, 10, 2, 4);
             g.SetClip(0, 0, 240, 240);
 
             g.SetColor(60, 100, 200);
@@ -946,7 +946,7 @@ namespace form {
             g.SetColor(255, 255, 255);
             g.FillRect(BoxX1, BoxY1, BoxX2 - BoxX1, BoxY2 - BoxY1);
             g.SetColor(202, 212, 244);
-            g.DrawRect((BoxX1 + 1), BoxY1 + 1, BoxX2 - BoxX1 - 3, BoxY2 - BoxY1 - 3);
+            g.DrawRect(BoxX1 + 1, BoxY1 + 1, BoxX2 - BoxX1 - 3, BoxY2 - BoxY1 - 3);
             g.SetColor(240, 242, 250);
             g.FillRect(BoxX1, BoxY1, 4, 4);
             g.FillRect(BoxX2 - 4, BoxY1, 4, 4);
@@ -967,27 +967,27 @@ namespace form {
          * @param T_S
          */
         public void DrawWindow(Graphics g, int GWidth, int GHeight, int GTop, string T_S) {
-            int i = 240;
-            int i1 = 240;
+            int screenW = 240;
+            int screenH = 240;
             g.SetColor(70, 84, 79);
-            g.FillRect((int)(i / 2 - GWidth / 2 - 2), (int)(i1 / 2 - GHeight / 2 - 2 + GTop), (int)(GWidth + 5), (int)(GHeight + 5 - 1));
+            g.FillRect(screenW / 2 - GWidth / 2 - 2, screenH / 2 - GHeight / 2 - 2 + GTop, GWidth + 5, GHeight + 5 - 1);
             g.SetColor(160, 177, 240);
-            g.FillRect((int)(i / 2 - GWidth / 2 - 1), (int)(i1 / 2 - GHeight / 2 - 1 + GTop), (int)(GWidth + 2), (int)(GHeight + 2 - 1));
+            g.FillRect(screenW / 2 - GWidth / 2 - 1, screenH / 2 - GHeight / 2 - 1 + GTop, GWidth + 2, GHeight + 2 - 1);
             g.SetColor(240, 242, 250);
-            g.FillRect((int)(i / 2 - GWidth / 2), (int)(i1 / 2 - GHeight / 2 + GTop), (int)(GWidth), (int)(GHeight - 1));
+            g.FillRect(screenW / 2 - GWidth / 2, screenH / 2 - GHeight / 2 + GTop, GWidth, GHeight - 1);
             g.SetColor(146, 173, 213);
-            g.FillRect((int)(i / 2 - GWidth / 2), (int)(i1 / 2 - GHeight / 2 + GTop + 16), (int)(GWidth + 1), 1);
+            g.FillRect(screenW / 2 - GWidth / 2, screenH / 2 - GHeight / 2 + GTop + 16, GWidth + 1, 1);
 
-            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (int)(i / 2 - GWidth / 2), (int)(i1 / 2 - GHeight / 2 + GTop), 0, 52, (int)GWidth - 2, 16);
+            apdat_.frmGame_.DrawImage(g, GameForm.imgMain, screenW / 2 - GWidth / 2, screenH / 2 - GHeight / 2 + GTop, 0, 52, GWidth - 2, 16);
 	        
             // タイトル文字列、ウィンドウ幅-2で描いておいて、更に右側は120横幅で描く。
-            if ((int)(GWidth - 1) >= 120) {
-                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, (int)(i / 2 - GWidth / 2 + 120), (int)(i1 / 2 - GHeight / 2 + GTop), 0, 52, (int)(GWidth - 120), 16);
+            if (GWidth - 1 >= 120) {
+                apdat_.frmGame_.DrawImage(g, GameForm.imgMain, screenW / 2 - GWidth / 2 + 120, screenH / 2 - GHeight / 2 + GTop, 0, 52, GWidth - 120, 16);
             }
 
             //文字
             g.SetColor(0, 0, 100);
-            apdat_.frmGame_.DrawString(g, T_S, (int)(i / 2 - GameForm.font.StringWidth(T_S) / 2), (int)(i1 / 2 - GHeight / 2 + GTop + 15 - 1));
+            apdat_.frmGame_.DrawString(g, T_S, screenW / 2 - GameForm.font.StringWidth(T_S) / 2, screenH / 2 - GHeight / 2 + GTop + 15 - 1);
             g.SetColor(0, 0, 0);
         }
 
