@@ -11,7 +11,7 @@ public class DevelopmentTests {
 		GameForm.rnd_ = new NoLuck();
 	}
 
-	// a game as the plan sheet starts it (SubForm.2.cs, screen 51)
+	// a game as the plan sheet starts it (SubForm.Keys.cs, screen 51)
 	static void StartGame() {
 		GameForm.KikakuSeries = -1;
 		GameForm.KikakuMode = 0;

@@ -1522,8 +1522,8 @@ namespace form {
 			new int[] { 36, 40, 53, 77, 90, 128, 141, 0, 0 },
 			new int[] { 36, 26, 39, 63, 76, 114, 127, 151, 164 }
 		};
-		// 机の位置調整 (SubForm.6.cs の hfm)
-		static readonly int[] DESK_HFM = { 7, 9, 9 };
+		// 机の位置調整 (SubForm.Company.cs の deskOffsetY)
+		static readonly int[] DESK_OFFSET_Y = { 7, 9, 9 };
 
 		// 乱数 (テストは決まった値を返すものに替える)
 		internal static System.Random rnd_ = new System.Random();
@@ -2109,7 +2109,7 @@ namespace form {
 				AddEvent(10, 0, 0);
 			}
 
-			// ジャンル・内容のレベル: 企画で入れた方向性 (HaveHoukou、SubForm.2.cs:3400-3422) が今のレベルの上限に届いたら上がる (5 まで)
+			// ジャンル・内容のレベル: 企画で入れた方向性 (HaveHoukou、SubForm.Keys.cs の ModeForm 51) が今のレベルの上限に届いたら上がる (5 まで)
 			for (i = 0; i < ZyanruMax; i++) {
 				j = ZyanruLevel[i] / 10;
 				if (j >= 1 && j <= 4 && ZyanruHaveHoukou[i] >= ZyanruHoukouLevel[j]) {
@@ -2150,7 +2150,7 @@ namespace form {
 		}
 
 		/**
-		 * ゲームデックス (MainMode 4、準備は SubForm.2.cs のアクション 15) の1フレーム。GameDexTime が進み、
+		 * ゲームデックス (MainMode 4、準備は SubForm.Keys.cs のアクション 15) の1フレーム。GameDexTime が進み、
 		 * 知名度 GameDexTimeido が高いほど早く来場者 (HumanDex*、画面の外から) が増える。来場者は空いているブースの前
 		 * (GameDexSpot) か会場のどこかへ歩き、しばらく見てから外へ出て、また来る。ブースの前に着くと吹き出しが出て、
 		 * 来場者数 GameDexHuman が人気 GameDexNinki で増え、記録 GameDexSaiko を越えると DexSaikoTime = 1 (描画が点滅させる)。
@@ -2514,14 +2514,14 @@ namespace form {
 		}
 
 		/**
-		 * 机 d: 机、椅子の背、そこに座っている人、椅子の前 (切り出しは SubForm.6.cs の机の絵と同じ)
+		 * 机 d: 机、椅子の背、そこに座っている人、椅子の前 (切り出しは SubForm.Company.cs の机の絵と同じ)
 		 */
 		void DrawDesk(Graphics g, int d) {
 			int x = DESK_X[KaishaOffice][d] + 3;
 			int y = DESK_Y[KaishaOffice][d] + 8;
 			int[] desk = DeskImgData[KaishaDesk];
 			int[] chair = ChairImgData[KaishaChair];
-			DrawImage(g, imgBihin_[2], x, y - DESK_HFM[KaishaOffice], desk[1], desk[0], desk[3], desk[2]);
+			DrawImage(g, imgBihin_[2], x, y - DESK_OFFSET_Y[KaishaOffice], desk[1], desk[0], desk[3], desk[2]);
 			DrawImage(g, imgBihin_[1], x + chair[12], y + chair[13], 0, chair[0], chair[1], chair[2]);
 			for (int h = 0; h < HumanMax; h++) {
 				if (HumanEnabled[h] > 0 && HumanAtDesk(h) && HumanNowPoint[h] == d) {
